@@ -1,0 +1,9 @@
+namespace Renlabex.Omega
+{
+    /// <summary>
+    /// This class declares no members, so creating it does no work.
+    /// </summary>
+    public class ScheduleEngine
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Renlabex.Reports.Output.Labels
+{
+	internal class LabelItemImage
+	{
+		public LabelItemImage()
+		{
+		}
+	}
+}

@@ -1,0 +1,17 @@
+namespace Renlabex.Omega.Accounts.Transactions
+{
+    /// <summary>
+    /// Transaction Direction.
+    /// </summary>
+    public enum CashDirection
+    {
+        /// <summary>
+        /// Credit the Account.
+        /// </summary>
+        Credit,
+        /// <summary>
+        /// Debit the Account.
+        /// </summary>
+        Debit
+    }
+}

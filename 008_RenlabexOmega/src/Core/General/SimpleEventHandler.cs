@@ -1,0 +1,7 @@
+namespace Renlabex.Omega.Core.General
+{
+	/// <summary>
+	/// Summary description for SimpleEventHandler.
+	/// </summary>
+	public delegate void SimpleEventHandler();
+}

@@ -1,0 +1,16 @@
+using Renlabex.Omega.Controls.Core.Configuration;
+
+namespace Renlabex.Omega.Core.Interfaces
+{
+	/// <summary>
+	/// Summary description for ISettingManager.
+	/// </summary>
+	public interface ISettingManager
+	{
+        /// <summary>
+        /// Read-only snapshot of the settings for the instance chosen through InstanceName.
+        /// </summary>
+        InstanceSettingsPortable CurrentSettings { get;}
+        string InstanceName { set;}
+	}
+}

@@ -1,0 +1,34 @@
+using System.IO.IsolatedStorage;
+
+using Renlabex.Omega.Core.Managers;
+using Renlabex.Omega.Core.Structures;
+using Renlabex.Omega.Core.Design.ComponentNodes;
+using Renlabex.Omega.Core.General;
+
+namespace Renlabex.Omega.Core
+{	
+	/// <summary>
+	/// Summary description for ReplicationManager.
+	/// </summary>
+	public class ReplicationManager
+	{
+        /// <summary>
+        /// Takes a table name and two ID values; the body is empty.
+        /// </summary>
+        void ChangeID(string tableName,string from,string to)
+        {
+
+
+
+        }
+
+        /// <summary>
+        /// The body is empty, so calling Start has no effect.
+        /// </summary>
+        public void Start()
+        {
+
+
+        }
+	}
+}

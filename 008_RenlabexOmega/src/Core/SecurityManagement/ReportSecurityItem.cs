@@ -1,0 +1,57 @@
+using System.Collections;
+using System.Security.Cryptography.X509Certificates;
+using System.Xml;
+using Renlabex.Omega.Core.Managers;
+
+
+namespace Renlabex.Omega.Core.SecurityManagement 
+{
+	/// <summary>
+	/// Summary description for ReportSecurityItem.
+	/// </summary>
+	public class ReportSecurityItem : SecurityItem
+	{
+        public ReportSecurityItem()
+        {
+        }
+
+        /// <summary>
+        /// Builds a flat list of permission items from the ReportSelections node: one item per
+        /// selection type, then one per field under it. Returns an empty list when that node is
+        /// absent.
+        /// </summary>
+        public override ArrayList GetItems()
+        {
+            ArrayList arr = new ArrayList();
+
+            XmlNode node = ModuleInventory.Node.ReturnNodeByType("ReportSelections");
+            if (node == null)
+                return arr;
+
+            foreach (XmlNode relationship in node.Nodes)
+            {
+                ReportSecurityItem item2  = new ReportSecurityItem();
+                item2.name = relationship.Name;
+                // The backslash-separated category places each item in a path-like grouping, e.g.
+                // "Reports\Selection Types".
+                item2.category = "Reports\\Selection Types";
+                arr.Add(item2);
+
+                // Each selection type is expected to carry a Fields child node; the loop below
+                // reads its Nodes directly.
+                XmlNode fields = relationship.ReturnNodeByType("Fields");
+                foreach (XmlNode field in fields.Nodes)
+                {
+                    ReportSecurityItem item3  = new ReportSecurityItem();
+                    item3.name = field.Name;
+                    // Field items are grouped under their selection type, e.g. "Reports\Fields\"
+                    // followed by the selection type's node name.
+                    item3.category = "Reports\\Fields\\" + relationship.Name;
+                    arr.Add(item3);
+                }
+            }
+            return arr;
+        }
+
+	}
+}
