@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Layout;
 using Renlabex.Omega.Properties;
 using System.Collections.Generic;
@@ -11,6 +10,7 @@ using Renlabex.Reports.Generation;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Screen used to generate a parish Communicant List
     /// </summary> 

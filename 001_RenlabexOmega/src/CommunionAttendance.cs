@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Renlabex;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Layout;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.DataSelections;
@@ -21,6 +20,7 @@ using Renlabex.Reports.Layout.Objects.List;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Attendance List for Communion Service
 	/// </summary>

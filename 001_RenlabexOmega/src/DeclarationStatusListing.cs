@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.DataSelections;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 
 using Renlabex.Reports.Generation;
@@ -15,6 +14,7 @@ using Renlabex.Reports.Layout.Objects.List;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Lists people by gift aid declaration status, optionally including non members.
 	/// </summary>

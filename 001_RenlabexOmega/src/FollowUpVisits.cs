@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Layout;
 using Renlabex.Omega.Properties;
@@ -13,6 +12,7 @@ using Renlabex.Omega.Properties;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Lists one pastoral staff member's scheduled follow-up visits between two dates, ordered by
     /// date and then by record sort.

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Omega.Core;
 
@@ -11,6 +10,7 @@ using Renlabex.Omega;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for frmWizardDeath.
 	/// </summary>

@@ -6,10 +6,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Report form listing home visits made between two dates, optionally narrowed to one staff
     /// member, shown in a print preview.

@@ -8,7 +8,6 @@ using Renlabex.Controls;
 using Renlabex.Omega;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Licensing;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
@@ -16,6 +15,7 @@ using Renlabex.Reports.Layout.Objects.List;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     public class HospitalList : OmegaReport
     {
         private Label label2;

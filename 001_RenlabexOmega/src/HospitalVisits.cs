@@ -10,13 +10,13 @@ using Renlabex.Reports.Layout.Data;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Objects.List;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega;
 
 #endregion
 
 namespace Renlabex.Omega 
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Report showing all hospital visits 
     /// </summary>

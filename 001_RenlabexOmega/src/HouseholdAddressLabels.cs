@@ -4,13 +4,13 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Omega.Controls;
 using Renlabex.Reports;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Household address label launcher; data comes from a Households data selection, filtered by
     /// district and the non-member option, and sorted by the chosen report order.

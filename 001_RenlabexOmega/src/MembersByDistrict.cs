@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.DataSelections;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Layout;
@@ -18,6 +17,7 @@ using System.Drawing;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     public class MembersByDistrict : OmegaReportCustom
     {
         Members individuals;

@@ -5,12 +5,12 @@ using System.Data;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls;
 using Renlabex.Controls.IconList;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Settings page for member and married-couple name and salutation formats. One panel of text
     /// boxes is shared by both tabs and moves to whichever tab is selected.

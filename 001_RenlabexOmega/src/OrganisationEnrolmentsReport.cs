@@ -5,7 +5,6 @@ using Renlabex.Reports.Generation;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Objects.List;
-using Renlabex.Omega.Core.Managers;
 using System.Drawing;
 using System;
 using System.Collections;
@@ -17,6 +16,7 @@ using PrintPreviewDialog = Renlabex.Reports.Layout.PrintPreviewDialog;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class OrganisationEnrolmentsReport : OmegaReportCustom
 	{
 		#region Instance Variables

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Model;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Properties;
@@ -9,6 +8,7 @@ using Renlabex.Omega.Properties;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Items 1 to 4 name a target screen in ScreenName; item 5 has none and opens its reports from
 	/// its click handler.

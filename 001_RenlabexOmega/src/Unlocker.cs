@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using System.Diagnostics;
 using Renlabex.Controls;
 using Renlabex.Controls.IconList;
@@ -12,6 +11,7 @@ using Renlabex.Controls.IconImages;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class Unlocker : Controls.ConfigurationTool
     {
         public Unlocker()

@@ -9,7 +9,6 @@ using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.DataSelections;
 using Renlabex.Omega.Core.Design;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Security;
 using Renlabex.Omega.Core.Settings;
 
@@ -24,6 +23,7 @@ using Renlabex.Omega.DataSelections;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Voters List report: members flagged as voters, optionally with non-members, filtered to a
     /// district range, sorted and shown in a print preview.

@@ -3,12 +3,12 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for frmAddSchedule.
 	/// </summary>

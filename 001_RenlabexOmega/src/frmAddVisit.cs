@@ -5,9 +5,9 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Dialog that schedules a new visit or edits an existing one. The constructor used decides
     /// whether the person is picked through the search box or shown by name only.

@@ -8,10 +8,10 @@ using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Configurations;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using System.Data;
 
 namespace Renlabex.Omega {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Screen for recording a pastoral visit, searching by district.
 	/// </summary>

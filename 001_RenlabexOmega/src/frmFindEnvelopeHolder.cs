@@ -8,12 +8,12 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 
-using Renlabex.Omega.Core.Managers;
 
 #endregion
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     #region Class Header
     /// <summary>
     /// Summary description for frmFindEnvelopeHolder.

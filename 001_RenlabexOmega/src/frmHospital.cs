@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Controls.IconImages;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Form used to show, add and maintain persons who are in hospital.
 	/// </summary>

@@ -5,13 +5,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Organisations;
 using Renlabex.Omega.Core.Interfaces;
 
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class frmInvolvements : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Label label1;

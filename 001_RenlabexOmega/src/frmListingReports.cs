@@ -5,13 +5,13 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Renlabex.Controls.Print;
-using Renlabex.Omega.Core.Managers;
 
 
 #endregion
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for frmListingReports.
 	/// </summary>

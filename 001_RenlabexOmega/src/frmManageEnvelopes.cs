@@ -5,12 +5,12 @@ using System.Windows.Forms;
 using System.Data;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Microsoft.Win32;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     public class frmManageEnvelopes : Form
     {
         public Renlabex.Omega.Controls.ScreenPanel pnlScreen;

@@ -6,13 +6,13 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Omega.Controls;
 
 
 namespace Renlabex.Omega 
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class frmMembershipCreate : Renlabex.Omega.Controls.OmegaBaseForm 
 	{
 		

@@ -1,6 +1,5 @@
 using System;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega;
 using System.Windows.Forms;
@@ -9,6 +8,7 @@ using System.Drawing;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Dialog that enrols one person in an organisation, saving a row of tblInvolvements.
 	/// </summary>

@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Small form with one button per record type that can be created from the new list. A
     /// NewRecord event is raised with the type id and a family mode.

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for frmPastoralHistory.
 	/// </summary>

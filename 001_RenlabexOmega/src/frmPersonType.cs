@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Reports;
 using Renlabex.Controls;
 using System.Data;
@@ -13,6 +12,7 @@ using Renlabex.Omega.Properties;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class frmPersonType : System.Windows.Forms.Form
 	{
 		#region " Windows Form Designer generated code "

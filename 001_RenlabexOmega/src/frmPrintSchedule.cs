@@ -7,10 +7,10 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Pastoral;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Class to allow a staff member or schedule to be selected, and a schedule report to be launched.
     /// </summary>

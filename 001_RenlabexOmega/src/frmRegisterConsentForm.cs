@@ -5,11 +5,11 @@ using System.Drawing;
 using System.Data;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Registers a consent form for a record.
 	/// </summary>

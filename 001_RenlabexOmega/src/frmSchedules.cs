@@ -9,7 +9,6 @@ using System.Data;
 
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls;
 using Renlabex;
 using Renlabex.Omega.Pastoral;
@@ -23,6 +22,7 @@ using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     public class frmSchedules : Form
     {
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls;
 using Renlabex;
 using Renlabex.Omega.Lib;
@@ -21,6 +20,7 @@ using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     public class frmSelectStaff : System.Windows.Forms.Form
     {
         private System.Windows.Forms.ComboBox pastoral_staff_id;

@@ -1,12 +1,12 @@
 using System;
 using System.Data;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// This method module inserts an expected transaction record for the
 	/// standing order's due date so the income can be tracked.

@@ -1,12 +1,12 @@
 using System;
 using System.Data;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// This method module calculated the next date payment is expected and inserts
 	/// an expected transaction record so the income can be tracked.

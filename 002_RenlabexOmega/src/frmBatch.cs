@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class frmBatch : Renlabex.Omega.Controls.OmegaBaseForm
 	{
 		private System.Windows.Forms.Label label1;

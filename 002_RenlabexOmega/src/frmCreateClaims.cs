@@ -6,12 +6,12 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.GiftAid;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class frmCreateClaims : System.Windows.Forms.Form
 	{
 		private RenlabexGrid lstNewClaim;

@@ -6,12 +6,12 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data.Sql;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class frmImports : Renlabex.Omega.Controls.OmegaBaseForm
     {
         #region Constructors (1)

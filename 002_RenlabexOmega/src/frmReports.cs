@@ -6,11 +6,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class frmReports : System.Windows.Forms.Form
 	{
 

@@ -10,7 +10,6 @@ using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Reports;
 using Renlabex.Reports.Layout;
@@ -25,6 +24,7 @@ using Renlabex.Controls.IconImages;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class frmReviewBatches : Form
 	{
 		private RenlabexGrid lstBatches;

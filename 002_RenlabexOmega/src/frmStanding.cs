@@ -7,13 +7,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Properties;
 
 #endregion
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Lists the active standing orders.
 	/// </summary>

@@ -1,5 +1,6 @@
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	using System;
 	using System.ComponentModel;
 	using System.Drawing;
@@ -7,7 +8,6 @@ namespace Renlabex.Omega
 	using System.Windows.Forms;
 	using Renlabex.Omega.Controls;
 	using Renlabex.Omega.Core;
-	using Renlabex.Omega.Core.Managers;
 	using Renlabex.Omega.Accounts.Tools;
 
 	/// <summary>

@@ -2,13 +2,13 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class frmStandingReconcile
     {
         bool autoReconciling = false;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.IO;
 
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.General;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
@@ -14,6 +13,7 @@ using Renlabex.Controls;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class frmStandingReconcile : System.Windows.Forms.Form
     {
         public ScreenPanel pnlScreen;

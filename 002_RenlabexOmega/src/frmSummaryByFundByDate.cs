@@ -5,13 +5,13 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls ;
 using Renlabex.Omega.Core ;
-using Renlabex.Omega.Core.Managers ;
 using Renlabex.Omega.Core.Modules;
 using Renlabex.Reports.Layout;
 
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Report launcher form: collects a date range and optional advanced criteria, then previews a
 	/// FundDateAnalysis report.

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Data;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.General;
 using Renlabex.Omega.Controls.Accounts;
 using Renlabex.Omega.Controls.Core.Accounts;
@@ -19,6 +18,7 @@ using Renlabex.Omega.Core.SecurityManagement;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     class ClientConnection
     {
         internal string LastConnectionName

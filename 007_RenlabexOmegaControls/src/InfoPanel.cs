@@ -6,10 +6,10 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class InfoPanel : UserControl
 	{
 		private ImageButton cmdToggleState;

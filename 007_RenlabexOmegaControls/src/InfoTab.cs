@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class InfoTab : System.Windows.Forms.UserControl
 	{
 		private string title;

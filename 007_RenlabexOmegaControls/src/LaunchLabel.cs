@@ -1,5 +1,4 @@
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports;
 using Renlabex.Reports.Exceptions;
 using Renlabex.Reports.Output.Labels;
@@ -8,6 +7,7 @@ using System.Data;
 
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Form for configuring and launching label reports.
     /// </summary>

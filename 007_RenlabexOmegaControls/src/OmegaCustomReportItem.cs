@@ -16,7 +16,6 @@ using Renlabex.Reports.Exceptions;
 
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Controls.Reports;
 using Renlabex.Omega.Controls.Properties;
@@ -24,6 +23,7 @@ using Renlabex.Omega.Controls.Properties;
 
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
     public class OmegaCustomReportItem : ReportItem
     {
         private string reportId;

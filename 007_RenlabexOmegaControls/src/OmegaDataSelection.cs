@@ -1,10 +1,10 @@
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Generation;
 using System;
 
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Base data selection that loads report fields from database tables.
 	/// </summary>

@@ -1,5 +1,6 @@
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -10,7 +11,6 @@ namespace Renlabex.Omega.Controls
     using Renlabex.Reports.Configuration;
     using Renlabex.Reports.Core;
     using Renlabex.Reports.Generation;
-    using Renlabex.Omega.Core.Managers;
 
     public class OmegaReport : OmegaBaseForm
     {

@@ -1,5 +1,6 @@
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
     #region Using directives
 
     using System;
@@ -7,7 +8,6 @@ namespace Renlabex.Omega.Controls
     using System.Windows.Forms;
 
     using Renlabex.Omega.Core.General;
-    using Renlabex.Omega.Core.Managers;
 
     #endregion
 

@@ -9,11 +9,11 @@ using System.Windows.Forms.Design;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Generation;
 
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Lays out the permitted info panels for the current record type in up to three fixed-width
 	/// columns and forwards record loads to the panels that are shown.

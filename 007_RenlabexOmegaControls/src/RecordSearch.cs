@@ -1,5 +1,6 @@
 namespace Renlabex.Omega.Controls 
 {
+	using static Renlabex.Omega.Core.Managers;
     #region Using directives
 
     using System;
@@ -8,7 +9,6 @@ namespace Renlabex.Omega.Controls
     using System.Collections;
 
     using Renlabex.Omega.Core;
-    using Renlabex.Omega.Core.Managers;
     using Renlabex.Omega.Core.General;
     using System.Windows.Forms;
 

@@ -1,5 +1,6 @@
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
     #region Using directives
 
     using System;
@@ -8,7 +9,6 @@ namespace Renlabex.Omega.Controls
     using System.Data;
 
     using Renlabex.Omega.Core.General;
-    using Renlabex.Omega.Core.Managers;
 
     #endregion
 

@@ -1,9 +1,9 @@
-using Renlabex.Omega.Core.Managers;
 using System;
 using System.Windows.Forms;
 
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
     public class SecureButton : System.Windows.Forms.Button
     {
         private System.ComponentModel.Container components = null;

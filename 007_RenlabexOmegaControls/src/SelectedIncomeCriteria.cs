@@ -5,9 +5,9 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Controls {
+	using static Renlabex.Omega.Core.Managers;
   /// <summary>
   /// A date range chosen for the income criteria
   /// </summary>

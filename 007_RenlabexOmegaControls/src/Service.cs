@@ -1,4 +1,3 @@
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 using System;
 using System.Windows.Forms;
@@ -9,6 +8,7 @@ using Renlabex.Controls;
 using System.Diagnostics;
 
 namespace Renlabex.Omega.Controls {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Helper Service class, provides quick common methods for application specific tasks
     /// </summary>

@@ -6,10 +6,10 @@ using System.ComponentModel;
 
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class frmAddGrouping : System.Windows.Forms.Form
 	{
 		private Panel panel1;

@@ -4,7 +4,6 @@ using System.Text;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.SecurityManagement;
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Server;
 using System.Collections;
 using System.Data;
@@ -14,6 +13,7 @@ using System.Timers;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
     public class SecurityManager : MarshalByRefObject, ISecurityManager
     {
         private SecurityUser currentUser;

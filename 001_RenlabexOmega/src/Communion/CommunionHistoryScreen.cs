@@ -3,13 +3,13 @@ using System.Drawing;
 
 using System.Data;
 using System.Data.SqlClient;
-using Renlabex.Omega.Core.Managers;
 using System.Diagnostics;
 using Renlabex.Omega.Controls;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.Communion
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for CommunionHistoryScreen.
 	/// </summary>

@@ -8,11 +8,11 @@ using System.Data;
 using System.Data.SqlClient;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for Criteria.
 	/// </summary>

@@ -5,12 +5,12 @@ using System.Windows.Forms;
 using System.Data;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Settings page that lists districts in the top grid and the selected district's areas in the
 	/// bottom grid.

@@ -3,13 +3,13 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Security;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class Funds : ConfigurationTool
     {
         /// <summary>

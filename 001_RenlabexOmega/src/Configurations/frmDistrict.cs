@@ -3,13 +3,13 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Dialog that creates or edits one tblDistricts row. Its input boxes sit inside groupBoxArea1,
 	/// which is the container the table reads from and fills.

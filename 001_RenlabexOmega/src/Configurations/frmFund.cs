@@ -1,11 +1,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Dialog that edits one tblFund record; the Save button closes it with DialogResult.OK only
 	/// after a successful save, and Cancel closes it with DialogResult.Cancel.

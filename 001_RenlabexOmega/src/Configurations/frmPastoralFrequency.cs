@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class frmPastoralFrequency : Form
     {
         Renlabex.Omega.Core.Table tblPastoralFrequency;

@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 using Renlabex.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
 	public partial class frmPastoralSetup : Form
 	{
 		private GroupBoxArea groupBoxArea1;

@@ -1,11 +1,11 @@
 using System;
 using System.Collections;
 using System.Data;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Dialogs;
 
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Builds a six-character string for the six most recent communion dates: "@" if the record
     /// attended, "-" if not, newest first.

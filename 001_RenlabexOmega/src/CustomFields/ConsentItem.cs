@@ -1,10 +1,10 @@
 using System;
 using System.Data;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Dialogs;
 
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// A boolean field that is true when a consent form exists for the row's record, involvement
     /// and period for one item.

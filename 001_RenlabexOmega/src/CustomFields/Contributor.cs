@@ -1,13 +1,13 @@
 using System;
 using System.Data;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Dialogs;
 using Renlabex.Reports.Generation;
 using System.Collections;
 
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Report field that is true for each record with a transaction in the configured period. A
     /// type-4 record passes the credit to the records it is linked to through rel_id 2.

@@ -5,9 +5,9 @@ using Renlabex.Reports.Generation;
 using System.Data;
 using System.Diagnostics;
 using Renlabex.Reports.Dialogs;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.CustomFields {
+	using static Renlabex.Omega.Core.Managers;
     class DatabaseLookup : CustomField {
 
         private string databaseTableName = "";

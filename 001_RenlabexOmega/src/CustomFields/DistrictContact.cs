@@ -5,11 +5,11 @@ using Renlabex.Reports.Dialogs;
 using Renlabex.Reports.Data;
 using Renlabex.Reports.Generation;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex;
  
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Adds a "DistrictContact" + number column to report rows, holding each record's contact for
     /// that numbered district.

@@ -1,8 +1,8 @@
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Lookup of a record's family role.
 	/// </summary>

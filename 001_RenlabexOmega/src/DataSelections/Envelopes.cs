@@ -8,11 +8,11 @@ using Renlabex.Reports.Dialogs;
 using Renlabex.Omega.Data;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.CustomFields;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Exceptions;
 using Renlabex.Reports.Exceptions;
 namespace Renlabex.Omega.DataSelections
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Envelope report over tblCRN, joined to record and name data, with optional pending-number
     /// merge, allocated-only filter and district area range filter.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Renlabex.Omega.Controls;
 
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Types;
 
 using Renlabex.Reports.Generation;
@@ -20,6 +19,7 @@ using Renlabex.Omega.Security;
 
 namespace Renlabex.Omega.DataSelections
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Selection of family records (record_type 3) built on tblRecord, with tblFamily joined in and
     /// tblName left-joined, so a family with no name row still comes through.

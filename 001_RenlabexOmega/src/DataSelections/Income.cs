@@ -5,12 +5,12 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Reports.Generation;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.CustomFields;
 
 namespace Renlabex.Omega.DataSelections
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Dataselection for income records - also known as donations
     /// </summary>

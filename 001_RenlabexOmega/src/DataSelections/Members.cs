@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using Renlabex.Reports.Generation;
 using Renlabex.Omega.CustomFields;
-using Renlabex.Omega.Core.Managers;
 using System.Data;
 
 namespace Renlabex.Omega.DataSelections
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// The settings control is marked NonSerialized below, so only the filter flags and record
     /// types travel with a serialized selection.

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Generation;
 using Renlabex.Omega.Controls;
 using System.Collections.Generic;
@@ -10,6 +9,7 @@ using Renlabex.Omega.CustomFields;
 
 namespace Renlabex.Omega.DataSelections
 {
+	using static Renlabex.Omega.Core.Managers;
     [Serializable()]
     class Organisations : OmegaDataSelection
     {

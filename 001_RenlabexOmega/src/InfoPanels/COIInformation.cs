@@ -6,10 +6,10 @@ using System.Windows.Forms;
 
 using Renlabex.Controls.DisplayTable;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
     public class COIInformation : InfoPanel
     {
         private DisplayTable displayTable1;

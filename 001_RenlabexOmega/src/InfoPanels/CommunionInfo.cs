@@ -6,10 +6,10 @@ using System.Windows.Forms;
 
 using Renlabex.Controls.DisplayTable;
 
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class CommunionInfo : Renlabex.Omega.Controls.InfoPanel
     {
         private string recordID;

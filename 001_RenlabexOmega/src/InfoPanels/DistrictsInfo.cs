@@ -5,11 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Controls.DisplayTable;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
     public class DistrictsInfo : Renlabex.Omega.Controls.InfoPanel
     {
         private Renlabex.Controls.DisplayTable.DisplayTable displayTable1;

@@ -1,10 +1,10 @@
 using System.Data;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls.DisplayTable;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
 	public partial class GeneralInfo : Renlabex.Omega.Controls.InfoPanel
 	{
 		public GeneralInfo()

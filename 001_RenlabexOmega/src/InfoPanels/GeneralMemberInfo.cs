@@ -2,12 +2,12 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Controls.DisplayTable;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
     public class GeneralMemberInfo : Renlabex.Omega.Controls.InfoPanel
     {
         private System.ComponentModel.IContainer components = null;

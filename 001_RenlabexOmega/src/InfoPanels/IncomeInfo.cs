@@ -1,12 +1,12 @@
 using System;
 using System.Data;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.IncomeRecording;
 using Renlabex.Controls.DisplayTable;
 using System.Windows.Forms;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Side panel for an individual's envelope number, anonymity and pledge, with buttons for
     /// giving history and a printable contributions statement.

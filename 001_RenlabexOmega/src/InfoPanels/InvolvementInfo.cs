@@ -4,11 +4,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Renlabex.Controls.DisplayTable;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
     public class InvolvementInfo : InfoPanel
     {
         private DisplayTable displayTable1;

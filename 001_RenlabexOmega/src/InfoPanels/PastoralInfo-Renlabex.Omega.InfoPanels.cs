@@ -5,12 +5,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Controls.DisplayTable;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Panel showing pastoral type, last visit and next visit for record types 1 and 3.
 	/// </summary>

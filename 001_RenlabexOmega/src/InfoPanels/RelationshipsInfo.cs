@@ -1,11 +1,11 @@
 using System;
 using System.Data;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls.DisplayTable;
 using System.Windows.Forms;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Side panel listing the family a record belongs to, with each member's role and age, plus the
     /// active marriages of an individual.

@@ -5,10 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Controls.DisplayTable;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
     public class UpcomingAnniversariesInfo : Renlabex.Omega.Controls.InfoPanel
     {
         private DisplayTable displayTable1;

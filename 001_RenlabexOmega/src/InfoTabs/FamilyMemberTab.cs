@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 using System.Data;
 using Renlabex.Controls;
@@ -11,6 +10,7 @@ using Renlabex.Controls.Helpers;
 
 namespace Renlabex.Omega.InfoTabs
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class FamilyMemberTab : ChurchInfoTab
     {
         /// <summary>

@@ -3,11 +3,11 @@ using System.ComponentModel;
 using System.Data;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.InfoTabs
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Tab for individual records that lists the person's relationships. Inactivating a
 	/// relationship or releasing a joint envelope only sets flags here; nothing is written until

@@ -3,10 +3,10 @@ using System.Globalization;
 using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.InfoTabs
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class MemberRole : UserControl
     {
         public MemberRole()

@@ -6,10 +6,10 @@ using Renlabex.Reports;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.InfoTabs
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Info tab for editing a record's salutation and address naming options.
     /// </summary>

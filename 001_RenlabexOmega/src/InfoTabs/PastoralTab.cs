@@ -3,13 +3,13 @@ using System.Windows.Forms;
 using System.Data;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.ModuleManagement;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.InfoTabs
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Tab for a record's pastoral type and preferred visiting time. For record type "3", a
     /// pastoral type change is also pushed to linked records that still held the old type.

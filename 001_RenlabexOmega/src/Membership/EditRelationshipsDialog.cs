@@ -5,11 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Membership
 {
+	using static Renlabex.Omega.Core.Managers;
     public class EditRelationshipsDialog : OmegaBaseForm
     {
         Table tblName;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.DataSelections;
 using Renlabex.Omega.Reports;
 using Renlabex.Reports.Generation;
@@ -16,6 +15,7 @@ using Renlabex.Reports.Layout.Objects.List;
 using Renlabex.Reports.Output;
 
 namespace Renlabex.Omega.Membership {
+	using static Renlabex.Omega.Core.Managers;
     public partial class FamilyPrint : OmegaBaseForm {
 
         public FamilyPrint() {

@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Properties;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Membership
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for frmAddInfo.
 	/// </summary>

@@ -2,13 +2,13 @@ using Renlabex.Controls;
 using Renlabex.Omega;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Renlabex.Omega.Membership
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for frmAllocateWizard.
 	/// </summary>

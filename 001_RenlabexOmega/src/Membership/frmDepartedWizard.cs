@@ -1,5 +1,4 @@
 using System;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
@@ -17,6 +16,7 @@ using Renlabex.Controls;
 
 namespace Renlabex.Omega.Membership
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Marks one person as having left the church and sets their record inactive.
     /// </summary>

@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Organisations {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Dialog that adds one consent item, either for all organisations or for the one chosen in
     /// involvementID.

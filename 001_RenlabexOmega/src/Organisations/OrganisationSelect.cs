@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Organisations {
+	using static Renlabex.Omega.Core.Managers;
 	public class OrganisationSelect : UserControl {
 		#region Events
 		public event EventHandler OrgCheckedChanged;

@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Core.DataAccess;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Organisations
 {
+	using static Renlabex.Omega.Core.Managers;
     public class OrganisationsMenuStrip : Form
     {
         #region Construction

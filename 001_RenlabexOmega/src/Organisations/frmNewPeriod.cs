@@ -7,10 +7,10 @@ using Renlabex;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Organisations
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class frmNewPeriod : OmegaBaseForm
 	{
 		private System.Windows.Forms.Button cmdCancel;

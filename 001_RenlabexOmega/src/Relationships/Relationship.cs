@@ -2,12 +2,12 @@ using System;
 using System.Data;
 using System.Collections;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Omega.Relationships;
 
 namespace Renlabex.Omega.Relationships
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for Relationship.
 	/// </summary>

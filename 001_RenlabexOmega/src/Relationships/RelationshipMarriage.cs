@@ -1,8 +1,8 @@
 using System.Collections;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Relationships
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for RelationshipMarriage.
 	/// </summary>

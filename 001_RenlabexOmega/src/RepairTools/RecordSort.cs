@@ -6,11 +6,11 @@ using System.Data;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Domain;
-using Renlabex.Omega.Core.Managers;
 
 
 namespace Renlabex.Omega.RepairTools
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Recalculates the record_sort field in tblRecord.
     /// </summary>

@@ -6,11 +6,11 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.Tabs {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Record tab that shows the communion attendance dates, last communion, communicant flag and
     /// first communion date for one record.

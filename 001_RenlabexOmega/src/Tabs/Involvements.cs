@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Security;
 
 namespace Renlabex.Omega.Tabs
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for Involvements.
 	/// </summary>

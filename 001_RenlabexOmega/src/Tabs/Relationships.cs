@@ -6,10 +6,10 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Tabs
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for Relationships.
 	/// </summary>

@@ -2,10 +2,10 @@ using System;
 using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.BlockControls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Stores data for a single recent action within a RecentActionList
 	/// </summary>

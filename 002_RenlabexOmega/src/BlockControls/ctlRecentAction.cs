@@ -4,10 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.BlockControls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for ctlRecentAction.
 	/// </summary>

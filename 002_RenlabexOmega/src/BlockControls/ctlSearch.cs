@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.BlockControls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for ctlSearch.
 	/// </summary>

@@ -1,9 +1,9 @@
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.BlockControls
 
 {
+	using static Renlabex.Omega.Core.Managers;
     using Renlabex.Omega.Controls;
     using System;
     using System.ComponentModel;

@@ -2,10 +2,10 @@ using System;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.BlockControls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Borderless dialog that saves one new task row for a chosen user.
 	/// </summary>

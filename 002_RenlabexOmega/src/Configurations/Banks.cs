@@ -1,12 +1,12 @@
 using System;
 using System.Windows.Forms;
 using Renlabex.Controls;
-using Renlabex.Omega.Core.Managers;
 using System.Data;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega.Configurations {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Configuration tool for working with Banks.
     /// </summary>

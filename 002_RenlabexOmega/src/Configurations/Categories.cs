@@ -6,11 +6,11 @@ using System.Data;
 using Renlabex.Controls;
 using Renlabex.Controls.IconList;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Settings page for the two kinds of category, both stored in tblCategory. The
     /// category_grouping flag tells them apart: false is a simple yes/no category and true is a

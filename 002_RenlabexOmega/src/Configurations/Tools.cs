@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Accounts.Transactions;
@@ -10,6 +9,7 @@ using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
 	public partial class Tools : ConfigurationTool
 	{
 		public Tools()

@@ -6,11 +6,11 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Controls.IconList;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Utilities;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Users Screen
     /// </summary>

@@ -1,6 +1,5 @@
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -8,6 +7,7 @@ using System.Windows.Forms;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Adds a report category, or renames one when constructed with an ID.
     /// </summary>

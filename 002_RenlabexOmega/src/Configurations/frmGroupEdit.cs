@@ -6,11 +6,11 @@ using System.Windows.Forms;
 using Renlabex;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Dialog for naming a permission template; opened with no id it creates a new template, with
 	/// an id it edits that template.

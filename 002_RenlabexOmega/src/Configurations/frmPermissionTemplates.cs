@@ -5,12 +5,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Properties;
 #endregion
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary for frmPermissionTemplates.
 	/// </summary>

@@ -2,7 +2,6 @@ using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Core.Managers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,6 +10,7 @@ using System.Windows.Forms;
 
 namespace Renlabex.Omega.Configurations
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Edits the permissions of one user or one user group. Each change is written to
     /// tblSecurityPriv as soon as an option is picked, so the OK button only closes the form.

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using Renlabex.Reports.Generation;
 using System.Data;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// The values in the attribute repeat the ones set in the constructor. Keep them matching.
     /// </summary>

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Renlabex.Reports.Generation;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class Category : CustomField
 	{
 		string categoryId = "";

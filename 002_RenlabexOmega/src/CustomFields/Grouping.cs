@@ -4,10 +4,10 @@ using System.Data;
 using System.Globalization;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Wizards;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Report field that adds a Yes/No column to each record. It shows whether the record belongs
     /// to the chosen grouping or, when no grouping is set, to any grouping in the chosen category.

@@ -7,7 +7,6 @@ using Renlabex.Reports.Generation.Gui;
 using Renlabex.Reports.Dialogs;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Types;
 using Renlabex.Omega.Core.Utilities;
 using Renlabex.Omega.CustomFields.Controls;
@@ -15,6 +14,7 @@ using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Settings control is rebuilt by SynchronizeToControls after deserialization, so it is not
 	/// serialized; only incomeCriteria is kept.

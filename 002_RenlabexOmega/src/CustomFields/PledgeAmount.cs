@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using Renlabex.Omega.Core.Managers;
 
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Dialogs;
 
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Report field that gives each report row the pledge total for its record, or the sum over its
     /// linked records.

@@ -5,7 +5,6 @@ using Renlabex.Omega.Controls;
 using Renlabex.Omega.IncomeRecording;
 using Renlabex.Omega.IncomeRecording.Reports;
 using Renlabex.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Generation.Gui;
 using Renlabex.Omega.CustomFields.Controls;
@@ -13,6 +12,7 @@ using Renlabex.Reports.Dialogs;
 
 namespace Renlabex.Omega.CustomFields
 {
+	using static Renlabex.Omega.Core.Managers;
 	[Serializable, CustomFieldDescription("Sum of Donations", "Calculates a donation total according to set criteria.")]
 	public class TransactionAmount : CustomFieldWithSettings
 	{

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Objects.Triggers;
@@ -11,6 +10,7 @@ using Renlabex.Reports.Layout.Objects.Formatting;
 
 namespace Renlabex.Omega.GiftAid
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Lays out the claim report: a header with period and claim number, a name-sorted list of
 	/// gifts, page and sub totals in each footer, and a closing block with the overall totals.

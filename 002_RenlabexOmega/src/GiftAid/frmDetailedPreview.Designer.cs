@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Services;
 using Renlabex.Omega.Core.Sections;
 using Renlabex.Omega.Controls;
@@ -13,6 +12,7 @@ using Renlabex.Omega.Viewing;
 
 namespace Renlabex.Omega.GiftAid
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class frmDetailedPreview : OmegaBaseForm
     {
         #region Fields (2)

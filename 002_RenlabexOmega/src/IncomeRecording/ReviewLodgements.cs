@@ -2,10 +2,10 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Renlabex.Controls;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.IncomeRecording
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Screen listing lodgements newest first, with the option to reverse the selected one so its
 	/// batches are released for editing.

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 using Renlabex.Omega.Controls;
 
@@ -17,6 +16,7 @@ using Renlabex.Omega.Accounts.Transactions.Transaction_Types;
 
 namespace Renlabex.Omega.IncomeRecording
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Dialog that moves every transaction in one batch to a new date, a new fund, or both,
 	/// including their journal entries.

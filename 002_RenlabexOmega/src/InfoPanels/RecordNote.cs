@@ -5,12 +5,12 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 using Renlabex.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Properties;
 
 namespace Renlabex.Omega.InfoPanels
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// A note on a member record, drawn in the control's own paint handler from a single row of
     /// tblRecordNotes, with buttons to edit or hide it.

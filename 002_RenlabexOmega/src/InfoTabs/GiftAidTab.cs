@@ -4,11 +4,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.SecurityManagement;
 
 namespace Renlabex.Omega.InfoTabs
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for GiftAidTab.
 	/// </summary>

@@ -1,8 +1,8 @@
 using Renlabex.Omega.Controls.Core.Logging;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Logging
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Arguments alternate code then description, so each code must stay directly before its text.
     /// </summary>

@@ -5,11 +5,11 @@ using Renlabex.Controls;
 using System.Reflection;
 
 using Renlabex.Omega.Controls.Core.Logging;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Logging
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// This class is a popup that displays the log messages stored by Omega.
 	/// </summary>

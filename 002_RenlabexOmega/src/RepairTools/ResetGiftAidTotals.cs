@@ -1,9 +1,9 @@
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.RepairTools
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// The name in this attribute is the label used for the repair step.
     /// </summary>

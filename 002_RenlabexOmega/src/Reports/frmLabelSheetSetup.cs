@@ -2,12 +2,12 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Utilities;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for frmLabelSheetSetup.
 	/// </summary>

@@ -9,10 +9,10 @@ using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
 
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for frmLabelSheets.
 	/// </summary>

@@ -1,11 +1,11 @@
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using System;
 using System.IO;
 
 namespace Renlabex.Omega.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Dialog for uploading a Word template into a template folder.
     /// </summary>

@@ -3,11 +3,11 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for frmNewTemplateFolder.
 	/// </summary>

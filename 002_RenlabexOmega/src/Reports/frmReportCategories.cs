@@ -1,9 +1,9 @@
 using System.Diagnostics;
-using Renlabex.Omega.Core.Managers;
 using System.Windows.Forms;
 
 namespace Renlabex.Omega.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Dialog for adding, editing and removing custom report categories.
     /// </summary>

@@ -3,11 +3,11 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 using System.Collections.Generic;
 
 namespace Renlabex.Omega.Accounts.Assets
 {
+	using static Renlabex.Omega.Core.Managers;
     public class AssetDepreciationItem : System.Windows.Forms.UserControl
     {
         private System.Windows.Forms.Panel pnlFunds;

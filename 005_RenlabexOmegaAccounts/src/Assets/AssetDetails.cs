@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using System.Windows.Forms;
 using Renlabex.Controls;
@@ -9,6 +8,7 @@ using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega.Accounts.Assets
 {
+	using static Renlabex.Omega.Core.Managers;
 	public partial class AssetDetails : OmegaBaseForm
 	{
 		private String assetId;

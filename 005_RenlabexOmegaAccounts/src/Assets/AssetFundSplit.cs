@@ -5,9 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Accounts.Assets {
+	using static Renlabex.Omega.Core.Managers;
     public class AssetFundSplit : Renlabex.Omega.Controls.OmegaBaseForm {
         private Renlabex.Controls.IconImages.InfoImage infoImage1;
         private Label label1;

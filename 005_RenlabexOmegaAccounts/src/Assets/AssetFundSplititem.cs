@@ -4,10 +4,10 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Accounts.Assets
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Represents an Asset Fund Split Line item
     /// </summary>

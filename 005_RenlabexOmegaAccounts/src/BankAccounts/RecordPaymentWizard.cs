@@ -7,7 +7,6 @@ using Renlabex.Omega.BusinessLogic;
 using Renlabex.Omega.Controls;
 using Renlabex.Reports;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Accounts.Controls;
 
@@ -15,6 +14,7 @@ using Renlabex.Omega.Controls.Modular;
 
 namespace Renlabex.Omega.Accounts.BankAccounts
 {
+	using static Renlabex.Omega.Core.Managers;
     public class RecordPaymentWizard : OmegaWizardForm
     {
 		private System.Windows.Forms.TabPage tabPage1;

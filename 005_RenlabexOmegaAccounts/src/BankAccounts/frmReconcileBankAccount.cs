@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Accounts.BankAccounts
 {
+	using static Renlabex.Omega.Core.Managers;
     //**************************************
     public partial class frmReconcileBankAccount : OmegaBaseForm
     {

@@ -4,10 +4,10 @@ using System.Windows.Forms;
 
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Accounts.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for BanksDropDown.
 	/// </summary>

@@ -5,11 +5,11 @@ using System.Data;
 using System.Windows.Forms;
 using apm = Renlabex.Omega.Accounts.Managers;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Controls;
 namespace Renlabex.Omega.Accounts.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Combo tree of nominal ledgers filtered by LedgerTypes; the built trees are cached per filter
     /// and shared by all instances.

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Managers.Searcher;
 using System.Windows.Forms;
 
 namespace Renlabex.Omega.Accounts.ExpectedTransactionHandlers
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// This class is the base which transaction handlers extend. It should not be used directly as the default
     /// implementation is a stub.

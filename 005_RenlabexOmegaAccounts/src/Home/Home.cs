@@ -6,9 +6,9 @@ using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Controls;
 using apc = Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.Tools;
-using Renlabex.Omega.Core.Managers;
 namespace Renlabex.Omega.Accounts.Home
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Home screen of the accounts module: shows the starter checklist until setup is recorded as
     /// complete, then the launch pad, and swaps between them when module signals arrive.

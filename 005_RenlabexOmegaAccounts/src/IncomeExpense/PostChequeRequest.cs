@@ -5,12 +5,12 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Accounts.Transactions;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.BankAccounts;
 
 namespace Renlabex.Omega.Accounts.IncomeExpense
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class PostChequeRequest : Renlabex.Omega.Controls.OmegaBaseForm
     {
         private string paymentId;

@@ -2,13 +2,13 @@ using System;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Accounts.Properties;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Accounts.Transactions;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.Accounts.IncomeExpense
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class PostTransferRequest : OmegaBaseForm
     {
 

@@ -10,13 +10,13 @@ using Renlabex.Reports.Core;
 
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Exceptions;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 using Renlabex.Omega.Accounts.IncomeExpense;
 
 namespace Renlabex.Omega.Accounts.IncomeExpense
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class ReviewFundTransactions : UserControl
 	{
 		private System.Windows.Forms.Label lblTitle;

@@ -3,11 +3,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Accounts.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Accounts.IncomeExpense
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Entry panel for one incoming donation. Callers read the chosen values through the public
     /// properties; nothing here writes to the database.

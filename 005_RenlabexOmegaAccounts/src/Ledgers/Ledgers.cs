@@ -7,11 +7,11 @@ using System.Windows.Forms;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.General;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls;
 using Renlabex.Omega.Accounts.Assets;
 
 namespace Renlabex.Omega.Accounts.Ledgers {
+	using static Renlabex.Omega.Core.Managers;
     public partial class Ledgers : OmegaAccountsLibrary.Controls.AccountsBase {
 
         private Dictionary<string, List<string>> parentPathways;

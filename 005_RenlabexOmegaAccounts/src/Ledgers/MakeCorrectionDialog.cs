@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 using Renlabex.Controls;
 using Renlabex.Reports.Core;
@@ -18,6 +17,7 @@ using Renlabex.Omega.Accounts.Transactions;
 
 namespace Renlabex.Omega.Accounts.Ledgers
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Dialog for correcting one posted journal entry, identified by its journal summary id; the
 	/// entry is loaded in the constructor and rewritten only when OK is confirmed.

@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.Tools;
 
 namespace Renlabex.Omega.Accounts.Ledgers
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for ReviewLedgerEntries.
 	/// </summary>

@@ -9,7 +9,6 @@ using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.Transactions;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Objects;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Reports;
 using Renlabex.Reports.Layout;
@@ -19,6 +18,7 @@ using Renlabex.Reports.Layout.Objects.Formatting;
 
 namespace Renlabex.Omega.Accounts.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Report screen with two modes: a previously saved reconciliation statement, or a bank and
     /// date range for transactions that are still unreconciled.

@@ -11,10 +11,10 @@ using Renlabex.Reports;
 using Renlabex.Controls;
 using Renlabex.Controls.IconImages;
 using Renlabex.Omega.Accounts.Controls;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Accounts.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Dialog that edits the income/expense and balance sheet trees of one chart and lists, in the
     /// 'All Accounts' tree, the ledgers not yet attached to either of them.

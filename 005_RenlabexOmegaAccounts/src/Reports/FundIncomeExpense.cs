@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
@@ -13,6 +12,7 @@ using System.Drawing;
 
 namespace Renlabex.Omega.Accounts.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class FundIncomeExpense : OmegaReport
     {
         private string filterText = "";

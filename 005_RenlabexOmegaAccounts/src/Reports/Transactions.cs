@@ -6,13 +6,13 @@ using Renlabex.Reports.Layout.Objects.Formatting;
 using Renlabex.Reports.Layout.Objects.List;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Renlabex.Omega.Core.Managers;
 using System.Drawing;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects.Triggers;
 
 namespace Renlabex.Omega.Accounts.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Transactions report: journal postings in a date range, for every nominal account or one
     /// selected account, grouped by account and shown in a print preview.

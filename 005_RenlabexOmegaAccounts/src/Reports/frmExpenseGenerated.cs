@@ -1,12 +1,12 @@
 namespace Renlabex.Omega.Accounts.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
     using Renlabex.Omega.Controls;
     using System;
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
-    using Renlabex.Omega.Core.Managers;
     using Renlabex.Controls;
     using Renlabex.Reports.Layout;
     using Renlabex.Reports.Layout.Objects.List;

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.Properties;
@@ -20,6 +19,7 @@ using Renlabex.Omega.Accounts.BankAccounts;
 
 namespace Renlabex.Omega.Accounts.Suppliers
     {
+	using static Renlabex.Omega.Core.Managers;
     public class EditBill : Renlabex.Omega.Controls.OmegaBaseForm
         {
         #region Private Member Variables

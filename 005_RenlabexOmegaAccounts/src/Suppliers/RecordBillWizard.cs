@@ -4,11 +4,11 @@ using System.Windows.Forms;
 using System.Data;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Accounts.Controls;
 
 namespace Renlabex.Omega.Accounts.Suppliers
 {
+	using static Renlabex.Omega.Core.Managers;
 	public partial class RecordBillWizard : OmegaWizardForm
 	{
 		public RecordBillWizard()

@@ -4,10 +4,10 @@ using System.Diagnostics;
 using Renlabex.Omega.Accounts.EventArgs;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Accounts.Transactions
 {
+	using static Renlabex.Omega.Core.Managers;
     public class JournalEntry
     {
         private CashDirection cashDirection;

@@ -3,13 +3,13 @@ using System.Diagnostics;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Objects;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Accounts.Tools;
 using System.Data;
 
 namespace Renlabex.Omega.Accounts.Transactions
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Simple transaction to record a standing order into a bank
     /// </summary>

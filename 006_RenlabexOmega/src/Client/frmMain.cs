@@ -19,7 +19,6 @@ using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core.SecurityManagement;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Controls;
 using Renlabex.Omega.Core.General;
 using Renlabex.Omega.Controls.Core;
@@ -30,6 +29,7 @@ using Renlabex.Omega.IncomeRecording;
 
 namespace Renlabex.Omega.Client
 {
+	using static Renlabex.Omega.Core.Managers;
     public class frmMain : System.Windows.Forms.Form 
 {
         public frmMain()

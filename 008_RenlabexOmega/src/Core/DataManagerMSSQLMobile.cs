@@ -7,12 +7,12 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Data.SqlServerCe;
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Objects;
 using Renlabex.Omega.Core.General;
 
 namespace Renlabex.Omega.Core
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Summary description for DataManagerMSSQLMobile.
     /// </summary>

@@ -1,12 +1,12 @@
 using System.IO.IsolatedStorage;
 
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Structures;
 using Renlabex.Omega.Core.Design.ComponentNodes;
 using Renlabex.Omega.Core.General;
 
 namespace Renlabex.Omega.Core
 {	
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for ReplicationManager.
 	/// </summary>

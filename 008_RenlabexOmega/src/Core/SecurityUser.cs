@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.ServiceProcess;
-using Renlabex.Omega.Core.Managers;
 /*
  * 
  * This class defines a user on the security server.
@@ -10,6 +9,7 @@ using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Core
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for SecurityUser.
 	/// </summary>

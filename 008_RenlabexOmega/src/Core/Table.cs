@@ -3,11 +3,11 @@ using System.Data;
 using System.Collections;
 using System.Windows.Forms;
 using System.Xml;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 
 namespace Renlabex.Omega.Core
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for Table.
 	/// </summary>

@@ -5,12 +5,12 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Core.Common;
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Core.Managers;
 
 
 
 namespace Renlabex.Omega.Server
 {
+	using static Renlabex.Omega.Core.Managers;
     public class BackupManager : IBackupManager
     {
         delegate int BackupCommunicator(int Message);

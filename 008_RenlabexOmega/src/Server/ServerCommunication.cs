@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.General;
 using Renlabex.Omega.Core.SecurityManagement;
 using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega.Server
 {
+	using static Renlabex.Omega.Core.Managers;
     [Serializable]
     public class ServerCommunication
         : MarshalByRefObject, IServerCommunication

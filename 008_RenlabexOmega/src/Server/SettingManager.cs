@@ -1,8 +1,8 @@
 using System;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Server
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for SettingManager.
 	/// </summary>

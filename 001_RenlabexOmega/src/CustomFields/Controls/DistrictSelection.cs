@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega;
 
 
 namespace Renlabex.Omega.CustomFields.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for DistrictSelection.
 	/// </summary>

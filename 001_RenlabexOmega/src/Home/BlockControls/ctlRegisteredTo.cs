@@ -3,11 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 
 namespace Renlabex.Omega.Home.BlockControls
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class ctlRegisteredTo : BlockControl
     {
         /// <summary>

@@ -3,11 +3,11 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Home.BlockControls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Modal view of one message. The read checkbox writes straight to the database on each click.
 	/// </summary>

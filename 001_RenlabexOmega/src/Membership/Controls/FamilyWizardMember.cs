@@ -1,4 +1,3 @@
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using System;
 using System.Collections.Generic;
@@ -9,6 +8,7 @@ using System.Windows.Forms;
 
 namespace Renlabex.Omega.Membership.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Family wizard member entry row
 	/// </summary>

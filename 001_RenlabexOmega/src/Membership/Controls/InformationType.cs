@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.DataSelections;
 using Renlabex.Reports.Generation;
 
@@ -11,6 +10,7 @@ using Renlabex.Reports.Layout.Objects.List;
 
 namespace Renlabex.Omega.Membership.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Kind of visitor information listing, including envelope users who have not made a gift aid
 	/// declaration.

@@ -1,7 +1,6 @@
 using System;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Renlabex.Controls;
@@ -16,6 +15,7 @@ using Renlabex.Omega.Controls.Utilities;
 
 namespace Renlabex.Omega.Membership.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Dialog that takes a report period and opens the statistics report in a print preview.
     /// </summary>

@@ -3,13 +3,13 @@
 using System;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 
 #endregion
 
 namespace Renlabex.Omega.Pastoral.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Shows one record's name and pastoral type and, when ticked, records a follow-up visit for
 	/// it.

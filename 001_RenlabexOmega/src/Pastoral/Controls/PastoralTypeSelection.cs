@@ -1,12 +1,12 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.Pastoral.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// This control allows a user to set the frequency of a visitation
 	/// for a particular scheduleType

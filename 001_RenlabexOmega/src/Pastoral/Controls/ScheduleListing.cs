@@ -1,8 +1,8 @@
 using Renlabex.Omega.Membership.Controls;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Pastoral.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 }

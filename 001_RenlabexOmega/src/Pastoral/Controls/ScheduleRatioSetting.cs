@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Pastoral.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// One row of the schedule ratio screen: a label with the staff member's name and a panel that
 	/// hosts a District or Surname setting control, kept in step with a ScheduleRatio.

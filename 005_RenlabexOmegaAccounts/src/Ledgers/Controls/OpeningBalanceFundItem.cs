@@ -1,8 +1,8 @@
 using System;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Accounts.Ledgers.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class OpeningBalanceFundItem :System.Windows.Forms.UserControl
     {
         EventHandler h;

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using System.Reflection;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Borderless popup that lists the quick-entry record types and opens the chosen type's form.
 	/// RecordID holds the new record's ID after a form closes with OK.

@@ -4,7 +4,6 @@ using System.Collections;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Renlabex.Omega.Core.Managers;
 
 
 /* 
@@ -17,6 +16,7 @@ using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Core.General
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for General.
 	/// </summary>

@@ -1,11 +1,11 @@
 using System.Collections;
 
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Structures;
 using System.Collections.Generic;
 
 namespace Renlabex.Omega.Core.Interfaces
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for IRelationshipManager.
 	/// </summary>

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Core.Interfaces
 {
+	using static Renlabex.Omega.Core.Managers;
     public abstract class ModuleInterfaceBase : IModule
     {
         ModuleInfo moduleInfo;

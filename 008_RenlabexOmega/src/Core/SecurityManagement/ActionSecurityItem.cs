@@ -1,10 +1,10 @@
 using System.Collections;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Core.SecurityManagement
 {
+	using static Renlabex.Omega.Core.Managers;
 	public class ActionSecurityItem : SecurityItem
 	{
 		public ActionSecurityItem()

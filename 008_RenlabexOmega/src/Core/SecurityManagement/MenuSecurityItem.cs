@@ -1,7 +1,7 @@
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Core.SecurityManagement
 {
+	using static Renlabex.Omega.Core.Managers;
     public class MenuSecurityItem : SecurityItem
     {
         public MenuSecurityItem() { }

@@ -1,11 +1,11 @@
 using System.Collections;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
-using Renlabex.Omega.Core.Managers;
 
 
 namespace Renlabex.Omega.Core.SecurityManagement 
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for ReportSecurityItem.
 	/// </summary>

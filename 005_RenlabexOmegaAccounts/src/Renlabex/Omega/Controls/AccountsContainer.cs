@@ -4,10 +4,10 @@ using Renlabex.Controls;
 using System.Data;
 using System.Windows.Forms;
 using System.Reflection;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Controls
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Provides a control container for all of the Accounts screens
     /// This must be responsible for managing the context menu strip

@@ -10,10 +10,10 @@ using Renlabex.Reports.Controls;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.FilterControls
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Summary description for ctlFilterFinancial.
     /// </summary>

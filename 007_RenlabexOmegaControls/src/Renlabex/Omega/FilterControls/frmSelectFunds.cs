@@ -3,10 +3,10 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.FilterControls
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for frmSelectFunds.
 	/// </summary>

@@ -5,7 +5,6 @@ using System.Runtime.Remoting;
 using Renlabex.Omega.Controls.Core.License;
 using Renlabex.Omega.Controls.Core.Transactions;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.General;
 using Renlabex.Omega.Core.SecurityManagement;
 using Renlabex.Omega.Core.Interfaces;
@@ -16,6 +15,7 @@ using Renlabex.Omega.Controls.Core.Configuration;
 
 namespace Renlabex.Omega.Controls.Core.Server
 {
+	using static Renlabex.Omega.Core.Managers;
     public class InstanceFactory
     {
         public void StartInstances()
