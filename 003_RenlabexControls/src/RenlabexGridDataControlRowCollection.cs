@@ -52,7 +52,7 @@ namespace Renlabex.Controls {
 			for(int i = 0; i < Owner.Rows.Count; i++) 
             {
 				RenlabexGridRow tmpRow = Owner.Rows[i];
-				if(tmpRow.Value == Data) 
+				if(Equals(tmpRow.Value, Data)) 
                 {
 					return tmpRow;
 				}

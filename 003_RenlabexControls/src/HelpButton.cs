@@ -3,9 +3,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace Renlabex.Omega.Controls
+namespace Renlabex.Controls
 {
-	public class HelpButton : Renlabex.Controls.ImageButton
+	public class HelpButton : ImageButton
 	{
 		private System.ComponentModel.Container components = null;
 		private string helpText = "";
