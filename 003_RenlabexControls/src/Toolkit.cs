@@ -89,7 +89,7 @@ namespace Renlabex.Controls
                                 tree.SelectedValue = data[name].ToString();
                                 break;
 
-                            case "FundsComboList":
+                            case "FundComboList":
                             case "ComboList":
                                 ComboList list = (ComboList)ctl;
                                 list.SelectedValue = data[name].ToString();
