@@ -140,6 +140,7 @@ namespace Renlabex.Controls
 				case RenlabexGridCellBehaviourType.Image:
 					return new RenlabexGridCellBehaviourImage(Owner, Column);
 				case RenlabexGridCellBehaviourType.Node:
+				case RenlabexGridCellBehaviourType.cellStandardText:
 					return new RenlabexGridCellBehaviourNode(Owner, Column);
 				default:
 					return new RenlabexGridCellBehaviourText(Owner, Column);

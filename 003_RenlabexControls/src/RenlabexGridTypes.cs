@@ -15,11 +15,12 @@ namespace Renlabex.Controls
 	public delegate void RenlabexGridCellValidatingHandler(RenlabexGridCell Cell, object CellData, CancelEventArgs e);
 
 	/// <summary>
-	/// Cell behaviour created by RenlabexGridColumnCollection.NewColumn. Several names stand for one behaviour, as callers use them
+	/// Cell behaviour created by RenlabexGridColumnCollection.NewColumn. Several names stand for one behaviour, as callers use them.
+	/// cellStandardText is the text column of a tree grid (RenlabexGridDataControlDataTree): it is a Node cell, which draws and toggles the branches
 	/// </summary>
 	public enum RenlabexGridCellBehaviourType
 	{
-		Text, None, cellStandardText,
+		Text, None,
 		Integer,
 		Decimal, cellDecimal, Numeric,
 		Currency, Money, Post, Color,
@@ -27,7 +28,7 @@ namespace Renlabex.Controls
 		DateTime, Date, ShortDate, DateShort, SmartDate,
 		DropDown, DropDownList,
 		Image,
-		Node
+		Node, cellStandardText
 	}
 
 	/// <summary>

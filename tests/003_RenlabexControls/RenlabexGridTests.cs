@@ -116,5 +116,31 @@ namespace Omega.Tests.Part003
 			Assert.Equal(0, grid.SelectedIndex);
 			Assert.Throws<RenlabexGridException>(() => grid.Columns["missing"]);
 		}
+
+		[Fact]
+		public void TreeGridExpandsBranchClickedOnItsNode()
+		{
+			DataTable dt = new DataTable();
+			dt.Columns.Add("ledger_id", typeof(int));
+			dt.Columns.Add("ledger_title", typeof(string));
+			dt.Columns.Add("ledger_parent", typeof(int));
+			dt.Rows.Add(1, "Income", 0);
+			dt.Rows.Add(2, "Donations", 1);
+			dt.Rows.Add(3, "Expenses", 0);
+			RenlabexGrid grid = new RenlabexGrid();
+			grid.Size = new Size(300, 200);
+			grid.Columns.NewColumn("ledger_title", "Nominal Code", RenlabexGridCellBehaviourType.cellStandardText);
+			grid.ColumnWidths = "100%";
+			grid.DataControl = new RenlabexGridDataControlDataTree(grid);
+			((RenlabexGridDataControlDataTree)grid.DataControl).GroupField = "ledger_parent";
+			grid.DataSource = dt;
+			Assert.Equal(2, grid.DataControl.RowCount);
+			int y = 1 + 18 + 5;
+			grid.Behaviour.MouseDown(new MouseEventArgs(MouseButtons.Left, 1, 10, y, 0));
+			grid.Behaviour.MouseUp(new MouseEventArgs(MouseButtons.Left, 1, 10, y, 0));
+			Assert.Equal(3, grid.DataControl.RowCount);
+			Assert.Equal("Donations", grid.DataControl.ReturnRowData(1, 0));
+			Assert.Equal("Expenses", grid.DataControl.ReturnRowData(2, 0));
+		}
 	}
 }
