@@ -12,7 +12,6 @@ namespace Renlabex.Controls
 	{
 		private Label lblMessage;
 		private PictureBox picIcon;
-		private FlowLayoutPanel pnlButtons;
 
 		public Prompt(string Message, string Title, MessageBoxButtons Buttons, MessageBoxIcon Icon)
 		{
@@ -22,26 +21,17 @@ namespace Renlabex.Controls
 			MinimizeBox = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
-			AutoSize = true;
-			AutoSizeMode = AutoSizeMode.GrowAndShrink;
-			Padding = new Padding(10);
 
 			picIcon = new PictureBox();
 			picIcon.Size = new Size(32, 32);
 			picIcon.Location = new Point(12, 12);
 			picIcon.Image = IconFor(Icon).ToBitmap();
 			lblMessage = new Label();
-			lblMessage.AutoSize = true;
-			lblMessage.MaximumSize = new Size(380, 0);
-			lblMessage.Location = new Point(56, 14);
 			lblMessage.Text = Message;
-			pnlButtons = new FlowLayoutPanel();
-			pnlButtons.FlowDirection = FlowDirection.RightToLeft;
-			pnlButtons.AutoSize = true;
-			pnlButtons.Location = new Point(56, Math.Max(52, 26 + lblMessage.PreferredSize.Height));
+			lblMessage.Location = new Point(56, 14);
+			lblMessage.Size = TextRenderer.MeasureText(Message, Font, new Size(360, 0), TextFormatFlags.WordBreak) + new Size(4, 4);
 			Controls.Add(picIcon);
 			Controls.Add(lblMessage);
-			Controls.Add(pnlButtons);
 
 			switch (Buttons) {
 				case MessageBoxButtons.OKCancel:
@@ -59,19 +49,23 @@ namespace Renlabex.Controls
 			}
 		}
 		/// <summary>
-		/// Adds a button for each result, in order; the first is the default, the last answers Escape
+		/// Adds a row of buttons under the message, one for each result in order; the first is the default, the last answers Escape
 		/// </summary>
 		private void AddButtons(params DialogResult[] Results)
 		{
-			for (int i = Results.Length - 1; i >= 0; i--) {
+			int width = Math.Max(lblMessage.Right + 12, Results.Length * 81 + 68);
+			int top = Math.Max(56, lblMessage.Bottom + 14);
+			for (int i = 0; i < Results.Length; i++) {
 				Button b = new Button();
 				b.Text = Results[i] == DialogResult.OK ? "OK" : Results[i].ToString();
-				b.Name = "cmd" + Results[i];
 				b.DialogResult = Results[i];
-				pnlButtons.Controls.Add(b);
+				b.Size = new Size(75, 23);
+				b.Location = new Point(width - 12 - (Results.Length - i) * 81 + 6, top);
+				Controls.Add(b);
 				if (i == 0) AcceptButton = b;
 				if (i == Results.Length - 1) CancelButton = b;
 			}
+			ClientSize = new Size(width, top + 35);
 		}
 		private static Icon IconFor(MessageBoxIcon Icon)
 		{

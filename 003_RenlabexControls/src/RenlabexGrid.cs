@@ -78,9 +78,8 @@ namespace Renlabex.Controls
 				if (CanLayout) {
 					dataControl.DataSourceChanged();
 					behaviour.TestValidity();
-					behaviour.TestScrollBars();
 				}
-				Invalidate();
+				Relayout(false);
 			}
 		}
 		public IRenlabexGridBehaviour Behaviour {
@@ -108,13 +107,13 @@ namespace Renlabex.Controls
 			get { return dataSource; }
 			set {
 				dataSource = value;
-				if (sortColumn != null) SortColumn = sortColumn;
+				if (sortColumn != null && value != null && value.Columns.Contains(sortColumn.Name))
+					value.DefaultView.Sort = sortColumn.Name + (b_sortDirection ? " DESC" : " ASC");
 				if (CanLayout) {
 					dataControl.DataSourceChanged();
 					behaviour.TestValidity();
-					behaviour.TestScrollBars();
 				}
-				Invalidate();
+				Relayout(false);
 			}
 		}
 		/// <summary>
@@ -124,12 +123,23 @@ namespace Renlabex.Controls
 			get { return dataSource != null || dataControl is RenlabexGridDataControlRowCollection; }
 		}
 		/// <summary>
-		/// Works the scroll bars out again once the data control has data
+		/// Works the scroll bars out again (once the data control has data), after fitting the columns to the width when Fit is set.
+		/// The columns are fitted again when the vertical scroll bar came or went, as it takes width from them
 		/// </summary>
-		internal void TestLayout()
+		internal void Relayout(bool Fit)
 		{
-			if (CanLayout) behaviour.TestScrollBars();
+			if (CanLayout) {
+				bool vertical = behaviour.ShowVerticalScroll;
+				if (Fit) FitColumns();
+				else behaviour.TestScrollBars();
+				if (vertical != behaviour.ShowVerticalScroll) FitColumns();
+			} else if (Fit) behaviour.FitColumns();
 			Invalidate();
+		}
+		private void FitColumns()
+		{
+			behaviour.FitColumns();
+			columns.OnColumnsResized();
 		}
 		private void Behaviour_RowSelected(RenlabexGridRow Row)
 		{
@@ -188,9 +198,7 @@ namespace Renlabex.Controls
 			get { return s_columnWidths; }
 			set {
 				s_columnWidths = value;
-				if (!ApplyWidths(behaviour.ColumnWidths(value), false)) return;
-				behaviour.FitColumns();
-				if (CanLayout) columns.OnColumnsResized();
+				if (ApplyWidths(behaviour.ColumnWidths(value), false)) Relayout(true);
 			}
 		}
 		/// <summary>
@@ -234,7 +242,7 @@ namespace Renlabex.Controls
 				sortColumn = value;
 				if (value != null && dataSource != null && dataSource.Columns.Contains(value.Name)) {
 					dataSource.DefaultView.Sort = value.Name + (b_sortDirection ? " DESC" : " ASC");
-					TestLayout();
+					Relayout(false);
 				}
 			}
 		}
@@ -294,9 +302,7 @@ namespace Renlabex.Controls
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
-			if (behaviour == null) return;
-			behaviour.FitColumns();
-			if (CanLayout) columns.OnColumnsResized();
+			if (behaviour != null) Relayout(true);
 		}
 		#endregion
 

@@ -145,7 +145,7 @@ namespace Renlabex.Controls
 			RenlabexGridRow row = new RenlabexGridRow(Owner, rows.Count);
 			row.Listed = true;
 			rows.Add(row);
-			Owner.TestLayout();
+			Owner.Relayout(false);
 			return row;
 		}
 		/// <summary>
@@ -156,13 +156,13 @@ namespace Renlabex.Controls
 			rows.Remove(Row);
 			for (int i = 0; i < rows.Count; i++) this[i].Index = i;
 			Owner.Behaviour.TestValidity();
-			Owner.TestLayout();
+			Owner.Relayout(false);
 		}
 		public void Clear()
 		{
 			rows.Clear();
 			Owner.Behaviour.TestValidity();
-			Owner.TestLayout();
+			Owner.Relayout(false);
 		}
 	}
 }

@@ -91,6 +91,8 @@ namespace Renlabex.Controls
 			panel1.Controls.Add(lblTitle);
 			panel1.Controls.Add(lblStep);
 			panel1.Controls.Add(picIcon);
+			// Placed below the header too, for wizards that undock it
+			tbControl.Location = new Point(0, 64);
 			tbControl.Dock = DockStyle.Fill;
 			tbControl.Selecting += new TabControlCancelEventHandler(tbControl_Selecting);
 			pnlButtons.Dock = DockStyle.Bottom;
@@ -141,7 +143,7 @@ namespace Renlabex.Controls
 				hideTabs = value;
 				tbControl.Appearance = value ? TabAppearance.FlatButtons : TabAppearance.Normal;
 				tbControl.SizeMode = value ? TabSizeMode.Fixed : TabSizeMode.Normal;
-				tbControl.ItemSize = value ? new Size(0, 1) : new Size(0, 18);
+				tbControl.ItemSize = value ? new Size(0, 1) : Size.Empty;
 			}
 		}
 		/// <summary>

@@ -17,9 +17,8 @@ namespace Omega.Tests.Part003
 				foreach (Form f in Application.OpenForms) {
 					if (!(f is Prompt) || !f.Visible) continue;
 					seen += f.Text + ";";
-					foreach (Control c in f.Controls)
-						foreach (Control b in c.Controls)
-							if (b is Button && ((Button)b).DialogResult == answer) ((Button)b).PerformClick();
+					foreach (Control b in f.Controls)
+						if (b is Button && ((Button)b).DialogResult == answer) ((Button)b).PerformClick();
 					return;
 				}
 			};
