@@ -1,0 +1,4 @@
+namespace Renlabex.Reports.Generation.Sorts
+{
+	public delegate void SortFieldChangedHandler(string fieldText);
+}

@@ -1,0 +1,4 @@
+namespace Renlabex.Reports.Layout.Objects.Formatting
+{
+	public enum Casing { None, Lowercase, Uppercase }
+}

@@ -1,0 +1,4 @@
+namespace Renlabex.Reports.Layout.Primitives
+{
+	public enum UnderlineType { None, Single, Double, Thin }
+}
