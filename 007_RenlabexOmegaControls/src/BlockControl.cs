@@ -20,10 +20,10 @@ namespace Renlabex.Omega.Controls {
         /// <summary>
         /// This control is touchable surface
         /// </summary>
-        public Surface Surface {
+        public Renlabex.Reports.Controls.Surface Surface {
             get { return surface; }
         }
-        private Surface surface = null;
+        private Renlabex.Reports.Controls.Surface surface = null;
 
         /// <summary>
         /// -1 marks a block no column or slot has been given yet; the manager fills these in.

@@ -14,7 +14,7 @@ namespace Renlabex.Omega.Controls {
         int Position { get; set; }
         bool Dragging { get; }
         Point DragPoint { get; }
-        Surface Surface { get; }
+        Renlabex.Reports.Controls.Surface Surface { get; }
         event EventHandler DragStarted;
         event EventHandler DragFinished;
         event EventHandler DragMoved;

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Renlabex.Database;
-using Renlabex.Database.Type;
 using Renlabex.Reports.Generation.Gui;
 using Renlabex.Controls;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
-using Renlabex.Reports.DataSelections;
-using MySql.Data.MySqlClient;
 using Renlabex.Reports.Generation.Filters;
 using Renlabex.Reports.Generation.Sorts;
 using Renlabex.Reports.Exceptions;

@@ -5,7 +5,6 @@ using System.Drawing;
 using Renlabex.Reports.Exceptions;
 using Renlabex.Reports.Layout.Objects.List;
 using Renlabex.Reports.Layout.Drawing;
-using Renlabex.Reports.Layout.Events;
 
 namespace Renlabex.Reports.Layout
 {

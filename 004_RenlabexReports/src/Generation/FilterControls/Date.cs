@@ -6,7 +6,6 @@ namespace Renlabex.Reports.Generation.FilterControls
 	using System.Drawing;
 	using System.Resources;
 	using System.Data;
-	using Utilities;
 	using Renlabex.Reports.Dialogs;
 	using Renlabex.Reports.Generation.Filters;
 

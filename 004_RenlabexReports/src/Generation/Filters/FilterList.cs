@@ -6,7 +6,6 @@ namespace Renlabex.Reports.Generation.Filters
 	using System.Windows.Forms;
 	using System.Drawing;
     using System.Data;
-    using Utilities;
     using Gui;
     using Renlabex.Reports.Generation;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Renlabex.Reports.Layout;
-using Renlabex.Reports.Layout.Exceptions;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 using System.Text.RegularExpressions;

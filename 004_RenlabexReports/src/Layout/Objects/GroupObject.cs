@@ -6,7 +6,6 @@ using Renlabex.Reports.Data;
 using Renlabex.Reports.Layout.Drawing;
 using Renlabex.Reports.Layout.Primitives;
 using System.Collections;
-using Renlabex.Reports.Layout.Objects.Fields;
 using Renlabex.Reports.Layout.Objects.Triggers;
 
 namespace Renlabex.Reports.Layout.Objects
@@ -129,7 +128,7 @@ namespace Renlabex.Reports.Layout.Objects
             if (groupValue == DBNull.Value)
                 filter += " IS NULL";
             else
-                filter += " = '" + Tools.QuoteString(groupValue.ToString ()) + "'";
+                filter += " = '" + Renlabex.Controls.Toolkit.MsSqlQuoteString(groupValue.ToString ()) + "'";
             
 		    groupDataView = DataProvider.GetDataView(groupTable);
 

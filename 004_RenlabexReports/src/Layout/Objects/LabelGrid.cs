@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using Renlabex.Reports.Printing;
-using Renlabex.Reports.Layout.Sections;
 using Renlabex.Reports.Data;
 using System.Data;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using Renlabex.Reports.Layout.Drawing;
 using System.Collections;
 using Renlabex.Reports.Layout.Primitives;
-using Renlabex.Reports.Layout.Primitives.References;
 
 namespace Renlabex.Reports.Layout.Objects
 {

@@ -91,7 +91,7 @@ namespace Renlabex.Reports.Layout.Primitives
 		/// </summary>
 		public float Measure()
 		{
-			Graphics g = Objects.ReportDocument.TempGraphics;
+			Graphics g = ReportDocument.TempGraphics;
 			SizeF sz;
 			if (noWrap)
 				sz = g.MeasureString(this.textToPrint, this.font, (int)this.Bounds.Width, StringFormat);

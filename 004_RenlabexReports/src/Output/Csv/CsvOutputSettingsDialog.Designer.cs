@@ -274,7 +274,7 @@ namespace Renlabex.Reports.Output.Csv
         private Renlabex.Controls.IconImages.IdeaImage ideaImage1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.CheckBox chkShowDialog;
-        private Controls.HelpButton helpButton1;
+        private Renlabex.Controls.HelpButton helpButton1;
         private System.Windows.Forms.CheckBox chkExport;
 
 

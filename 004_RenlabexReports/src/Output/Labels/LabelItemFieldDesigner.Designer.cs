@@ -25,7 +25,7 @@ namespace Renlabex.Reports.Output.Labels {
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LabelItemFieldDesigner));
             this.label1 = new System.Windows.Forms.Label();
-            this.cmbFieldName = new Controls.ComboTree();
+            this.cmbFieldName = new Renlabex.Controls.ComboTree();
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
@@ -184,7 +184,7 @@ namespace Renlabex.Reports.Output.Labels {
         #endregion
 
         private System.Windows.Forms.Label label1;
-        private Controls.ComboTree cmbFieldName;
+        private Renlabex.Controls.ComboTree cmbFieldName;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;

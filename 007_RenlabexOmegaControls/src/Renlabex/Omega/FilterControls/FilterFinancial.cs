@@ -162,7 +162,7 @@ namespace Renlabex.Omega.FilterControls
             this.cmdSelectFunds = new System.Windows.Forms.Button();
             this.cmbFund = new System.Windows.Forms.ComboBox();
             this.fundString = new System.Windows.Forms.TextBox();
-            this.dateRange = new Renlabex.Reports.Controls.DateRangeSetting();
+            this.dateRange = new Renlabex.Omega.Controls.DateRangeSetting();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox4.SuspendLayout();

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Renlabex.Omega.Controls
+namespace Renlabex.Reports.Controls
 {
 	/// <summary>
 	/// Summary description for Surface.
