@@ -4,6 +4,7 @@ using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Configuration;
 using Renlabex.Reports.Layout.Objects.List;
+using Renlabex.Reports.Layout.PrintControl;
 using System.Drawing;
 using Renlabex.Reports.Generation;
 using System.Data;
