@@ -40,9 +40,8 @@ namespace Renlabex.Reports.Layout
                 if (tempGraphics == null)
                 {
                     Bitmap tempBitmap = new Bitmap(40, 40);
-                    // The bitmap handle is passed through a 32-bit value, so this relies on the
-                    // handle fitting in an int.
-                    Image img = Image.FromHbitmap(new IntPtr(tempBitmap.GetHbitmap().ToInt32()));
+                    // The handle is passed on whole: cut to 32 bits it breaks on 64-bit systems.
+                    Image img = Image.FromHbitmap(tempBitmap.GetHbitmap());
                     tempGraphics = Graphics.FromImage(img);
                 }
                 return tempGraphics;

@@ -44,7 +44,7 @@ namespace Renlabex.Reports.Layout.Objects {
                     reportObject.Width = ((float)labelItem.Width / (float)totalWidth) * this.Width;
                     reportObject.DataProvider = this.DataProvider;
                     // Do the final assembles - but only accept the measured height if output was generated...
-                    float labelHeight = reportObject.Print(measureOnly);
+                    float labelHeight = reportObject.Print(true);
                     if (labelHeight == 0f) {
                         // Don't add this label to the pile, there was no output...
                     } else {
