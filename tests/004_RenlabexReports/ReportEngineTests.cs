@@ -8,6 +8,7 @@ using Renlabex.Reports;
 using Renlabex.Reports.Data;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Generation.FilterControls;
+using Renlabex.Reports.Generation.Filters;
 using Renlabex.Reports.Generation.Sorts;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Primitives;
@@ -110,6 +111,39 @@ namespace Omega.Tests.Part004
 			report.GenerationSettings.FilterListSettings.FilterList.LogicalOperator = "OR";
 			DataSet ds = report.GenerationSettings.GenerateData(Fields(report, "Name"));
 			Assert.Equal(new[] { "Dee", "Cid", "Bob", "Ann" }, GenerationSettings.FlattenData(ds.Tables[0]).Rows.Cast<DataRow>().Select(r => (string)r["Name"]));
+		}
+
+		static FilterItemSettings Filter(FilterListSettings list, string field, FilterControl control)
+		{
+			FilterItemSettings item = new FilterItemSettings(list);
+			item.FieldName = field;
+			FilterItem filterItem = (FilterItem)item.FilterControl;
+			filterItem.FilterSettingsControl = control;
+			filterItem.SelectedFieldName = field;
+			control.FilterItemSettings = item;
+			return item;
+		}
+
+		[Fact]
+		public void FilterGroupCombinesItsOwnFiltersWithOr()
+		{
+			RenlabexReport report = Report();
+			GenerationSettings settings = report.GenerationSettings;
+			settings.FilterListSettings.Filters.RemoveAt(0);
+			FilterListSettings group = new FilterListSettings(settings);
+			group.LogicalOperator = "OR";
+			Renlabex.Reports.Generation.FilterControls.Text york = new Renlabex.Reports.Generation.FilterControls.Text();
+			york.ControlSettings = new Dictionary<string, string> { { "cmbText", "Equals" }, { "txtText", "York" } };
+			group.Filters.Add(Filter(group, "Town", york));
+			Renlabex.Reports.Generation.FilterControls.Text dee = new Renlabex.Reports.Generation.FilterControls.Text();
+			dee.ControlSettings = new Dictionary<string, string> { { "cmbText", "Contains" }, { "txtText", "ee" } };
+			group.Filters.Add(Filter(group, "Name", dee));
+			FilterGroupSettings groupSettings = new FilterGroupSettings(settings.FilterListSettings);
+			groupSettings.FilterListSettings = group;
+			settings.FilterListSettings.Filters.Add(groupSettings);
+			// Age more than 30 AND (Town is York OR Name contains "ee").
+			DataSet ds = settings.GenerateData(Fields(report, "Name"));
+			Assert.Equal(new[] { "Dee", "Ann" }, GenerationSettings.FlattenData(ds.Tables[0]).Rows.Cast<DataRow>().Select(r => (string)r["Name"]));
 		}
 
 		[Fact]
