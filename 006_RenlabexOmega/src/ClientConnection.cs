@@ -4,16 +4,11 @@ using System.IO;
 using System.Windows.Forms;
 
 using Renlabex.Controls;
-using Renlabex.Data;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.General;
-using Renlabex.Omega.Controls.Accounts;
-using Renlabex.Omega.Controls.Core.Accounts;
 using Renlabex.Omega.Controls.Core;
 using Renlabex.Omega.Controls.Core.Configuration;
-using Renlabex.Omega.Controls.Library.MainControls;
 using Renlabex.Omega.Controls.Reports;
-using Renlabex.Omega.Library;
 using Renlabex.Omega.Core.SecurityManagement;
 
 namespace Renlabex.Omega
@@ -166,7 +161,7 @@ namespace Renlabex.Omega
             {
                 try
                 {
-                    ModuleManager.InitializeClient();
+                    Managers.InitializeClient();
                 }
                 catch (ServerNotAvailableException)
                 {
@@ -250,7 +245,7 @@ namespace Renlabex.Omega
                 
             }
 
-            ModuleManager.CurrentUser = SecurityManager.CurrentUser;            
+            Managers.CurrentUser = SecurityManager.CurrentUser;            
 
             return true;
         }
@@ -258,7 +253,7 @@ namespace Renlabex.Omega
 
         private bool CheckModuleVersions()
         {
-            if (ModuleManager.ClientIsStandalone)
+            if (Managers.ClientIsStandalone)
                 return true;
 
             VersionList myVersions = VersionList.FromModules();

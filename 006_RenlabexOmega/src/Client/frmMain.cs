@@ -1331,7 +1331,7 @@ namespace Renlabex.Omega.Client
         private void mnuLicense_Click(object sender, System.EventArgs e)
         {
             string code = @"System Setup";
-            Operator op = Managers.SecurityManager.TestPrivilege(code, Managers.CurrentUser);
+            SecurityMessage op = Managers.SecurityManager.TestPrivilege(code, Managers.CurrentUser);
             if (op.Code != "1000")
             {
                 System.Windows.Forms.MessageBox.Show("Sorry you don\'t have permission to use this feature. Please contact your System Administrator.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1350,7 +1350,7 @@ namespace Renlabex.Omega.Client
         private void changeDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string code = @"System Setup";
-            Operator op = Managers.SecurityManager.TestPrivilege(code, Managers.CurrentUser);
+            SecurityMessage op = Managers.SecurityManager.TestPrivilege(code, Managers.CurrentUser);
             if (op.Code != "1000")
             {
                 System.Windows.Forms.MessageBox.Show("Sorry you don\'t have permission to use this feature. Please contact your System Administrator.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1369,7 +1369,7 @@ namespace Renlabex.Omega.Client
         private void mnuDataConsistancyCheck_Click(object sender, EventArgs e)
         {
             string code = @"System Setup";
-            Operator op = Managers.SecurityManager.TestPrivilege(code, Managers.CurrentUser);
+            SecurityMessage op = Managers.SecurityManager.TestPrivilege(code, Managers.CurrentUser);
             if (op.Code != "1000")
             {
                 System.Windows.Forms.MessageBox.Show("Sorry you don\'t have permission to use this feature. Please contact your System Administrator.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1382,7 +1382,7 @@ namespace Renlabex.Omega.Client
         private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string code = @"System Setup";
-            Operator op = Managers.SecurityManager.TestPrivilege(code, Managers.CurrentUser);
+            SecurityMessage op = Managers.SecurityManager.TestPrivilege(code, Managers.CurrentUser);
             if (op.Code != "1000")
             {
                 System.Windows.Forms.MessageBox.Show("Sorry you don\'t have permission to use this feature. Please contact your System Administrator.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1445,7 +1445,7 @@ namespace Renlabex.Omega.Client
         private void restoreToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string code = @"Restore";
-            Operator op = Managers.SecurityManager.TestPrivilege(code, Managers.CurrentUser);
+            SecurityMessage op = Managers.SecurityManager.TestPrivilege(code, Managers.CurrentUser);
             if (op.Code != "1000")
             {
                 System.Windows.Forms.MessageBox.Show("Sorry you don\'t have permission to use this feature. Please contact your System Administrator.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Warning);
