@@ -40,7 +40,7 @@ namespace Renlabex.Omega.Core
 			Modules.Modules.Clear();
 			moduleXmlLength = 0;
 			
-			string modulesPath = Core.ApplicationSettings.SettingManager.CurrentSettings.ModulesXml;
+			string modulesPath = SettingManager.CurrentSettings.ModulesXml;
 			
 			if (modulesPath != null && modulesPath != "")
 			{
@@ -51,7 +51,7 @@ namespace Renlabex.Omega.Core
 				string oldPath = Directory.GetCurrentDirectory();
 				
 				// Strip off the filename of the Modules.xml path
-				string modulesPath2 = modulesPath.Substring(0, modulesPath.LastIndexOf(@"\"));
+				string modulesPath2 = modulesPath.Substring(0, modulesPath.LastIndexOfAny(new char[] { '\\', '/' }));
 				
 				// Set the application directory to wherever Modules.xml is
 				Directory.SetCurrentDirectory(modulesPath2);
@@ -89,10 +89,10 @@ namespace Renlabex.Omega.Core
 						FileInfo fi = new FileInfo(moduleDll);
 						// Store absolute paths so they stay valid after the current directory is
 						// restored below.
-						moduleDll = fi.DirectoryName + @"\" + fi.Name;
+						moduleDll = fi.DirectoryName + Path.DirectorySeparatorChar + fi.Name;
 						
 						fi = new FileInfo(moduleXml);
-						moduleXml = fi.DirectoryName + @"\" + fi.Name;
+						moduleXml = fi.DirectoryName + Path.DirectorySeparatorChar + fi.Name;
 						
 						// So we get a total module XML file length
 						FileInfo xmlFile = new FileInfo(moduleXml);
@@ -112,7 +112,7 @@ namespace Renlabex.Omega.Core
 			else
 			{
 				// Get the modules path
-				string modulesPath2 = Core.ApplicationSettings.SettingManager.CurrentSettings.ModulePath;
+				string modulesPath2 = SettingManager.CurrentSettings.ModulePath;
 				
 				// These checks apply only when no manifest path is set.
 				if (modulesPath2 == "")
@@ -124,7 +124,7 @@ namespace Renlabex.Omega.Core
 				// Get the individual module directories
 				foreach (string moduleDir in Directory.GetDirectories(modulesPath2))
 				{
-					string[] pathSplit = moduleDir.Split(new char[1] { '\\' } );
+					string[] pathSplit = moduleDir.Split(new char[] { '\\', '/' } );
 					// The folder name is the module name, so a folder ending in \Sales must hold
 					// Sales.dll and Sales.xml.
 					string moduleDName = pathSplit[pathSplit.Length - 1];

@@ -93,6 +93,40 @@ public class ModuleManager
 	}
 
 	/// <summary>
+	/// Removes from every refresh linkage the handlers declared in the module's assembly.
+	/// </summary>
+	public void UnregisterAllModuleLinks( RenlabexModule module )
+	{
+		foreach( string linkageName in new List<string>( refreshLinkages.Keys ) )
+		{
+			if( refreshLinkages[linkageName] == null )
+				continue;
+			foreach( Delegate handler in refreshLinkages[linkageName].GetInvocationList() )
+				if( handler.Method.DeclaringType.Assembly == module.GetType().Assembly )
+					RemoveRefreshLinkage( linkageName, (SimpleEventHandler)handler );
+		}
+	}
+
+	/// <summary>
+	/// Tells the modules and listeners that a module was started or stopped.
+	/// </summary>
+	public void ModuleStatusChanged( RenlabexModule module )
+	{
+		Signal( "moduleStatusChanged", module );
+	}
+
+	/// <summary>
+	/// The name under which the module's assembly was loaded, or null.
+	/// </summary>
+	public string GetName( RenlabexModule module )
+	{
+		foreach( DictionaryEntry entry in moduleAssemblies )
+			if( entry.Value == (object)module.GetType().Assembly )
+				return entry.Key.ToString();
+		return null;
+	}
+
+	/// <summary>
 	/// Hashtable of all the assemblies that have been loaded into memory by Omega.NET.
 	/// The key is the name of the module.
 	/// </summary>

@@ -43,6 +43,11 @@ namespace Renlabex.Omega.Core
 		}
 
 		/// <summary>
+		/// Called by Shutdown when a started module closes.
+		/// </summary>
+		protected abstract void AfterClosed();
+
+		/// <summary>
 		/// Used internally to change the state of the module
 		/// </summary>
 		protected bool started
@@ -98,7 +103,7 @@ namespace Renlabex.Omega.Core
 		{
 			get
 			{
-				return Managers.ModuleInventory.GetModuleInfoByName(Managers.ModuleManager.GetName(this));
+				return Managers.ModuleInventory.Modules[Managers.ModuleManager.GetName(this)];
 			}
 		}
 

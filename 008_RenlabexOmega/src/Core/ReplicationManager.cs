@@ -1,7 +1,5 @@
 using System.IO.IsolatedStorage;
 
-using Renlabex.Omega.Core.Structures;
-using Renlabex.Omega.Core.Design.ComponentNodes;
 using Renlabex.Omega.Core.General;
 
 namespace Renlabex.Omega.Core

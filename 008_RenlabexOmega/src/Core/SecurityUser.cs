@@ -107,7 +107,7 @@ namespace Renlabex.Omega.Core
 		public void Ping()
 		{
 			long loginId = long.Parse(this.LoginID, NumberStyles.Integer, CultureInfo.InvariantCulture);
-			DataManager.Execute("UPDATE tblLoggedIn SET login_time = '" + DataManager.ReturnValueAsString(DateTime.Now,SqlType.Date) + "' WHERE login_id = " + loginId.ToString(CultureInfo.InvariantCulture));
+			Managers.DataManager.Execute("UPDATE tblLoggedIn SET login_time = " + Managers.DataManager.ReturnValueAsString(DateTime.Now,SqlType.Date) + " WHERE login_id = " + loginId.ToString(CultureInfo.InvariantCulture));
 		}
 	}
 }

@@ -21,7 +21,13 @@ namespace Renlabex.Omega.Core
         /// LikeB and LikeE are distinct Like variants kept as separate members alongside Like.
         /// </summary>
         LikeB = 5,
-        LikeE = 6
+        LikeE = 6,
+        // Names callers use for the members above.
+        Equal = Equals,
+        Contains = Like,
+        StartsWith = LikeB,
+        GreaterThanOrEqual = GreaterThan,
+        LessThanOrEqual = LessThan
     }
 
     public enum SqlType
@@ -32,6 +38,22 @@ namespace Renlabex.Omega.Core
         Date = 3,
         Boolean = 4,
         Decimal = 5,
-        Binary = 6
+        Binary = 6,
+        // Names callers use for the members above.
+        Text = String,
+        Char = String,
+        SqlString = String,
+        ANSIString = String,
+        StringSql = String,
+        FieldString = String,
+        QuotedType = String,
+        DateTime = Date,
+        DateAndTime = Date,
+        SqlDate = Date,
+        SqlDateTime = Date,
+        ddmmyyyy = Date,
+        Bit = Boolean,
+        Bool = Boolean,
+        SqlBit = Boolean
     }
 }

@@ -85,7 +85,7 @@ namespace Renlabex.Omega.Core
 
 		public void Delete()
 		{
-			DataManager.DeleteRow(this.CurrentRow);
+			Managers.DataManager.DeleteRow(this.CurrentRow);
 			for (int i=0;i<Tables.Count;i++)
 			{
 				Table t = Tables[i] as Table;
@@ -115,14 +115,14 @@ namespace Renlabex.Omega.Core
 			{
 				try
 				{
-					saveResult = DataManager.InsertRow(CurrentRow);
+					saveResult = Managers.DataManager.InsertRow(CurrentRow);
 				}
 				catch (DataException)
 				{
 					return false;
 				}
 			}
-			else saveResult = DataManager.SaveRow(CurrentRow);
+			else saveResult = Managers.DataManager.SaveRow(CurrentRow);
 
 			if (saveResult != -1)
 			{
@@ -274,7 +274,7 @@ namespace Renlabex.Omega.Core
 			string sql = "SELECT * FROM " + tableName;
 			if (Filter != "") sql += " WHERE " + Filter;
 			Cursor = -1;
-			Data = DataManager.Query(sql);
+			Data = Managers.DataManager.Query(sql);
 			Data.TableName = tableName;
 			Data.PrimaryKey = new DataColumn[]{Data.Columns[Data.Columns.IndexOf(primaryKey)]}; 
 			IsNewRow = false;
@@ -307,7 +307,7 @@ namespace Renlabex.Omega.Core
 			Relation relation = this.Relation;
 			string sql = "";
 			sql = "SELECT * FROM " + tableName + " WHERE " + relation.ChildField + " = " + parentRow[relation.ParentField].ToString();
-			Data = DataManager.Query(sql);
+			Data = Managers.DataManager.Query(sql);
 			if (Data.Rows.Count == 0)
 			{
 				NewRecord();

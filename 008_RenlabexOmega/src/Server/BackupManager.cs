@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 
 
-using Renlabex.Omega.Core.Common;
 using Renlabex.Omega.Core.Interfaces;
 
 

@@ -69,9 +69,9 @@ namespace Renlabex.Omega.Server
 
             try
             {
-                if (SettingManager.Conf.AppSettings.Settings["updatePath"] != null)
+                if (Renlabex.Omega.Core.SettingManager.Conf.AppSettings.Settings["updatePath"] != null)
                 {
-                    updatePath = SettingManager.Conf.AppSettings.Settings["updatePath"].Value;
+                    updatePath = Renlabex.Omega.Core.SettingManager.Conf.AppSettings.Settings["updatePath"].Value;
                 }
                 else
                 {
@@ -217,7 +217,7 @@ namespace Renlabex.Omega.Server
                 updateStatus.percentComplete = 0;
                 updateStatus.currentAction = "Downloading Package";
 
-                string updatePath = SettingManager.Conf.AppSettings.Settings["updatePath"].Value;
+                string updatePath = Renlabex.Omega.Core.SettingManager.Conf.AppSettings.Settings["updatePath"].Value;
 
                 if (!System.IO.Directory.Exists(updatePath)) System.IO.Directory.CreateDirectory(updatePath);
                 string filePath = updatePath + "\\update.zip";
@@ -431,7 +431,7 @@ namespace Renlabex.Omega.Server
 
             if (DataManager.BackupDatabase(databaseFile))
             {
-                ICSharpCode.SharpZipLib.Checksums.Crc32 crc = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+                ICSharpCode.SharpZipLib.Checksum.Crc32 crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
                 ICSharpCode.SharpZipLib.Zip.ZipOutputStream zs = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(databaseFile + ".zip"));
                 zs.SetLevel(9);
                 ICSharpCode.SharpZipLib.Zip.ZipEntry entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(System.IO.Path.GetFileName(databaseFile));
@@ -578,7 +578,7 @@ namespace Renlabex.Omega.Server
         public SerialFile[] GetUpdate()
         {
             ArrayList files = new ArrayList();
-            string updatePath = SettingManager.Conf.AppSettings.Settings["updatePath"].Value;
+            string updatePath = Renlabex.Omega.Core.SettingManager.Conf.AppSettings.Settings["updatePath"].Value;
 
             GetFiles(updatePath, files);
 

@@ -28,5 +28,25 @@ namespace Renlabex.Omega.Server
 				return Renlabex.Omega.Core.SettingManager.CurrentSettings;
 			}
 		}
+
+		public string ReturnDbSetting(string Name, string DefaultValue)
+		{
+			return Renlabex.Omega.Core.SettingManager.ReturnDbSetting(Name, DefaultValue);
+		}
+
+		public void SetDbSetting(string Name, string Value)
+		{
+			Renlabex.Omega.Core.SettingManager.SetDbSetting(Name, Value);
+		}
+
+		public string ReturnUserDbSetting(string Name, string DefaultValue)
+		{
+			return Renlabex.Omega.Core.SettingManager.ReturnUserDbSetting(Name, DefaultValue);
+		}
+
+		public void SetUserDbSetting(string Name, string Value)
+		{
+			Renlabex.Omega.Core.SettingManager.SetUserDbSetting(Name, Value);
+		}
 	}
 }

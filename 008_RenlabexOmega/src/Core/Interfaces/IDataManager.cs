@@ -121,3 +121,24 @@ namespace Renlabex.Omega.Core.Interfaces
 		void ReconcileTableData(Table Table, XmlNode Data);
 	}
 }
+
+namespace Renlabex.Omega.Core
+{
+	/// <summary>
+	/// ReturnExpressionAsString in the form callers use without a SqlType: the type follows the value.
+	/// </summary>
+	public static class DataManagerExpressions
+	{
+		public static string ReturnExpressionAsString(this Interfaces.IDataManager Manager, string Field, object Data, SqlExpression SqlExpression)
+		{
+			SqlType type = SqlType.String;
+			if (Data is DateTime) type = SqlType.Date;
+			else if (Data is bool) type = SqlType.Boolean;
+			else if (Data is int || Data is short) type = SqlType.Number;
+			else if (Data is long) type = SqlType.BigNumber;
+			else if (Data is decimal || Data is double || Data is float) type = SqlType.Decimal;
+			else if (Data is byte[]) type = SqlType.Binary;
+			return Manager.ReturnExpressionAsString(Field, Data, SqlExpression, type);
+		}
+	}
+}

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using Renlabex.Omega.Core.Design;
-using Renlabex.Omega.Core.Design.ComponentNodes;
 
 namespace Renlabex.Omega.Core.Interfaces
 {

@@ -1,6 +1,5 @@
 using System.Collections;
 
-using Renlabex.Omega.Core.Structures;
 using System.Collections.Generic;
 
 namespace Renlabex.Omega.Core.Interfaces

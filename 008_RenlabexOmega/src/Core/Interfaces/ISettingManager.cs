@@ -12,5 +12,9 @@ namespace Renlabex.Omega.Core.Interfaces
         /// </summary>
         InstanceSettingsPortable CurrentSettings { get;}
         string InstanceName { set;}
+        string ReturnDbSetting(string Name, string DefaultValue);
+        void SetDbSetting(string Name, string Value);
+        string ReturnUserDbSetting(string Name, string DefaultValue);
+        void SetUserDbSetting(string Name, string Value);
 	}
 }

@@ -2,14 +2,11 @@ using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Runtime.Remoting;
 
-using Renlabex.Omega.Controls.Core.License;
-using Renlabex.Omega.Controls.Core.Transactions;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.General;
 using Renlabex.Omega.Core.SecurityManagement;
 using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Omega.Core.Server;
-using Renlabex.Omega.Core.Transactions.Server;
 
 using Renlabex.Omega.Controls.Core.Configuration;
 
