@@ -19,17 +19,19 @@ namespace Renlabex.Omega.Core
 		private static Dictionary<string, string> dbSettings = new Dictionary<string, string>();
 
 		/// <summary>
-		/// The configuration file named by the AppDomain's APP_CONFIG_FILE (a relative name resolves
-		/// against the program's folder), reopened when that name changes.
+		/// The settings file Main selects (APP_CONFIG_FILE, which Mono doesn't apply to the domain);
+		/// a relative name resolves against the program's folder.
+		/// </summary>
+		public static string ConfigFile = "omega.config";
+
+		/// <summary>
+		/// The configuration in ConfigFile, reopened when ConfigFile names another file.
 		/// </summary>
 		public static Configuration Conf
 		{
 			get
 			{
-				string file = AppDomain.CurrentDomain.GetData("APP_CONFIG_FILE") as string;
-				if (string.IsNullOrEmpty(file))
-					file = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-				file = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
+				string file = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigFile));
 				if (conf == null || conf.FilePath != file)
 				{
 					ExeConfigurationFileMap map = new ExeConfigurationFileMap();
