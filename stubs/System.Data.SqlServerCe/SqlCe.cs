@@ -100,8 +100,10 @@ namespace System.Data.SqlServerCe
 					string sql = Dialect.Rewrite(statements[i], Connection);
 					if (sql.Length == 0) { result = 0; continue; }
 					var command = new SqliteCommand(sql, Connection.Inner);
+					Dictionary<string, string> types = Parameters.Items.Count == 0 ? null : Dialect.ParameterTypes(sql, Connection.Inner);
 					foreach (var p in Parameters.Items)
-						if (sql.IndexOf(p.Key, StringComparison.OrdinalIgnoreCase) >= 0) command.Parameters.AddWithValue(p.Key, Dialect.Value(p.Value, Connection));
+						if (sql.IndexOf(p.Key, StringComparison.OrdinalIgnoreCase) >= 0)
+							command.Parameters.AddWithValue(p.Key, Dialect.Value(p.Value, types.TryGetValue(p.Key, out string type) ? type : "", Connection));
 					result = i == statements.Count - 1 ? last(command) : command.ExecuteNonQuery();
 				}
 			}
@@ -340,6 +342,7 @@ namespace System.Data.SqlServerCe
 				if (i < parts.Length - 1) s = Regex.Replace(s, @"\+\s*$", "|| ");
 				s = Regex.Replace(s, @"@@IDENTITY\b", "last_insert_rowid()", I);
 				s = Regex.Replace(s, @"([<>!])\s+=", "$1=");
+				s = Regex.Replace(s, @"\b0x([0-9A-F]*)\b", "X'$1'", I);
 				s = Regex.Replace(s, @"\bCONVERT\s*\(\s*(" + SqlTypes + @")\s*(?:\(\s*\d+\s*(?:,\s*\d+\s*)?\))?\s*,\s*([^()]+?)\s*\)", mt => "CAST(" + mt.Groups[2].Value + " AS " + Affinity(mt.Groups[1].Value) + ")", I);
 				s = Regex.Replace(s, @"\bAS\s+(" + SqlTypes + @")\s*(?:\(\s*\d+\s*(?:,\s*\d+\s*)?\))?\s*\)", mt => "AS " + Affinity(mt.Groups[1].Value) + ")", I);
 				s = Regex.Replace(s, @"\bDROP\s+INDEX\s+\w+\.(\w+)", "DROP INDEX $1", I);
@@ -434,14 +437,42 @@ namespace System.Data.SqlServerCe
 
 		private static string Format(DateTime date) { return date.ToString("yyyy-MM-dd HH:mm:ss.FFF", CultureInfo.InvariantCulture); }
 
-		/// <summary>A parameter's value as SQLite stores what SQL Server CE would convert it to.</summary>
-		internal static object Value(object value, SqlCeConnection connection)
+		/// <summary>The declared type of the column that each parameter is set to or compared with.</summary>
+		internal static Dictionary<string, string> ParameterTypes(string sql, SqliteConnection c)
+		{
+			var types = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+			Match table = Regex.Match(sql, @"^\s*(?:INSERT\s+INTO|UPDATE|DELETE\s+FROM|SELECT\b.*?\bFROM)\s+(\w+)", I);
+			if (!table.Success) return types;
+			var declared = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+			using (var info = new SqliteCommand("SELECT name, type FROM pragma_table_info(@table)", c))
+			{
+				info.Parameters.AddWithValue("@table", table.Groups[1].Value);
+				using (SqliteDataReader r = info.ExecuteReader()) while (r.Read()) declared[r.GetString(0)] = r.GetString(1);
+			}
+			var pairs = new List<string[]>();
+			foreach (Match m in Regex.Matches(sql, @"(\w+)\s*(?:[<>!]?=|<>|<|>|\bLIKE\b)\s*(@\w+)", I)) pairs.Add(new[] { m.Groups[1].Value, m.Groups[2].Value });
+			Match insert = Regex.Match(sql, @"\(([^()]*)\)\s*VALUES\s*\(([^()]*)\)", I);
+			if (insert.Success)
+			{
+				string[] columns = insert.Groups[1].Value.Split(','), values = insert.Groups[2].Value.Split(',');
+				for (int i = 0; i < Math.Min(columns.Length, values.Length); i++) pairs.Add(new[] { columns[i].Trim(), values[i].Trim() });
+			}
+			foreach (string[] pair in pairs)
+				if (pair[1].StartsWith("@") && declared.TryGetValue(pair[0], out string type)) types[pair[1]] = type;
+			return types;
+		}
+
+		/// <summary>A parameter's value as SQLite stores what SQL Server CE would convert it to for a column of the declared type.</summary>
+		internal static object Value(object value, string declared, SqlCeConnection connection)
 		{
 			if (value is DateTime) return Format((DateTime)value);
-			string text = value as string;
-			if (text == null) return value ?? DBNull.Value;
-			if (text == "True" || text == "False") return text == "True" ? 1 : 0;
+			string text = value as string, type = Regex.Match(declared, @"^\s*(\w+)").Groups[1].Value.ToLowerInvariant();
+			if (text == null || type == "" || type.Contains("char") || type.Contains("text")) return value ?? DBNull.Value;
+			if (text.Trim() == "") return DBNull.Value;
+			if (type == "bit") return bool.TryParse(text, out bool b) ? (b ? 1 : 0) : (object)text;
+			if (type != "datetime") return text;
 			DateTime? date = ParseDate(text, connection);
+			if (date == null && DateTime.TryParse(text, out DateTime parsed)) date = parsed;
 			return date == null ? text : (object)Format(date.Value);
 		}
 	}
