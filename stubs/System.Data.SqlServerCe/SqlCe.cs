@@ -105,6 +105,7 @@ namespace System.Data.SqlServerCe
 						if (sql.IndexOf(p.Key, StringComparison.OrdinalIgnoreCase) >= 0)
 							command.Parameters.AddWithValue(p.Key, Dialect.Value(p.Value, types.TryGetValue(p.Key, out string type) ? type : "", Connection));
 					result = i == statements.Count - 1 ? last(command) : command.ExecuteNonQuery();
+					if (!(result is SqlCeDataReader)) command.Dispose();
 				}
 			}
 			catch (Exception e) when (e is SqliteException || e is FormatException) { throw new SqlCeException(e.Message, e); }
@@ -286,7 +287,7 @@ namespace System.Data.SqlServerCe
 		{
 			var list = new List<string>();
 			var sb = new StringBuilder();
-			bool quoted = false;
+			bool quoted = false, found = false;
 			foreach (char ch in sql + ";")
 			{
 				if (ch == '\'') quoted = !quoted;
@@ -306,20 +307,19 @@ namespace System.Data.SqlServerCe
 			if (Regex.IsMatch(sql, @"^\s*SET\s+(IDENTITY_INSERT|ANSI_WARNINGS)\b", I)) return "";
 			if ((m = Regex.Match(sql, @"^\s*ALTER\s+TABLE\s+(\w+)\s+ALTER\s+COLUMN\s+(\w+)\s+(.*?)\s*$", I)).Success)
 			{
-				string definition = m.Groups[2].Value + " " + Columns(m.Groups[3].Value);
-				Rebuild(connection, m.Groups[1].Value, d => Regex.IsMatch(d, @"^\s*" + m.Groups[2].Value + @"\b", I) ? definition : d);
+				Rebuild(connection, m.Groups[1].Value, m.Groups[2].Value, d => m.Groups[2].Value + " " + Columns(m.Groups[3].Value));
 				return "";
 			}
 			if ((m = Regex.Match(sql, @"^\s*ALTER\s+TABLE\s+(\w+)\s+ADD\s+CONSTRAINT\s+(\w+)\s+DEFAULT\s+(.+?)\s+FOR\s+(\w+)\s*$", I)).Success)
 			{
-				Rebuild(connection, m.Groups[1].Value, d => Regex.IsMatch(d, @"^\s*" + m.Groups[4].Value + @"\b", I) ? d + " CONSTRAINT " + m.Groups[2].Value + " DEFAULT " + m.Groups[3].Value : d);
+				Rebuild(connection, m.Groups[1].Value, m.Groups[4].Value, d => d + " CONSTRAINT " + m.Groups[2].Value + " DEFAULT " + m.Groups[3].Value);
 				return "";
 			}
 			if ((m = Regex.Match(sql, @"^\s*ALTER\s+TABLE\s+(\w+)\s+DROP\s+CONSTRAINT\s+(\w+)\s*$", I)).Success)
 			{
 				Regex constraint = new Regex(@"\s+CONSTRAINT\s+" + m.Groups[2].Value + @"\s+DEFAULT\s+('(?:[^']|'')*'|\([^)]*\)|[^\s,]+)", RegexOptions.IgnoreCase);
 				bool found = false;
-				Rebuild(connection, m.Groups[1].Value, d => { found |= constraint.IsMatch(d); return constraint.Replace(d, ""); });
+				Rebuild(connection, m.Groups[1].Value, null, d => { found |= constraint.IsMatch(d); return constraint.Replace(d, ""); });
 				if (!found) throw new SqlCeException("The constraint specified does not exist. [ " + m.Groups[2].Value + " ]");
 				return "";
 			}
@@ -367,9 +367,9 @@ namespace System.Data.SqlServerCe
 
 		/// <summary>
 		/// SQLite can't alter a column or drop a named default: the table is made anew from its
-		/// definition with each column definition passed through edit, and its rows and indexes carried over.
+		/// definition with the column's definition (each one's if none named) passed through edit, and its rows and indexes carried over.
 		/// </summary>
-		private static void Rebuild(SqlCeConnection connection, string table, Func<string, string> edit)
+		private static void Rebuild(SqlCeConnection connection, string table, string column, Func<string, string> edit)
 		{
 			SqliteConnection c = connection.Inner;
 			var find = new SqliteCommand("SELECT sql FROM sqlite_master WHERE type = @type AND tbl_name = @table COLLATE NOCASE AND sql IS NOT NULL", c);
@@ -379,7 +379,7 @@ namespace System.Data.SqlServerCe
 			if (create == null) throw new SqlCeException("The specified table does not exist. [ " + table + " ]");
 			var columns = new List<string>();
 			int depth = 0, start = create.IndexOf('(') + 1, end = create.LastIndexOf(')');
-			bool quoted = false;
+			bool quoted = false, found = false;
 			for (int i = start; i <= end; i++)
 			{
 				char ch = create[i];
@@ -387,13 +387,20 @@ namespace System.Data.SqlServerCe
 				if (quoted) continue;
 				if (ch == '(') depth++;
 				if (ch == ')') depth--;
-				if ((ch == ',' && depth == 0) || i == end) { columns.Add(edit(create.Substring(start, i - start).Trim())); start = i + 1; }
+				if ((ch != ',' || depth != 0) && i != end) continue;
+				string definition = create.Substring(start, i - start).Trim();
+				start = i + 1;
+				bool named = column == null || Regex.IsMatch(definition, "^\"?" + Regex.Escape(column) + "\"?\\s", RegexOptions.IgnoreCase);
+				found |= named;
+				columns.Add(named ? edit(definition) : definition);
 			}
+			if (!found) throw new SqlCeException("The column name is not valid. [ Column name = " + column + " ]");
 			string temp = table + "_rebuilt";
 			var steps = new List<string> { "CREATE TABLE " + temp + " (" + string.Join(", ", columns) + ")", "INSERT INTO " + temp + " SELECT * FROM " + table, "DROP TABLE " + table, "ALTER TABLE " + temp + " RENAME TO " + table };
 			find.Parameters[0].Value = "index";
 			using (SqliteDataReader indexes = find.ExecuteReader())
 				while (indexes.Read()) steps.Add(indexes.GetString(0));
+			find.Dispose();
 			using (SqliteTransaction transaction = c.BeginTransaction())
 			{
 				foreach (string step in steps) new SqliteCommand(step, c, transaction).ExecuteNonQuery();
