@@ -7,7 +7,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Data.SqlServerCe;
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Core.Objects;
 using Renlabex.Omega.Core.General;
 
 namespace Renlabex.Omega.Core
@@ -368,7 +367,7 @@ namespace Renlabex.Omega.Core
             string primary = Row.Table.PrimaryKey[0].ColumnName;
             string data = Row[primary].ToString();
 
-            XmlNode node = ModuleInventory.Node.ReturnNode("Table", tableName);
+            XmlNode node = Managers.ModuleInventory.Node.ReturnNode("Table", tableName);
 
             // Check to see if we are a static data table, if we are, we don't delete
             if (node.Properties.ContainsKey("StaticData") && node.Properties["StaticData"].ToString() == "1")
@@ -403,7 +402,7 @@ namespace Renlabex.Omega.Core
             int staticInc = 0;
 
             // Check to see if we are a static data table, if we are, we need to do a query to find our child
-            XmlNode node = ModuleInventory.Node.ReturnNode("Table", tableName);
+            XmlNode node = Managers.ModuleInventory.Node.ReturnNode("Table", tableName);
             if (node != null)
             {
                 if (node.Properties.ContainsKey("StaticData") && node.Properties["StaticData"].ToString() == "1")
@@ -545,7 +544,7 @@ namespace Renlabex.Omega.Core
 
             if (table != "")
             {
-                XmlNode node = ModuleInventory.Node.ReturnNode("Table", table);
+                XmlNode node = Managers.ModuleInventory.Node.ReturnNode("Table", table);
                 if (node.Properties.ContainsKey("StaticData") && node.Properties["StaticData"].ToString() == "1")
                 {
                     XmlNode data_sheet = node.ReturnNodeByType("Rows");
@@ -986,7 +985,7 @@ namespace Renlabex.Omega.Core
             string TableName = Table.TableName;
             StringBuilder SB = new StringBuilder();
             SB.AppendFormat("CREATE TABLE {0} (", TableName);
-            XmlNode Tables = ModuleInventory.Node.ReturnNode("Tables", "Tables");
+            XmlNode Tables = Managers.ModuleInventory.Node.ReturnNode("Tables", "Tables");
             XmlNode TableDefinition = Tables.ReturnNode("Table", TableName);
 
             bool FirstRun = true;
@@ -1323,7 +1322,7 @@ namespace Renlabex.Omega.Core
                 foreach (XmlNode node in Row.Nodes)
                 {
                     // We need to convert the data type and formatting into its SQL complient nature as best we can
-                    string type = ModuleInventory.Node.ReturnNode("Table", Table.TableName).ReturnNode("Field", node.Properties["Name"].ToString()).Properties["Type"].ToString();
+                    string type = Managers.ModuleInventory.Node.ReturnNode("Table", Table.TableName).ReturnNode("Field", node.Properties["Name"].ToString()).Properties["Type"].ToString();
                     SqlType parseType = SqlType.Number;
                     switch (type)
                     {
