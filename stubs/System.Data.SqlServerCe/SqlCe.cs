@@ -78,7 +78,10 @@ namespace System.Data.SqlServerCe
 		public SqlCeParameterCollection Parameters { get; } = new SqlCeParameterCollection();
 
 		public int ExecuteNonQuery() { return Convert.ToInt32(Run(c => c.ExecuteNonQuery())); }
-		public object ExecuteScalar() { return Run(c => c.ExecuteScalar()); }
+		public object ExecuteScalar()
+		{
+			return Run(c => { using (var r = new SqlCeDataReader(c, c.ExecuteReader())) return r.Read() ? r.GetValue(0) : null; });
+		}
 		public SqlCeDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }
 
 		internal SqlCeDataReader ExecuteReader(CommandBehavior behavior)
@@ -287,7 +290,7 @@ namespace System.Data.SqlServerCe
 		{
 			var list = new List<string>();
 			var sb = new StringBuilder();
-			bool quoted = false, found = false;
+			bool quoted = false;
 			foreach (char ch in sql + ";")
 			{
 				if (ch == '\'') quoted = !quoted;
