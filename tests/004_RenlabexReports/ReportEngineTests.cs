@@ -28,7 +28,7 @@ namespace Omega.Tests.Part004
 		public override void Initialize()
 		{
 			base.Initialize();
-			Add("Name", typeof(string)); Add("Town", typeof(string)); Add("Age", typeof(int));
+			Add("Name", typeof(string)); Add("Town", typeof(string)); Add("Age", typeof(int)); Add("Joined", typeof(DateTime));
 		}
 
 		void Add(string name, Type type)
@@ -43,9 +43,9 @@ namespace Omega.Tests.Part004
 		public override DataSet QueryData(List<Field> fields)
 		{
 			DataTable all = new DataTable("People");
-			all.Columns.Add("Name"); all.Columns.Add("Town"); all.Columns.Add("Age", typeof(int));
-			all.Rows.Add("Cid", "Leeds", 41); all.Rows.Add("Ann", "York", 35);
-			all.Rows.Add("Bob", "leeds ", 29); all.Rows.Add("Dee", "Leeds", 52);
+			all.Columns.Add("Name"); all.Columns.Add("Town"); all.Columns.Add("Age", typeof(int)); all.Columns.Add("Joined", typeof(DateTime));
+			all.Rows.Add("Cid", "Leeds", 41, new DateTime(2019, 5, 1)); all.Rows.Add("Ann", "York", 35, new DateTime(2021, 3, 1));
+			all.Rows.Add("Bob", "leeds ", 29, new DateTime(2018, 1, 1)); all.Rows.Add("Dee", "Leeds", 52, new DateTime(2020, 6, 1));
 			DataTable t = all.DefaultView.ToTable("People", false, fields.Select(f => f.FieldName).Distinct().ToArray());
 			DataSet ds = new DataSet();
 			ds.Tables.Add(t);
@@ -102,6 +102,17 @@ namespace Omega.Tests.Part004
 			Assert.Equal(new[] { "Dee", "Cid" }, flat.Rows.Cast<DataRow>().Select(r => (string)r["Name"]));
 			// The filter and sort fields were added for generation and stay in the data.
 			Assert.True(flat.Columns.Contains("Town") && flat.Columns.Contains("Age"));
+		}
+
+		[Fact]
+		public void DateFilterKeepsRowsBeforeTheDate()
+		{
+			RenlabexReport report = Report();
+			Date joined = new Date();
+			joined.ControlSettings = new Dictionary<string, string> { { "cmbDate", "Before" }, { "from", new DateTime(2020, 1, 1).ToString() } };
+			report.GenerationSettings.AddFilter("Joined", joined);
+			DataSet ds = report.GenerationSettings.GenerateData(Fields(report, "Name"));
+			Assert.Equal(new[] { "Cid" }, ds.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["Name"]));
 		}
 
 		[Fact]
