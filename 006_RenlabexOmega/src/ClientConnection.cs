@@ -18,7 +18,7 @@ namespace Renlabex.Omega
     {
         internal string LastConnectionName
         {
-            get { return SettingManager.LastInstance; }
+            get { return Core.SettingManager.LastInstance; }
         }
 
         internal List<InstanceSettings> AvailableConnections
@@ -46,7 +46,7 @@ namespace Renlabex.Omega
                 frmChangeSettings connectionSettings = new frmChangeSettings();
                 if (connectionSettings.ShowDialog() == DialogResult.OK && connectionSettings.SelectedConnection != "")
                 {
-                    SettingManager.LastInstance = connectionSettings.SelectedConnection;
+                    Core.SettingManager.LastInstance = connectionSettings.SelectedConnection;
                 }
             }
 
@@ -114,7 +114,7 @@ namespace Renlabex.Omega
                             frmChangeSettings connectionSettings = new frmChangeSettings();
                             if (connectionSettings.ShowDialog() == DialogResult.OK)
                             {
-                                SettingManager.LastInstance = connectionSettings.SelectedConnection;
+                                Core.SettingManager.LastInstance = connectionSettings.SelectedConnection;
                             }
                             else
                                 return false;
@@ -151,7 +151,7 @@ namespace Renlabex.Omega
 
         private bool ConnectServer(string instanceName)
         {
-            SettingManager.InstanceName = instanceName;
+            Core.SettingManager.InstanceName = instanceName;
             
             frmLoading loadingPrompt = new frmLoading();            
             loadingPrompt.Show();
@@ -181,7 +181,7 @@ namespace Renlabex.Omega
                 throw new ApplicationShutDownException();
 
             // Ensures you cannot be an older client
-            DataManager.SanityCheck();
+            Core.DataManager.SanityCheck();
 
             // create an expiry date
             if (LicenseManagement.IsDemo && SettingManager.ReturnDbSetting("expires", "") == "") {

@@ -1481,8 +1481,8 @@ namespace Renlabex.Omega.Client
                 frmChangeSettings frm = new frmChangeSettings();
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    SettingManager.LastInstance = frm.SelectedConnection;
-                    SettingManager.SaveSettings();
+                    Core.SettingManager.LastInstance = frm.SelectedConnection;
+                    Core.SettingManager.SaveSettings();
                     systemClosing = true;
                     // Settings are saved first because the restart rebuilds everything from them.
                     throw new RestartOmegaException();
