@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Omega.Tests.Part003
 {
+	[Collection("Part003 WinForms")]
 	public class PromptWizardTests
 	{
 		/// <summary>
