@@ -5,7 +5,6 @@ using Xunit;
 
 namespace Omega.Tests.Part003
 {
-	[Collection("Part003 WinForms")]
 	public class PromptWizardTests
 	{
 		/// <summary>

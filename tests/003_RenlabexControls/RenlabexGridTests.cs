@@ -6,13 +6,6 @@ using Xunit;
 
 namespace Omega.Tests.Part003
 {
-	/// <summary>
-	/// Mono's WinForms and GDI+ (fontconfig) crash when used from several threads at once, so these tests run on their own, after the parallel ones
-	/// </summary>
-	[CollectionDefinition("Part003 WinForms", DisableParallelization = true)]
-	public class WinFormsCollection { }
-
-	[Collection("Part003 WinForms")]
 	public class RenlabexGridTests
 	{
 		static RenlabexGrid Grid(DataTable dt)
