@@ -446,6 +446,13 @@ namespace Renlabex.Omega.Controls {
         }
         #endregion
 
+        /// <summary>
+        /// The SqlExpression a manifest names ("Equals", "Like", "StartsWith"...).
+        /// </summary>
+        public static Renlabex.Omega.Core.SqlExpression SqlExpressionFromString(string expression) {
+            return (Renlabex.Omega.Core.SqlExpression)Enum.Parse(typeof(Renlabex.Omega.Core.SqlExpression), expression, true);
+        }
+
         #region Combo Box helper functions
 
         /// <summary>
