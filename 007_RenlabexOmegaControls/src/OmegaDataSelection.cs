@@ -36,13 +36,13 @@ namespace Renlabex.Omega.Controls
 		{
 			// Without a database connection no fields are added and StandardFields stays as it
 			// was, so selections can still be built in the designer.
-			if ( ! DataManager.Connected )
+			if ( ! Managers.Connected )
 				return;
 
 			Table t = RelationshipManager.Tables[ tableName ];
 			foreach ( System.Collections.DictionaryEntry e in t.Fields )
 			{
-				Field f = e.Value as Field;
+				Renlabex.Omega.Core.Field f = e.Value as Renlabex.Omega.Core.Field;
 				// Fields with an empty ReportName are hidden from reports. The lookup requires
 				// every entry to be a Field.
 				if ( f.ReportName == "" )

@@ -8,8 +8,6 @@ namespace Renlabex.Omega.Controls
 
 
     using Renlabex.Controls;
-    using Renlabex.Reports.Configuration;
-    using Renlabex.Reports.Core;
     using Renlabex.Reports.Generation;
 
     public class OmegaReport : OmegaBaseForm

@@ -26,7 +26,7 @@ namespace Renlabex.Omega.Controls {
             if (this.SecurityCode != null && this.SecurityCode != "") {
                 // Only a result code of "1000" lets the report open; any other code shows the
                 // warning and returns without showing it.
-                if (Core.Managers.SecurityManager.TestPrivilege(this.SecurityCode, Omega.Core.Managers.CurrentUser, 0).Code != "1000") {
+                if (Omega.Core.Managers.SecurityManager.TestPrivilege(this.SecurityCode, Omega.Core.Managers.CurrentUser, 0).Code != "1000") {
                     System.Windows.Forms.MessageBox.Show("Sorry you don't have permission to use this feature. Please contact your System Administrator.", "Permission Denied", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                     return;
                 }

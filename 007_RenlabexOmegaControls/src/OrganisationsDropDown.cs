@@ -35,7 +35,7 @@ namespace Renlabex.Omega.Controls
             ValueMember = "involvement_id";
             DisplayMember = "involvement_name";
 
-            DataTable dt = DataManager.Query("SELECT involvement_id, involvement_name FROM tblInvolvement ORDER BY involvement_name");
+            DataTable dt = Renlabex.Omega.Core.Managers.DataManager.Query("SELECT involvement_id, involvement_name FROM tblInvolvement ORDER BY involvement_name");
             if (!removeAllOrgs)
             {
                 DataRow r = dt.NewRow();

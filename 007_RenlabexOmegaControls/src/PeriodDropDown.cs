@@ -34,7 +34,7 @@ namespace Renlabex.Omega.Controls
             ValueMember = "involvement_period_id";
             DisplayMember = "period_name";
 
-            DataTable dt = DataManager.Query("SELECT involvement_period_id, period_name FROM tblInvolvementPeriod WHERE involvement_id = " + long.Parse(involvementID) + " ORDER BY period_end DESC");
+            DataTable dt = Renlabex.Omega.Core.Managers.DataManager.Query("SELECT involvement_period_id, period_name FROM tblInvolvementPeriod WHERE involvement_id = " + long.Parse(involvementID) + " ORDER BY period_end DESC");
             if (!removeAllPeriod)
             {
                 DataRow r = dt.NewRow();

@@ -69,10 +69,10 @@ namespace Renlabex.Omega.Controls
             {
                 RecordSearchRecordType rsrt = RecordTypes[i] as RecordSearchRecordType;
                 rsrt.OrderBy = s_orderBy;
-                string RecordType = DataManager.ReturnValue("SELECT record_table FROM tblRecordType WHERE record_type_id = " + rsrt.RecordType).ToString();
+                string RecordType = Managers.DataManager.ReturnValue("SELECT record_table FROM tblRecordType WHERE record_type_id = " + rsrt.RecordType).ToString();
                 string Criteria = rsrt.CreateSearchString(Inputs);
 
-                DataTable results = DataManager.Query(Criteria);
+                DataTable results = Managers.DataManager.Query(Criteria);
                 rsrt.MapResults(data, results);                
 
             }
@@ -157,7 +157,7 @@ namespace Renlabex.Omega.Controls
                 }
                 catch (Exception) { }
 
-                string result = DataManager.ReturnExpressionAsString(fieldfunction, Value, Service.SqlExpressionFromString(expression));
+                string result = Managers.DataManager.ReturnExpressionAsString(fieldfunction, Value, Service.SqlExpressionFromString(expression));
                 return result;
             }
 
@@ -221,7 +221,7 @@ namespace Renlabex.Omega.Controls
                     results = "(" + results.Substring(0, results.Length - 5) + ")";
                 }
 
-                string Table = DataManager.ReturnValue("SELECT record_table FROM tblRecordType WHERE record_type_id = " + RecordType).ToString();
+                string Table = Managers.DataManager.ReturnValue("SELECT record_table FROM tblRecordType WHERE record_type_id = " + RecordType).ToString();
               
                 if (Table != "")
                 {

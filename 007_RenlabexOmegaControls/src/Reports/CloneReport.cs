@@ -71,10 +71,10 @@ namespace Renlabex.Omega.Controls.Reports
 				{
 					// CreateObjectsByType can return other object types; only OmegaReportCategory
 					// instances supply names.
-					if (!(o is Renlabex.Omega.Core.OmegaReportCategory))
+					if (!(o is OmegaReportCategory))
 						continue;
 					
-					Renlabex.Omega.Core.OmegaReportCategory mrCat = o as Renlabex.Omega.Core.OmegaReportCategory;
+					OmegaReportCategory mrCat = o as OmegaReportCategory;
 
 					allCategories.Add(mrCat.CategoryName);
 				}
