@@ -60,10 +60,5 @@ namespace Renlabex.Omega.Controls
                 else SelectedValue = value;
             }
         }
-
-        public string PeriodName
-        {
-            get { return SelectedIndex < 0 ? null : (DataSource as DataTable).Rows[SelectedIndex]["period_name"].ToString(); }
-        }
     }
 }

@@ -24,7 +24,7 @@ namespace Renlabex.Omega.Controls.ConnectionSettings
         /// <summary>
         /// The connection being edited; null for a new one.
         /// </summary>
-        public string ConnectionName
+        protected string ConnectionName
         {
             get { return connectionName; }
         }
