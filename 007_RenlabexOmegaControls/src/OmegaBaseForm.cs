@@ -30,7 +30,6 @@ namespace Renlabex.Omega.Controls
 			// The bar is added last so that it docks first and the screen panel fills what is left.
 			this.Controls.Add(this.screenPanel1);
 			this.Controls.Add(this.pnlButtonBar);
-			this.Font = new Font("Tahoma", 8.25f);
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.ShowInTaskbar = false;
 			this.ResumeLayout(false);

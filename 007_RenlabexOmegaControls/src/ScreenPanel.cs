@@ -14,7 +14,7 @@ namespace Renlabex.Omega.Controls
 		/// <summary>
 		/// Height of the header the icon and name are drawn in; designers place controls below it.
 		/// </summary>
-		public const int HeaderHeight = 38;
+		private const int HeaderHeight = 38;
 
 		private string screenName = "";
 		private string helpTopic = "";
