@@ -224,13 +224,13 @@ namespace Renlabex.Omega
                     return false;
                 }
             }
-            SecurityMessage securityMessage = SecurityManager.TestLogin(userCode, password, false);
+            SecurityMessage securityMessage = Managers.SecurityManager.TestLogin(userCode, password, false);
             while (securityMessage.Code == "9099")
             {
                 frmTooManyUsers tooManyUsersPrompt = new frmTooManyUsers();
                 if (tooManyUsersPrompt.ShowDialog() == DialogResult.OK)
                 {
-                    securityMessage = SecurityManager.TestLogin(userCode, password, false);
+                    securityMessage = Managers.SecurityManager.TestLogin(userCode, password, false);
                 }
                 else
                 {
@@ -245,7 +245,7 @@ namespace Renlabex.Omega
                 
             }
 
-            Managers.CurrentUser = SecurityManager.CurrentUser;            
+            Managers.CurrentUser = Managers.SecurityManager.CurrentUser;            
 
             return true;
         }

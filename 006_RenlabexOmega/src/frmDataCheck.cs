@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using Renlabex.Controls;
+using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core.General;
 
 namespace Renlabex.Omega
@@ -32,7 +33,7 @@ namespace Renlabex.Omega
             {
                 // Repair runs on the UI thread; the progress handler pumps messages so the bar
                 // repaints meanwhile.
-                tool.SanityProgressChanged += new SanityProgressChangedHandler(tool_SanityProgressChanged);
+                tool.SanityProgressChanged += new SanityCheckTool.SanityProgressChangedHandler(tool_SanityProgressChanged);
                 tool.Repair();
 
                 foreach (string warning in tool.Warnings)
