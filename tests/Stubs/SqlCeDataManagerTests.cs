@@ -109,12 +109,13 @@ namespace Omega.Tests.Stubs
 			dm.CreateField(code);
 			Assert.True(dm.FieldExists(code));
 			dm.Execute("INSERT INTO tblPceTest (pce_name, pce_code) VALUES ('Smith', 'abcde')");
-			Field wider = new Field { Name = "pce_code", XMLType = "string", Size = "30", AllowNulls = true, Parent = table };
+			Field wider = new Field { Name = "pce_code", XMLType = "string", Size = "30", Default = "0", AllowNulls = true, Parent = table };
 			dm.ReconcileField(code, wider);
 			Assert.Equal("30", dm.ReturnFieldList(table).Cast<Field>().Single(f => f.Name == "pce_code").Size);
-			// The rows and the identity key outlive the alteration.
+			// The rows and the identity key outlive the alteration; the new default holds.
 			Assert.Equal(2, dm.InsertRow(NewRow(true, DateTime.Today, "Brown", 1)));
 			Assert.Equal("abcde", dm.ReturnValue("SELECT pce_code FROM tblPceTest WHERE pce_id = 1"));
+			Assert.Equal("0", dm.ReturnValue("SELECT pce_code FROM tblPceTest WHERE pce_id = 2"));
 		}
 
 		[Fact]
