@@ -148,14 +148,25 @@ namespace System.Data.SqlServerCe
 			catch (Exception e) when (e is SqliteException || e is FormatException) { throw new SqlCeException(e.Message, e); }
 		}
 
+		/// <summary>
+		/// A computed column (no declared type) has SQL Server CE's type for what the schema holds:
+		/// whole numbers as Int32, other numbers as Decimal, stored dates as DateTime.
+		/// </summary>
 		public override object GetValue(int i)
 		{
 			object v = Wrap(() => r.GetValue(i));
 			Type t = Kind(r.GetDataTypeName(i));
+			if (t == null && v is double) return Convert.ToDecimal(v);
+			if (t == null && v is long && (long)v == (int)(long)v) return (int)(long)v;
+			if (t == null && v is string && Regex.IsMatch((string)v, @"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d(\.\d+)?$")) return DateTime.Parse((string)v, CultureInfo.InvariantCulture);
 			return t == null || v is DBNull || t.IsInstanceOfType(v) ? v : Convert.ChangeType(v, t, CultureInfo.InvariantCulture);
 		}
 
-		public override Type GetFieldType(int i) { return Kind(r.GetDataTypeName(i)) ?? r.GetFieldType(i); }
+		public override Type GetFieldType(int i)
+		{
+			Type t = Kind(r.GetDataTypeName(i)) ?? r.GetFieldType(i);
+			return t == typeof(double) ? typeof(decimal) : t == typeof(long) && Kind(r.GetDataTypeName(i)) == null ? typeof(int) : t;
+		}
 
 		public override DataTable GetSchemaTable()
 		{
