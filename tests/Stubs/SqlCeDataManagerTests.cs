@@ -119,7 +119,7 @@ namespace Omega.Tests.Stubs
 		}
 
 		[Fact]
-		public void RunsTopJoinAndConcatenation()
+		public void RunsTopJoinConcatenationAndAggregates()
 		{
 			dm.CreateTable(table);
 			dm.InsertRow(NewRow(true, DateTime.Today, "Smith", 1));
@@ -132,6 +132,9 @@ namespace Omega.Tests.Stubs
 			dm.Execute("INSERT INTO tblPceGroup (group_name, pce_id) VALUES ('Choir', 2)");
 			DataTable result = dm.Query("SELECT TOP 1 g.group_name + ': ' + t.pce_name AS label FROM tblPceGroup g INNER JOIN tblPceTest t ON g.pce_id = t.pce_id ORDER BY t.pce_name");
 			Assert.Equal("Choir: Brown", result.Rows.Cast<DataRow>().Single()["label"]);
+			// Computed columns come back typed as SQL Server CE gives them.
+			Assert.Equal(3m, dm.Query("SELECT SUM(CAST(pce_amount AS money)) AS total FROM tblPceTest").Rows[0]["total"]);
+			Assert.Equal((object)2, dm.ReturnValue("SELECT COUNT(*) FROM tblPceGroup"));
 		}
 
 		[Fact]
