@@ -3,7 +3,8 @@
 // database is a real SQLite file at the connection string's Data Source; passwords and encryption
 // are ignored. The few forms of SQL that SQL Server CE reads and SQLite reads otherwise are
 // rewritten in one place (class Dialect). Bit columns come back as Boolean, Int as Int32,
-// Numeric as Decimal and DateTime as DateTime; SQLite's errors surface as SqlCeException.
+// Numeric as Decimal and DateTime as DateTime (computed columns likewise, see GetValue);
+// SQLite's errors surface as SqlCeException.
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Globalization;
@@ -101,7 +102,7 @@ namespace System.Data.SqlServerCe
 				for (int i = 0; i < statements.Count; i++)
 				{
 					string sql = Dialect.Rewrite(statements[i], Connection);
-					if (sql.Length == 0) { result = 0; continue; }
+					if (sql.Length == 0) { result = -1; continue; }
 					var command = new SqliteCommand(sql, Connection.Inner);
 					Dictionary<string, string> types = Parameters.Items.Count == 0 ? null : Dialect.ParameterTypes(sql, Connection.Inner);
 					foreach (var p in Parameters.Items)
