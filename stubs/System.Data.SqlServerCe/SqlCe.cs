@@ -3,7 +3,8 @@
 // database is a real SQLite file at the connection string's Data Source; passwords and encryption
 // are ignored. The few forms of SQL that SQL Server CE reads and SQLite reads otherwise are
 // rewritten in one place (class Dialect). Bit columns come back as Boolean, Int as Int32,
-// Numeric as Decimal and DateTime as DateTime; SQLite's errors surface as SqlCeException.
+// Numeric as Decimal and DateTime as DateTime (computed columns likewise, see GetValue);
+// SQLite's errors surface as SqlCeException.
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Globalization;
@@ -101,7 +102,7 @@ namespace System.Data.SqlServerCe
 				for (int i = 0; i < statements.Count; i++)
 				{
 					string sql = Dialect.Rewrite(statements[i], Connection);
-					if (sql.Length == 0) { result = 0; continue; }
+					if (sql.Length == 0) { result = -1; continue; }
 					var command = new SqliteCommand(sql, Connection.Inner);
 					Dictionary<string, string> types = Parameters.Items.Count == 0 ? null : Dialect.ParameterTypes(sql, Connection.Inner);
 					foreach (var p in Parameters.Items)
@@ -148,14 +149,25 @@ namespace System.Data.SqlServerCe
 			catch (Exception e) when (e is SqliteException || e is FormatException) { throw new SqlCeException(e.Message, e); }
 		}
 
+		/// <summary>
+		/// A computed column (no declared type) has SQL Server CE's type for what the schema holds:
+		/// whole numbers as Int32, other numbers as Decimal, stored dates as DateTime.
+		/// </summary>
 		public override object GetValue(int i)
 		{
 			object v = Wrap(() => r.GetValue(i));
 			Type t = Kind(r.GetDataTypeName(i));
+			if (t == null && v is double) return Convert.ToDecimal(v);
+			if (t == null && v is long && (long)v == (int)(long)v) return (int)(long)v;
+			if (t == null && v is string && Regex.IsMatch((string)v, @"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d(\.\d+)?$")) return DateTime.Parse((string)v, CultureInfo.InvariantCulture);
 			return t == null || v is DBNull || t.IsInstanceOfType(v) ? v : Convert.ChangeType(v, t, CultureInfo.InvariantCulture);
 		}
 
-		public override Type GetFieldType(int i) { return Kind(r.GetDataTypeName(i)) ?? r.GetFieldType(i); }
+		public override Type GetFieldType(int i)
+		{
+			Type t = Kind(r.GetDataTypeName(i)) ?? r.GetFieldType(i);
+			return t == typeof(double) ? typeof(decimal) : t == typeof(long) && Kind(r.GetDataTypeName(i)) == null ? typeof(int) : t;
+		}
 
 		public override DataTable GetSchemaTable()
 		{
