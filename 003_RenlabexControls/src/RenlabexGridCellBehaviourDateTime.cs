@@ -24,7 +24,7 @@ namespace Renlabex.Controls
 		/// <summary>
 		/// Returns the date as text in the chosen format
 		/// </summary>
-		public string FormatDate(DateTime Date)
+		private string FormatDate(DateTime Date)
 		{
 			switch (format) {
 				case RenlabexGridDateTimeFormat.Date:

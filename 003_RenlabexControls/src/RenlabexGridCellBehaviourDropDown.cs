@@ -35,7 +35,7 @@ namespace Renlabex.Controls
 		/// <summary>
 		/// The DisplayMember text of the DataSource row whose ValueMember equals Data; Data itself when none does
 		/// </summary>
-		public string ReturnDisplayText(object Data)
+		private string ReturnDisplayText(object Data)
 		{
 			if (Data == null) return "";
 			if (dataSource != null && dataSource.Columns.Contains(valueMember) && dataSource.Columns.Contains(displayMember)) {

@@ -43,7 +43,6 @@ namespace Renlabex.Controls
 			FormBorderStyle = FormBorderStyle.None;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.Manual;
-			KeyPreview = true;
 		}
 		/// <summary>
 		/// Screen area in which a click does not close the popup
@@ -76,11 +75,6 @@ namespace Renlabex.Controls
 		{
 			base.OnDeactivate(e);
 			if (!testBounds.Contains(Cursor.Position)) HidePopup();
-		}
-		protected override void OnKeyDown(KeyEventArgs e)
-		{
-			base.OnKeyDown(e);
-			if (e.KeyCode == Keys.Escape) HidePopup();
 		}
 	}
 }
