@@ -209,16 +209,22 @@ namespace Renlabex.Omega.Accounts.Controls
             }
         }
 
+        /// <summary>
+        /// Valued as flags over the ledger types, so that callers may combine single types.
+        /// </summary>
         public enum LedgerChoiceTypes
         {
-            All,
-            IncomeAndExpense,
-            IncomeOnly,
-            ExpenseOnly,
-            ExpenseAndAssets,
-            AssetAndLiability,
-            AssetOnly,
-            LiabilityOnly
+            All = 0,
+            IncomeAndExpense = IncomeOnly | ExpenseOnly,
+            IncomeOnly = 1,
+            ExpenseOnly = 2,
+            ExpenseAndAssets = ExpenseOnly | AssetAndLiability,
+            AssetAndLiability = AssetOnly | LiabilityOnly,
+            AssetOnly = 4,
+            LiabilityOnly = 8,
+            Income = IncomeOnly,
+            IncomeLedgerType = IncomeOnly,
+            ExpenditureLedgerType = ExpenseOnly
         }
 
         [Browsable(false)]

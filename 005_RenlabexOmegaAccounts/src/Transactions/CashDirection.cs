@@ -12,6 +12,10 @@ namespace Renlabex.Omega.Accounts.Transactions
         /// <summary>
         /// Debit the Account.
         /// </summary>
-        Debit
+        Debit,
+        /// <summary>
+        /// Money received: credited.
+        /// </summary>
+        Received = Credit
     }
 }

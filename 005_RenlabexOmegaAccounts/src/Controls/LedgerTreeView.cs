@@ -1,0 +1,74 @@
+using System.Data;
+using System.Windows.Forms;
+using Renlabex.Omega.Core;
+
+namespace Renlabex.Omega.Accounts.Controls
+{
+	using static Renlabex.Omega.Core.Managers;
+    /// <summary>
+    /// Tree of the nominal ledgers that are not archived (tblLedger), each node's Tag being its
+    /// ledger_id; limited to the ledger types chosen and, when FilterForChartID is set, to the
+    /// categories and the ledgers placed in that chart.
+    /// </summary>
+    public class LedgerTreeView : TreeView
+    {
+        /// <summary>
+        /// Valued as LedgerChoiceComboTree.LedgerChoiceTypes: flags over the ledger types.
+        /// </summary>
+        public enum LedgerChoiceTypes
+        {
+            All = 0,
+            IncomeAndExpense = IncomeOnly | ExpenseOnly,
+            IncomeOnly = 1,
+            ExpenseOnly = 2,
+            ExpenseAndAssets = ExpenseOnly | AssetAndLiability,
+            AssetAndLiability = AssetOnly | LiabilityOnly,
+            AssetOnly = 4,
+            LiabilityOnly = 8
+        }
+
+        private LedgerChoiceTypes ledgerTypes = LedgerChoiceTypes.All;
+        private string filterForChartID = "";
+
+        public LedgerChoiceTypes LedgerTypes
+        {
+            get { return ledgerTypes; }
+            set { ledgerTypes = value; Reload(); }
+        }
+
+        public string FilterForChartID
+        {
+            get { return filterForChartID; }
+            set { filterForChartID = value ?? ""; Reload(); }
+        }
+
+        public void Reload()
+        {
+            if (!Connected) return;
+            string criteria = "ledger_archived = 0";
+            string types = "";
+            for (int bit = 0; bit < 4; bit++)
+                if (((int)ledgerTypes & (1 << bit)) != 0) types += (types == "" ? "" : " OR ") + "ledger_type = " + (bit + 1);
+            if (types != "") criteria += " AND ( ledger_is_cat = 1 OR " + types + " )";
+            if (filterForChartID != "")
+                criteria += " AND ( ledger_is_cat = 1 OR ledger_id IN ( SELECT ledger_id FROM tblChartItems WHERE chart_id = " + long.Parse(filterForChartID) + " ) )";
+            DataTable ledgers = DataManager.Query("SELECT ledger_id, ledger_parent, ledger_code, ledger_title FROM tblLedger WHERE " + criteria + " ORDER BY ledger_code");
+            BeginUpdate();
+            Nodes.Clear();
+            AddChildren(ledgers, "0", Nodes);
+            EndUpdate();
+        }
+
+        private void AddChildren(DataTable ledgers, string parent, TreeNodeCollection nodes)
+        {
+            foreach (DataRow row in ledgers.Select("ledger_parent = " + parent))
+            {
+                // Top-level nodes show the title only, the others "code title".
+                TreeNode node = new TreeNode(parent == "0" ? row["ledger_title"].ToString() : row["ledger_code"] + " " + row["ledger_title"]);
+                node.Tag = row["ledger_id"].ToString();
+                nodes.Add(node);
+                AddChildren(ledgers, row["ledger_id"].ToString(), node.Nodes);
+            }
+        }
+    }
+}
