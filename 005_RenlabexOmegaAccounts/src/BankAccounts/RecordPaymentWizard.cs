@@ -3,14 +3,12 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Renlabex.Omega.BusinessLogic;
 using Renlabex.Omega.Controls;
 using Renlabex.Reports;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Accounts.Controls;
 
-using Renlabex.Omega.Controls.Modular;
 
 namespace Renlabex.Omega.Accounts.BankAccounts
 {

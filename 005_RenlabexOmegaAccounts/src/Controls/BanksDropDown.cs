@@ -42,11 +42,11 @@ namespace Renlabex.Omega.Accounts.Controls
 			this.ValueMember = "bank_id";
 			this.DisplayMember = "account_name";
 
-            DataTable table = DataManager.Query("SELECT bank_id, ledger_id, account_name FROM tblBank WHERE bank_hide = 0 ORDER BY bank_name");
+            DataTable table = Managers.DataManager.Query("SELECT bank_id, ledger_id, account_name FROM tblBank WHERE bank_hide = 0 ORDER BY bank_name");
 			this.DataSource = table;
 
 			//Select default bank account
-			object retVal = DataManager.ReturnValue("SELECT bank_id FROM tblBank WHERE bank_default = 1");
+			object retVal = Managers.DataManager.ReturnValue("SELECT bank_id FROM tblBank WHERE bank_default = 1");
 			//It is acceptible for there to not be a default bank - particularly when no banks are present in the list.
 			if (retVal != null) Toolkit.SelectItemInCombo(this, retVal.ToString());
 		}

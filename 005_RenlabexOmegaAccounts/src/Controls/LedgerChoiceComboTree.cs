@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using apm = Renlabex.Omega.Accounts.Managers;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Controls;

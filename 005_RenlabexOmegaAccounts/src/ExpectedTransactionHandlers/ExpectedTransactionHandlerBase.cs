@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Managers.Searcher;
 using System.Windows.Forms;
 
 namespace Renlabex.Omega.Accounts.ExpectedTransactionHandlers

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Controls;
 using apc = Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.Tools;
 namespace Renlabex.Omega.Accounts.Home

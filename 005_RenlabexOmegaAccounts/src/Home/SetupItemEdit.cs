@@ -5,7 +5,6 @@ using Renlabex.Omega.Controls;
 using System.Data;
 using Renlabex.Omega.Core;
 using Renlabex.Controls;
-using Renlabex.Omega.Core.Tools;
 
 namespace Renlabex.Omega.Accounts.Home
 {

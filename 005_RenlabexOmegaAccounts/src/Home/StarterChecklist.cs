@@ -47,7 +47,7 @@ namespace Renlabex.Omega.Accounts.Home
                     // write exactly "suppliersAdded", "fundsAdded", "bankAccountsAdded",
                     // "nominalCodes" and "openingBalancesSetup" to match. A stored value other
                     // than "True" or "False" makes bool.Parse throw.
-                    bool complete = bool.Parse(Core.SettingManager.ReturnDbSetting(control.Name, "False", true));
+                    bool complete = bool.Parse(Core.SettingManager.ReturnDbSetting(control.Name, "False"));
                     (control as SetupItem).Complete = complete;
                     // Once any item is incomplete this stays false for the rest of the loop; it is
                     // reset to true only at the top of the method, so every Complete handler must

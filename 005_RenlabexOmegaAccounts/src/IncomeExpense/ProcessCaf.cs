@@ -2,16 +2,12 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Renlabex.Omega.Accounts.Tools;
-using Renlabex.Omega.Accounts.Templates;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Accounts.Transactions;
 using Renlabex.Omega.Core;
 using Renlabex.Controls;
 using Renlabex.Controls.IconImages;
-using Renlabex.Controls.SmartDates;
 using Renlabex.Omega.Core.Interfaces;
-using Renlabex.Omega.Accounts.Enums;
-using Renlabex.Controls.Reports;
 using Renlabex.Omega.Accounts.Controls;
 
 namespace Renlabex.Omega.Accounts.IncomeExpense

@@ -2,15 +2,10 @@ using System;
 using System.Windows.Forms;
 
 using Renlabex.Controls;
-using Renlabex.Controls.Lists;
-using Renlabex.Data;
-using Renlabex.Parsers;
 using Renlabex.Omega;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Containers;
 using Renlabex.Omega.Accounts;
 using Renlabex.Omega.Accounts.Transactions;
-using Renlabex.Omega.Accounts.Forms;
 
 namespace Renlabex.Omega.Accounts.IncomeExpense
 {

@@ -6,10 +6,8 @@ using System.ComponentModel;
 using System.Globalization;
 
 using Renlabex.Controls;
-using Renlabex.Reports.Core;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Exceptions;
 using Renlabex.Omega.Controls;
 
 using Renlabex.Omega.Accounts.IncomeExpense;

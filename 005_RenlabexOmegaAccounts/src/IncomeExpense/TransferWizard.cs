@@ -8,7 +8,6 @@ using System.Diagnostics;
 using Renlabex.Controls;
 
 using Renlabex.Omega.Accounts;
-using Renlabex.Omega.Accounts.Data;
 using Renlabex.Omega.Accounts.Reports;
 using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.Transactions;

@@ -29,7 +29,7 @@ namespace Renlabex.Omega.Accounts.Ledgers {
         private void Setup() {
 
             // load only if logged in.
-            if (!Session.Connected) { return; }            
+            if (!Connected) { return; }            
 
             // hide import ledgers and nominal wizard if complete
             if (SettingManager.ReturnDbSetting("accountsWizardComplete", "False") != "False") { cmdImportLedgers.Visible = false; }
@@ -233,7 +233,7 @@ namespace Renlabex.Omega.Accounts.Ledgers {
             if (lstLedgers.SelectedIndex == -1) { return; }
             // SelectedValue is passed as a string to the review screen.
             ReviewLedgerEntries l = new ReviewLedgerEntries(lstLedgers.SelectedValue.ToString());
-            Controls.AccountsContainer.MainInstance.LoadScreen(l);
+            Renlabex.Omega.Controls.AccountsContainer.MainInstance.LoadScreen(l);
         }
                 
         private void cmdAdd_Click(object sender, EventArgs e) {
@@ -254,7 +254,7 @@ namespace Renlabex.Omega.Accounts.Ledgers {
 
         private void cmdTransactionHistory_Click(object sender, EventArgs e) {
             ReviewTransactionHistory rl = new ReviewTransactionHistory();
-            Controls.AccountsContainer.MainInstance.LoadScreen(rl);
+            Renlabex.Omega.Controls.AccountsContainer.MainInstance.LoadScreen(rl);
         }
 
         private void cmdYearEnd_Click(object sender, EventArgs e) {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Renlabex.Omega.Core;
 
 using Renlabex.Controls;
-using Renlabex.Reports.Core;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Accounts.Controls;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Globalization;
 
 using Renlabex.Reports.Layout.Objects;
-using Renlabex.Reports.Layout.Printer;
 using Renlabex.Reports.Layout.Primitives;
 
 using Renlabex.Omega.Core;

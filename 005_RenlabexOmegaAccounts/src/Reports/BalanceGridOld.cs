@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Renlabex.Reports.Layout.Objects;
-using Renlabex.Reports.Layout.Forms;
 using Renlabex.Reports.Layout.Primitives;
 using System.Data;
 using Renlabex.Reports.Data;

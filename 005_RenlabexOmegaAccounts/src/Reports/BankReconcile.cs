@@ -8,7 +8,6 @@ using Renlabex.Omega;
 using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.Transactions;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Objects;
 using Renlabex.Omega.Controls;
 using Renlabex.Reports;
 using Renlabex.Reports.Layout;

@@ -4,8 +4,6 @@ using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Reports.Generation;
-using Renlabex.Reports.Editor.Visual;
-using Renlabex.Reports.Tools;
 
 namespace Renlabex.Omega.Accounts.Reports
 {

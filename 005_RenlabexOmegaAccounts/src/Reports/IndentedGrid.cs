@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Renlabex.Reports;
 using Renlabex.Reports.Data;
 using Renlabex.Reports.Layout;
-using Renlabex.Reports.Layout.Layouts;
 using Renlabex.Reports.Layout.Primitives;
 using Renlabex.Reports.Layout.Objects;
 using System.Globalization;

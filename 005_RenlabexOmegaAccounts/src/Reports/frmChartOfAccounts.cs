@@ -11,7 +11,7 @@ namespace Renlabex.Omega.Accounts.Reports
 	/// Grid lines showing the list of currently defined
 	/// Chart of Accounts.
 	/// </summary>
-	public class frmChartOfAccounts : Controls.OmegaBaseForm
+	public class frmChartOfAccounts : Renlabex.Omega.Controls.OmegaBaseForm
 	{
 		private System.Windows.Forms.Button cmdClose;
 		private ImageButton cmdNewChartAccount;

@@ -7,7 +7,6 @@ using System.Xml.XPath;
 
 using Renlabex.Omega;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.OmegaGlobal;
 
 namespace Renlabex.Omega.Accounts.Tools
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Diagnostics;
-using Renlabex.Omega.Accounts.EventArgs;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Core;
 

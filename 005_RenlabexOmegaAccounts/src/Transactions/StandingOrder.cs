@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Objects;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Accounts.Tools;
 using System.Data;

@@ -37,7 +37,7 @@ namespace Renlabex.Omega.Controls
 
             // This static event keeps a reference to the instance, so the instance stays
             // subscribed for as long as ModuleManager lives.
-            Core.Managers.ModuleManager.Signalled += new Core.Interfaces.ModuleSignalEventHandler(ModuleManager_Signalled);
+            Renlabex.Omega.Core.Managers.ModuleManager.Signalled += new Renlabex.Omega.Core.Interfaces.ModuleSignalEventHandler(ModuleManager_Signalled);
         }
 
         /// <summary>
