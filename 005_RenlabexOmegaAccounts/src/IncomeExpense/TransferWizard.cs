@@ -14,7 +14,6 @@ using Renlabex.Omega.Accounts.Transactions;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Controls;
 
-using ReportBuilder = Renlabex.Reports.ReportBuilder;
 using Prompt = Renlabex.Controls.Prompt;
 
 namespace Renlabex.Omega.Accounts.IncomeExpense
