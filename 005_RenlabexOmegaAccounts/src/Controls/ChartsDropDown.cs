@@ -29,7 +29,7 @@ namespace Renlabex.Omega.Accounts.Controls
             this.DisplayMember = "chart_title";
 
             // load all of the charts into the drop down
-            DataSource = Managers.DataManager.Query( "SELECT chart_id, chart_title FROM tblChartAccounts " + 
+            DataSource = Renlabex.Omega.Core.Managers.DataManager.Query( "SELECT chart_id, chart_title FROM tblChartAccounts " + 
                                             "ORDER BY chart_title");
         }
 

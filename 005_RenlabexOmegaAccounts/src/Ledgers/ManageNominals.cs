@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
-using static Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Controls;
@@ -11,6 +10,7 @@ using Renlabex.Controls.IconImages;
 
 namespace Renlabex.Omega.Accounts.Ledgers
 {
+	using static Renlabex.Omega.Core.Managers;
     public partial class ManageNominals : Renlabex.Omega.Controls.OmegaBaseForm
     {
         /// <summary>

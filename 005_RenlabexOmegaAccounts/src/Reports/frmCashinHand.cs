@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using Renlabex.Reports.Data;
 
 using Renlabex.Omega.Core;
-using static Renlabex.Omega.Core.Managers;
 
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.Accounts.Reports
 {
+	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Form listing the money received but not yet lodged as at a chosen date
     /// </summary>

@@ -1,9 +1,9 @@
 using Renlabex.Omega.Core;
-using static Renlabex.Omega.Core.Managers;
 using System.Collections.Generic;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.Accounts.Tools {
+	using static Renlabex.Omega.Core.Managers;
 	public class LedgersImportFile {
         public struct ChartNode {
 			public string name;

@@ -3,7 +3,6 @@ using Renlabex.Controls;
 using Renlabex.Controls.IconImages;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using static Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Accounts.Transactions;
 using System.Data;
 using System.Drawing;
@@ -13,6 +12,7 @@ using Renlabex.Omega.Accounts.Reports;
 
 namespace Renlabex.Omega.Accounts.Tools
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Wizard that closes the current financial year.
 	/// </summary>

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 
 using Renlabex.Omega.Core;
 using Renlabex.Controls;
-using static Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.Accounts.Transactions
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Encapsulates a batch record in a database, allowing it to be updated
 	/// </summary>
