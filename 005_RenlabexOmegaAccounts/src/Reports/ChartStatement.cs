@@ -6,6 +6,7 @@ using Renlabex.Omega.Controls;
 using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Reports.Layout;
+using Renlabex.Reports.Layout.Objects;
 
 namespace Renlabex.Omega.Accounts.Reports
 {
@@ -129,7 +130,7 @@ namespace Renlabex.Omega.Accounts.Reports
             grid.Y = 0;
             grid.Width = page.PageSize.Width - 120;
             page.Detail.Objects.Add(grid);
-            PrintPreviewDialog preview = new PrintPreviewDialog();
+            Renlabex.Reports.Layout.PrintPreviewDialog preview = new Renlabex.Reports.Layout.PrintPreviewDialog();
             preview.Document = report;
             preview.ShowDialog();
         }
