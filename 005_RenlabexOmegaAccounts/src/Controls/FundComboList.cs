@@ -23,7 +23,7 @@ namespace Renlabex.Omega.Accounts.Controls
         {
             if (!Connected) return;
             string current = FundID;
-            DataTable funds = DataManager.Query("SELECT fund_id, fund_name FROM tblFund WHERE fund_hide = 0 ORDER BY fund_name");
+            DataTable funds = Managers.DataManager.Query("SELECT fund_id, fund_name FROM tblFund WHERE fund_hide = 0 ORDER BY fund_name");
             ((ComboBox)this).DataSource = null;
             DisplayMember = "fund_name";
             ValueMember = "fund_id";
