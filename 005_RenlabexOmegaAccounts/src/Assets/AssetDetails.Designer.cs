@@ -41,7 +41,7 @@ namespace Renlabex.Omega.Accounts.Assets
             this.asset_value = new Renlabex.Controls.NumericTextBox();
             this.groupBoxArea1 = new Renlabex.Controls.GroupBoxArea();
             this.groupBoxArea2 = new Renlabex.Controls.GroupBoxArea();
-            this.helpButton1 = new Renlabex.Omega.Controls.HelpButton();
+            this.helpButton1 = new Renlabex.Controls.HelpButton();
             this.label8 = new System.Windows.Forms.Label();
             this.cmdFundSplit = new System.Windows.Forms.Button();
             this.asset_ie_ledger = new Renlabex.Omega.Accounts.Controls.LedgerChoiceComboTree();
@@ -360,6 +360,6 @@ namespace Renlabex.Omega.Accounts.Assets
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Button cmdFundSplit;
         private System.Windows.Forms.Label label8;
-        private Renlabex.Omega.Controls.HelpButton helpButton1;
+        private Renlabex.Controls.HelpButton helpButton1;
     }
 }

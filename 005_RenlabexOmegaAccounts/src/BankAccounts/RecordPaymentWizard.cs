@@ -63,11 +63,11 @@ namespace Renlabex.Omega.Accounts.BankAccounts
 		private Button cmdSplit;
 		private bool isChequeRequest = false;
 		private string requestType = "0";
-		private HelpButton helpButton1;
+		private Renlabex.Controls.HelpButton helpButton1;
 		private Panel pnlChequeDetails;
 		private TextBox payee;
 		private Label label6;
-		private HelpButton helpButton2;
+		private Renlabex.Controls.HelpButton helpButton2;
 		private Label label25;
 		private List<SplitInfo> splits = new List<SplitInfo>();
 
@@ -165,9 +165,9 @@ namespace Renlabex.Omega.Accounts.BankAccounts
 			this.tbStep2 = new System.Windows.Forms.TabPage();
 			this.groupBoxArea3 = new Renlabex.Controls.GroupBoxArea();
 			this.fundId = new Renlabex.Omega.Accounts.Controls.FundComboList();
-			this.helpButton2 = new Renlabex.Omega.Controls.HelpButton();
+			this.helpButton2 = new Renlabex.Controls.HelpButton();
 			this.label25 = new System.Windows.Forms.Label();
-			this.helpButton1 = new Renlabex.Omega.Controls.HelpButton();
+			this.helpButton1 = new Renlabex.Controls.HelpButton();
 			this.cmdSplit = new System.Windows.Forms.Button();
 			this.DebitLedgerID = new Renlabex.Omega.Accounts.Controls.LedgerChoiceComboTree();
 			this.JournalNotes = new System.Windows.Forms.TextBox();

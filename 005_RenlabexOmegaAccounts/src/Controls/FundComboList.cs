@@ -14,7 +14,6 @@ namespace Renlabex.Omega.Accounts.Controls
     {
         public FundComboList()
         {
-            DropDownStyle = ComboBoxStyle.DropDownList;
             LoadFunds();
             if (Connected) ModuleManager.RegisterRefreshLinkage("funds", new SimpleEventHandler(LoadFunds));
         }
@@ -24,10 +23,9 @@ namespace Renlabex.Omega.Accounts.Controls
             if (!Connected) return;
             string current = FundID;
             DataTable funds = Managers.DataManager.Query("SELECT fund_id, fund_name FROM tblFund WHERE fund_hide = 0 ORDER BY fund_name");
-            ((ComboBox)this).DataSource = null;
             DisplayMember = "fund_name";
             ValueMember = "fund_id";
-            ((ComboBox)this).DataSource = funds;
+            DataSource = funds;
             FundID = current;
         }
 
@@ -37,20 +35,8 @@ namespace Renlabex.Omega.Accounts.Controls
         [System.ComponentModel.Browsable(false)]
         public string FundID
         {
-            get
-            {
-                object value = ((ComboBox)this).SelectedValue;
-                return value == null ? "" : value.ToString();
-            }
-            set
-            {
-                int index = -1;
-                DataTable funds = ((ComboBox)this).DataSource as DataTable;
-                if (funds != null)
-                    for (int i = 0; i < funds.Rows.Count; i++)
-                        if (funds.Rows[i]["fund_id"].ToString() == value) index = i;
-                SelectedIndex = index;
-            }
+            get { return SelectedValue ?? ""; }
+            set { SelectedValue = value; }
         }
     }
 }

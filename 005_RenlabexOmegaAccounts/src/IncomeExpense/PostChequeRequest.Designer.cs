@@ -29,7 +29,7 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PostChequeRequest));
-            this.helpButton3 = new Renlabex.Omega.Controls.HelpButton();
+            this.helpButton3 = new Renlabex.Controls.HelpButton();
             this.cmdSplit = new System.Windows.Forms.Button();
             this.payment_amount = new Renlabex.Controls.NumericTextBox();
             this.label11 = new System.Windows.Forms.Label();
@@ -218,7 +218,7 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
         #endregion
 
         private Renlabex.Omega.Core.Table tblBankPayment;
-        private Renlabex.Omega.Controls.HelpButton helpButton3;
+        private Renlabex.Controls.HelpButton helpButton3;
         private System.Windows.Forms.Button cmdSplit;
         private Renlabex.Controls.NumericTextBox payment_amount;
         private System.Windows.Forms.Label label11;

@@ -39,7 +39,7 @@ namespace Renlabex.Omega.Accounts.Suppliers
         private System.Windows.Forms.TextBox bill_description;
         private System.Windows.Forms.Label label1;
         private Renlabex.Controls.NumericTextBox bill_outstanding;
-        private Renlabex.Omega.Controls.HelpButton helpButton3;
+        private Renlabex.Controls.HelpButton helpButton3;
         private Button cmdSplit;
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace Renlabex.Omega.Accounts.Suppliers
             {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EditBill));
             this.groupBoxArea2 = new Renlabex.Controls.GroupBoxArea();
-            this.helpButton3 = new Renlabex.Omega.Controls.HelpButton();
+            this.helpButton3 = new Renlabex.Controls.HelpButton();
             this.cmdSplit = new System.Windows.Forms.Button();
             this.bill_outstanding = new Renlabex.Controls.NumericTextBox();
             this.bill_description = new System.Windows.Forms.TextBox();

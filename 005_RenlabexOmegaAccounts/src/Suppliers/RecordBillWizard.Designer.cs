@@ -42,7 +42,7 @@ namespace Renlabex.Omega.Accounts.Suppliers
 		private System.Windows.Forms.TextBox bill_description;
 		private System.Windows.Forms.Label label11;
 		private System.Windows.Forms.Label label8;
-		private Omega.Controls.HelpButton helpButton3;
+		private Renlabex.Controls.HelpButton helpButton3;
 		private System.Windows.Forms.Button cmdSplit;
 
 		/// <summary>
@@ -94,7 +94,7 @@ namespace Renlabex.Omega.Accounts.Suppliers
 			this.label4 = new System.Windows.Forms.Label();
 			this.tbThirdPage = new System.Windows.Forms.TabPage();
 			this.groupBoxArea3 = new Renlabex.Controls.GroupBoxArea();
-			this.helpButton3 = new Renlabex.Omega.Controls.HelpButton();
+			this.helpButton3 = new Renlabex.Controls.HelpButton();
 			this.cmdSplit = new System.Windows.Forms.Button();
 			this.label8 = new System.Windows.Forms.Label();
 			this.fundId = new Renlabex.Omega.Accounts.Controls.FundComboList();
