@@ -45,7 +45,7 @@ namespace Renlabex.Omega.Accounts.Controls
 
 			// An empty setting means no default currency, and the first row by currency_code stays
 			// selected.
-			string defaultCurrency = Managers.SettingManager.ReturnDbSetting("DefaultCurrency", "");
+			string defaultCurrency = SettingManager.ReturnDbSetting("DefaultCurrency", "");
 			if (defaultCurrency != "")
 			{
 				Core.Managers.ControlManager.SelectItemInCombo(

@@ -70,7 +70,7 @@ namespace Renlabex.Omega.Accounts.Controls
                         break;
                 }
 
-                string defaultledger = Renlabex.Omega.Core.Managers.SettingManager.ReturnDbSetting(defaultLedgerSetting, "0");
+                string defaultledger = Renlabex.Omega.Core.SettingManager.ReturnDbSetting(defaultLedgerSetting, "0");
                 // A missing, empty or "0" setting all mean no default is configured.
                 if (!String.IsNullOrEmpty(defaultledger) && defaultledger != "0")
                 {

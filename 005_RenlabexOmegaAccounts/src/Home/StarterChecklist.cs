@@ -47,7 +47,7 @@ namespace Renlabex.Omega.Accounts.Home
                     // write exactly "suppliersAdded", "fundsAdded", "bankAccountsAdded",
                     // "nominalCodes" and "openingBalancesSetup" to match. A stored value other
                     // than "True" or "False" makes bool.Parse throw.
-                    bool complete = bool.Parse(Core.Managers.SettingManager.ReturnDbSetting(control.Name, "False"));
+                    bool complete = bool.Parse(Core.SettingManager.ReturnDbSetting(control.Name, "False", true));
                     (control as SetupItem).Complete = complete;
                     // Once any item is incomplete this stays false for the rest of the loop; it is
                     // reset to true only at the top of the method, so every Complete handler must
@@ -229,7 +229,7 @@ namespace Renlabex.Omega.Accounts.Home
             DialogResult result = Renlabex.Controls.Prompt.YesNo("Are you sure you want to mark this feature as Complete?", "Suppliers Complete");
             if (result == DialogResult.Yes)
             {
-                Core.Managers.SettingManager.SetDbSetting("suppliersAdded", "True");
+                Core.SettingManager.SetDbSetting("suppliersAdded", "True");
                 suppliersAdded.Complete = true;
                 // Recomputes readyToGo so the Ready button reflects this item at once.
                 LoadSetupItems();
@@ -241,7 +241,7 @@ namespace Renlabex.Omega.Accounts.Home
             DialogResult result = Renlabex.Controls.Prompt.YesNo("Are you sure you want to mark this feature as Complete?", "Funds Complete");
             if (result == DialogResult.Yes)
             {
-                Core.Managers.SettingManager.SetDbSetting("fundsAdded", "True");
+                Core.SettingManager.SetDbSetting("fundsAdded", "True");
                 fundsAdded.Complete = true;
                 LoadSetupItems();
             }
@@ -261,7 +261,7 @@ namespace Renlabex.Omega.Accounts.Home
             DialogResult result = Renlabex.Controls.Prompt.YesNo("Are you sure you want to mark this feature as Complete?", "Banks Complete");
             if (result == DialogResult.Yes)
             {
-                Core.Managers.SettingManager.SetDbSetting("bankAccountsAdded", "True");
+                Core.SettingManager.SetDbSetting("bankAccountsAdded", "True");
                 bankAccountsAdded.Complete = true;
                 LoadSetupItems();
             }
@@ -290,7 +290,7 @@ namespace Renlabex.Omega.Accounts.Home
                 return;
             }
 
-            Core.Managers.SettingManager.SetDbSetting("openingBalancesSetup", "True");
+            Core.SettingManager.SetDbSetting("openingBalancesSetup", "True");
             openingBalancesSetup.Complete = true;
             LoadSetupItems();
         }
@@ -308,7 +308,7 @@ namespace Renlabex.Omega.Accounts.Home
             DialogResult result = Renlabex.Controls.Prompt.YesNo("Are you ready to begin using Omega Accounts?", "Ready to go");
             if (result == DialogResult.Yes)
             {
-                Renlabex.Omega.Core.Managers.SettingManager.SetDbSetting("accountsSetupComplete", "True");
+                Renlabex.Omega.Core.SettingManager.SetDbSetting("accountsSetupComplete", "True");
 
                 // Runs only after the user confirms, filling blank, empty or "0" lodgements with
                 // "N/A" before setup is declared finished.
@@ -352,7 +352,7 @@ namespace Renlabex.Omega.Accounts.Home
             DialogResult result = Renlabex.Controls.Prompt.YesNo("Are you sure you want to mark this feature as Complete?", "Nominals Complete");
             if (result == DialogResult.Yes)
             {
-                Core.Managers.SettingManager.SetDbSetting("nominalCodes", "True");
+                Core.SettingManager.SetDbSetting("nominalCodes", "True");
                 nominalCodes.Complete = true;
                 LoadSetupItems();
             }
