@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
+using Renlabex.Omega.Core.General;
 
 namespace Renlabex.Omega.Accounts.Controls
 {

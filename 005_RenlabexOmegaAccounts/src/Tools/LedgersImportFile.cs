@@ -170,7 +170,7 @@ namespace Renlabex.Omega.Accounts.Tools {
 			string type = (node.type != "") ? node.type : "";
 		    DataManager.Execute(
 				"INSERT INTO tblLedger ( ledger_parent, ledger_ref, ledger_code, ledger_title, ledger_type, ledger_is_cat, ledger_no_journals, ledger_min, ledger_max ) VALUES ( " +
-				parent + "," + DataManager.ReturnValueAsString(lref) + "," + DataManager.ReturnValueAsString(node.code) + "," + DataManager.ReturnValueAsString(node.name) + "," + DataManager.ReturnValueAsString(node.type) + "," + cat + "," + noj +
+				parent + "," + DataManager.ReturnValueAsString(lref, SqlType.String) + "," + DataManager.ReturnValueAsString(node.code, SqlType.String) + "," + DataManager.ReturnValueAsString(node.name, SqlType.String) + "," + DataManager.ReturnValueAsString(node.type, SqlType.String) + "," + cat + "," + noj +
 				"," + node.min.ToString() + "," + node.max.ToString() + " )"  );
 			// InsertID is read before recursing, because each child insert replaces it.
 			string id = DataManager.InsertID.ToString();
@@ -196,11 +196,11 @@ namespace Renlabex.Omega.Accounts.Tools {
 			// The code lookup finds ledgers created by CreateLedgers, so ledgers must be imported
 			// before charts. An item without a code gets ledger 0.
 			if (node.code != null && node.code != "") {
-				ledger = DataManager.ReturnValue("SELECT ledger_id FROM tblLedger WHERE ledger_code = " + DataManager.ReturnValueAsString(node.code) ).ToString();
+				ledger = DataManager.ReturnValue("SELECT ledger_id FROM tblLedger WHERE ledger_code = " + DataManager.ReturnValueAsString(node.code, SqlType.String) ).ToString();
 			}
 			DataManager.Execute(
 				"INSERT INTO tblChartItems ( item_type, item_parent, chart_id, item_is_cat, cat_name, ledger_id ) VALUES ( " +
-				int.Parse(node.type).ToString() + ", " + parent + ", " + chartId + "," + cat + "," + DataManager.ReturnValueAsString(node.name) + ", " + ledger + " )");
+				int.Parse(node.type).ToString() + ", " + parent + ", " + chartId + "," + cat + "," + DataManager.ReturnValueAsString(node.name, SqlType.String) + ", " + ledger + " )");
 			string id = DataManager.InsertID.ToString();
 			foreach ( ChartNode n in node.children ) {
 				CreateChartItems(n, chartId, id);
@@ -210,7 +210,7 @@ namespace Renlabex.Omega.Accounts.Tools {
 		internal void CreateChart(Chart chart) {
             DataManager.Execute(
             "INSERT INTO tblChartAccounts ( chart_title ) VALUES ( " +
-            DataManager.ReturnValueAsString(chart.name) + " )");
+            DataManager.ReturnValueAsString(chart.name, SqlType.String) + " )");
 			string id = DataManager.InsertID.ToString();
 			foreach ( ChartNode node in chart.items ) {
 				CreateChartItems(node,id,"0");

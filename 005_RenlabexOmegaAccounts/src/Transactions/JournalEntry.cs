@@ -301,7 +301,7 @@ namespace Renlabex.Omega.Accounts.Transactions
 
             if ( batchObj != null )
             {
-                DataManager.Execute( "UPDATE tblTransaction SET trans_fund = " + fundId + ", trans_amount = " + amount + ", trans_date = " + DataManager.ReturnValueAsString( JournalDate ) + " WHERE journal_summary_id = " + journalSummaryId );
+                DataManager.Execute( "UPDATE tblTransaction SET trans_fund = " + fundId + ", trans_amount = " + amount + ", trans_date = " + DataManager.ReturnValueAsString( JournalDate, SqlType.Date ) + " WHERE journal_summary_id = " + journalSummaryId );
 
 
                 Ledger.UpdateBatchTotal( batchObj.ToString() );
