@@ -2,21 +2,18 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.General;
 
 namespace Renlabex.Omega.Accounts.Controls
 {
 	using static Renlabex.Omega.Core.Managers;
     /// <summary>
-    /// Drop-down list of the funds that are not hidden (tblFund), valued by fund_id; reloaded on the
-    /// "funds" refresh linkage.
+    /// Drop-down list of the funds that are not hidden (tblFund), valued by fund_id.
     /// </summary>
     public class FundComboList : Renlabex.Controls.ComboList
     {
         public FundComboList()
         {
             LoadFunds();
-            if (Connected) ModuleManager.RegisterRefreshLinkage("funds", new SimpleEventHandler(LoadFunds));
         }
 
         public void LoadFunds()
@@ -24,9 +21,11 @@ namespace Renlabex.Omega.Accounts.Controls
             if (!Connected) return;
             string current = FundID;
             DataTable funds = Managers.DataManager.Query("SELECT fund_id, fund_name FROM tblFund WHERE fund_hide = 0 ORDER BY fund_name");
+            // The rows are the items themselves, so a fund can be chosen before the list is shown.
             DisplayMember = "fund_name";
             ValueMember = "fund_id";
-            DataSource = funds;
+            Items.Clear();
+            foreach (DataRowView fund in funds.DefaultView) Items.Add(fund);
             FundID = current;
         }
 
