@@ -16,7 +16,7 @@ namespace Renlabex.Omega.Accounts.Suppliers
     /// </summary>
     public class PayBillWizard : Renlabex.Omega.Controls.OmegaBaseForm
     {
-        private ComboBox cmbSuppliers = new ComboBox();
+        private Renlabex.Controls.ComboList cmbSuppliers = new Renlabex.Controls.ComboList();
         private DataGridView lstBills = DialogLayout.Grid();
         private BanksDropDown bank = new BanksDropDown();
         private DateTimePicker paymentDate = new DateTimePicker();
@@ -31,7 +31,6 @@ namespace Renlabex.Omega.Accounts.Suppliers
             screenPanel1.ScreenName = "Pay a Bill";
             ClientSize = new System.Drawing.Size(560, 460);
             int y = 40;
-            cmbSuppliers.DropDownStyle = ComboBoxStyle.DropDownList;
             DialogLayout.Row(screenPanel1, "Supplier", cmbSuppliers, ref y);
             DialogLayout.Columns(lstBills, "bill_date", "Date", "bill_ref", "Reference", "bill_description", "Description", "bill_outstanding", "Outstanding");
             lstBills.Dock = DockStyle.None;
@@ -51,16 +50,16 @@ namespace Renlabex.Omega.Accounts.Suppliers
             if (!Connected) return;
             cmbSuppliers.DisplayMember = "supplier_name";
             cmbSuppliers.ValueMember = "supplier_id";
-            cmbSuppliers.DataSource = DataManager.Query("SELECT supplier_id, supplier_name FROM tblSupplier WHERE supplier_hide = 0 ORDER BY supplier_name");
+            foreach (DataRowView supplier in DataManager.Query("SELECT supplier_id, supplier_name FROM tblSupplier WHERE supplier_hide = 0 ORDER BY supplier_name").DefaultView)
+                cmbSuppliers.Items.Add(supplier);
             cmbSuppliers.SelectedIndexChanged += delegate { LoadBills(); };
-            long id;
-            if (long.TryParse(supplierID, out id)) cmbSuppliers.SelectedValue = id;
+            cmbSuppliers.SelectedValue = supplierID;
             LoadBills();
         }
 
         private string SupplierID
         {
-            get { return cmbSuppliers.SelectedValue == null ? "" : cmbSuppliers.SelectedValue.ToString(); }
+            get { return cmbSuppliers.SelectedValue ?? ""; }
         }
 
         private void LoadBills()
