@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using apm = Renlabex.Omega.Accounts.Managers;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Controls;
@@ -209,16 +208,22 @@ namespace Renlabex.Omega.Accounts.Controls
             }
         }
 
+        /// <summary>
+        /// Valued as flags over the ledger types, so that callers may combine single types.
+        /// </summary>
         public enum LedgerChoiceTypes
         {
-            All,
-            IncomeAndExpense,
-            IncomeOnly,
-            ExpenseOnly,
-            ExpenseAndAssets,
-            AssetAndLiability,
-            AssetOnly,
-            LiabilityOnly
+            All = 0,
+            IncomeAndExpense = IncomeOnly | ExpenseOnly,
+            IncomeOnly = 1,
+            ExpenseOnly = 2,
+            ExpenseAndAssets = ExpenseOnly | AssetAndLiability,
+            AssetAndLiability = AssetOnly | LiabilityOnly,
+            AssetOnly = 4,
+            LiabilityOnly = 8,
+            Income = IncomeOnly,
+            IncomeLedgerType = IncomeOnly,
+            ExpenditureLedgerType = ExpenseOnly
         }
 
         [Browsable(false)]
