@@ -59,7 +59,7 @@ namespace Omega.Tests.Part005
 		[Fact]
 		public void JournalMovesLedgerAndFundBalances()
 		{
-			string income = Ledger.CreateLedger("Collections", (int)LedgerType.Income, "4001", "0");
+			string income = Ledger.CreateLedger("Collections", 1, "4001", "0");
 			string bank = Ledger.CreateLedger("Deposit Account", (int)LedgerType.Bank, "1250", "0");
 			Db.Execute("INSERT INTO tblFund ( fund_name, fund_type ) VALUES ( 'Building Fund', 2 )");
 			string fund = Db.InsertID.ToString();

@@ -16,16 +16,12 @@ namespace Renlabex.Omega.Accounts.Tools
     }
 
     /// <summary>
-    /// The ledger_type values of tblLedger. A bank account is an asset ledger.
+    /// ledger_type values of tblLedger (1 income, 2 expense, 3 asset, 4 liability): a bank account
+    /// is an asset ledger.
     /// </summary>
     public enum LedgerType
     {
-        Income = 1,
-        Expense = 2,
-        Asset = 3,
-        Liability = 4,
-        Reserve = 5,
-        Bank = Asset
+        Bank = 3
     }
 
     /// <summary>
