@@ -7,24 +7,14 @@ namespace Renlabex.Omega.Accounts.Controls
 	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Tree of the nominal ledgers that are not archived (tblLedger), each node's Tag being its
-    /// ledger_id; limited to the ledger types chosen and, when FilterForChartID is set, to the
-    /// categories and the ledgers placed in that chart.
+    /// ledger_id; when FilterForChartID is set, only the categories and the ledgers placed in that
+    /// chart.
     /// </summary>
     public class LedgerTreeView : TreeView
     {
-        /// <summary>
-        /// Valued as LedgerChoiceComboTree.LedgerChoiceTypes: flags over the ledger types.
-        /// </summary>
         public enum LedgerChoiceTypes
         {
-            All = 0,
-            IncomeAndExpense = IncomeOnly | ExpenseOnly,
-            IncomeOnly = 1,
-            ExpenseOnly = 2,
-            ExpenseAndAssets = ExpenseOnly | AssetAndLiability,
-            AssetAndLiability = AssetOnly | LiabilityOnly,
-            AssetOnly = 4,
-            LiabilityOnly = 8
+            All
         }
 
         private LedgerChoiceTypes ledgerTypes = LedgerChoiceTypes.All;
@@ -46,10 +36,6 @@ namespace Renlabex.Omega.Accounts.Controls
         {
             if (!Connected) return;
             string criteria = "ledger_archived = 0";
-            string types = "";
-            for (int bit = 0; bit < 4; bit++)
-                if (((int)ledgerTypes & (1 << bit)) != 0) types += (types == "" ? "" : " OR ") + "ledger_type = " + (bit + 1);
-            if (types != "") criteria += " AND ( ledger_is_cat = 1 OR " + types + " )";
             if (filterForChartID != "")
                 criteria += " AND ( ledger_is_cat = 1 OR ledger_id IN ( SELECT ledger_id FROM tblChartItems WHERE chart_id = " + long.Parse(filterForChartID) + " ) )";
             DataTable ledgers = DataManager.Query("SELECT ledger_id, ledger_parent, ledger_code, ledger_title FROM tblLedger WHERE " + criteria + " ORDER BY ledger_code");
