@@ -101,6 +101,26 @@ namespace Omega.Tests.Modules
 		}
 
 		[Fact]
+		public void TheActivityLogIsWrittenOnlyWithAllItsColumnsDeclared()
+		{
+			// LogManager skips writing unless tblLog has every column it checks for.
+			SecurityUser user = Managers.CurrentUser;
+			try
+			{
+				Managers.CurrentUser = new SecurityUser();
+				Managers.CurrentUser.Code = "admin";
+				Managers.LogManager.LogMessage("9001", "logged in");
+			}
+			finally
+			{
+				Managers.CurrentUser = user;
+			}
+			DataRow row = Db.Query("SELECT * FROM tblLog ORDER BY log_datetime DESC").Rows[0];
+			Assert.Equal("admin", row["user_code"].ToString());
+			Assert.Equal("logged in", row["log_data"].ToString());
+		}
+
+		[Fact]
 		public void TablesTheCodeFillsThroughTableObjectsGetTheirKeys()
 		{
 			// As StandingOrderCreated, Batch and JournalEntry do: a new row saved returns its key.
