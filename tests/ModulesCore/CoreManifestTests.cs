@@ -25,7 +25,7 @@ namespace Omega.Tests.ModulesCore
 				dir = Path.GetDirectoryName(dir);
 			CoreXml = Path.Combine(dir, "001_RenlabexOmega", "Core.xml");
 			Directory.CreateDirectory(Path.Combine(ModulesDir, "Core"));
-			File.Copy(typeof(ChurchMain).Assembly.Location, ModuleFile("Core", ".dll"));
+			File.Copy(typeof(CoreModule).Assembly.Location, ModuleFile("Core", ".dll"));
 			File.Copy(CoreXml, ModuleFile("Core", ".xml"));
 
 			// The inventory and the tables built from it are kept per process: start again from this folder.
@@ -64,10 +64,10 @@ namespace Omega.Tests.ModulesCore
 		}
 
 		[Fact]
-		public void GetModuleClassBuildsChurchMain()
+		public void GetModuleClassBuildsCoreModule()
 		{
 			IModule module = Managers.ModuleManager.GetModuleClass("Core");
-			Assert.IsType<ChurchMain>(module);
+			Assert.IsType<CoreModule>(module);
 			Assert.Same(module, Managers.ModuleManager.GetModuleClass("Core"));
 		}
 
@@ -88,8 +88,14 @@ namespace Omega.Tests.ModulesCore
 			dm.Execute("INSERT INTO tblRelData (rel_id, rel_data_a, rel_data_b, rel_active, rel_index) VALUES (3, " + person + ", " + family + ", 1, 0)");
 			dm.Execute("INSERT INTO tblFamilyRoles (RoleID, RoleName) VALUES (1, 'Head')");
 
-			Assert.Equal(new[] { person }, ChurchMain.GetFamilyRecords(family));
-			Assert.Empty(ChurchMain.GetFamilyMembers(person));
+			// Naming Options loads the person templates from relationship 5.
+			Table rel = Managers.RelationshipManager.Tables["tblRel"];
+			rel.Query("rel_id = 5");
+			Assert.Equal("1", rel.CurrentRow["record_type_a"].ToString());
+
+			// The family members of the pastoral tab (PastoralTab's own query).
+			DataTable members = dm.Query("SELECT rel_data_a, pastoral_type_id FROM tblRelData LEFT JOIN tblRecord ON tblRelData.rel_data_a = tblRecord.record_id WHERE rel_data_b = " + family + " AND rel_id = 3");
+			Assert.Equal(person, members.Rows[0]["rel_data_a"].ToString());
 
 			// The family members panel's own query (RelationshipsInfo).
 			DataTable dt = dm.Query(@"SELECT tblrecord.record_inactive, tblPerson.non_member, tblPerson.person_forename, tblFamilyRoles.RoleName, tblPerson.person_dob
