@@ -107,6 +107,25 @@ namespace Omega.Tests.ModulesCore
 		}
 
 		[Fact]
+		public void PendingEnvelopeTransferSavesThroughTblCRN()
+		{
+			// As frmManageEnvelopes commits a pending transfer: tblCRN is read and saved by envelope number.
+			IDataManager dm = Managers.DataManager;
+			dm.Execute("INSERT INTO tblCRN (crn, crn_in_use, record_id_delayed, gift_id_delayed) VALUES (501, 0, 9, 8)");
+			Table crn = Managers.RelationshipManager.Tables["tblCRN"];
+			crn.Query("crn = 501");
+			crn.CurrentRow["crn_in_use"] = 1;
+			crn.CurrentRow["record_id"] = "9";
+			crn.CurrentRow["gift_id"] = "8";
+			crn.CurrentRow["record_id_delayed"] = "0";
+			crn.Save();
+			DataRow saved = dm.Query("SELECT * FROM tblCRN WHERE crn = 501").Rows[0];
+			Assert.Equal("9", saved["record_id"].ToString());
+			Assert.Equal("0", saved["record_id_delayed"].ToString());
+			Assert.Equal(true, saved["crn_in_use"]);
+		}
+
+		[Fact]
 		public void PastoralNoteSavesThroughItsTable()
 		{
 			// As IndividualVisitItem records a visit, then frmPastoralHistory lists it with the staff member.
