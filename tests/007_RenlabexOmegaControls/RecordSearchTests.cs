@@ -51,6 +51,9 @@ namespace Omega.Tests.Part007
 		{
 			// As the client starts (the licence check stops the in-process server early).
 			if (!Managers.Connected) Managers.InitializeClient();
+			// Another test class may have left the manifests' own tables in this database.
+			foreach (string table in new[] { "tblRecordType", "tblRecord", "tblPerson" })
+				Execute("DROP TABLE IF EXISTS " + table);
 			Execute("CREATE TABLE tblRecordType (record_type_id int, record_type_name nvarchar(50), record_table nvarchar(50), record_id_field nvarchar(50))");
 			Execute("CREATE TABLE tblRecord (record_id int, record_type int, record_name nvarchar(100), record_inactive bit)");
 			Execute("CREATE TABLE tblPerson (record_id int, person_forename nvarchar(50))");
