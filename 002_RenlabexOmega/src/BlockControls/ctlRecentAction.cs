@@ -166,7 +166,7 @@ namespace Renlabex.Omega.BlockControls
 			{
 				IMethod method = ModuleManager.ReturnMethod (Action.MappedMethod);
 			
-				method.Invoke (Action.LogData);
+				method.Invoke (new object[] { Action.LogData });
 			}
 		}
 
