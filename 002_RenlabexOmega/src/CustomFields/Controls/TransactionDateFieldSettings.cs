@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using Renlabex.Omega;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.DB.Income.ControlData;
 
 namespace Renlabex.Omega.CustomFields.Controls
 {
