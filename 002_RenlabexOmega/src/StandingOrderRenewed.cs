@@ -22,7 +22,7 @@ namespace Renlabex.Omega
 		{
 			// check correct parameter count	
 			if ( Param.Length != 2 )
-				throw new ModuleException( "StandingOrderCreated Method Parameter count wrong!" ) ;
+				throw new ModuleException( "StandingOrderRenewed Method Parameter count wrong!" ) ;
 
 			string sStandingId ;
 			System.DateTime dtDue ;
@@ -34,7 +34,7 @@ namespace Renlabex.Omega
 			}
 			catch (Exception)
 			{
-				throw new ModuleException( "StandingOrderCreated Method: Invalid paramenters." ) ;		
+				throw new ModuleException( "StandingOrderRenewed Method: Invalid paramenters." ) ;		
 			}
 
 			// get information about the standing order that was 

@@ -6,10 +6,10 @@ using System.Globalization;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
-using static Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Dialog that adds a new income or expense journal entry against a bank account, or edits an
 	/// existing one when built from a transaction id.

@@ -54,17 +54,17 @@ namespace Renlabex.Omega
 			record_id.RecordSearch = RsCRN;
 
 			System.Data.DataTable dtFund = Renlabex.Omega.Core.Managers.DataManager.Query( "SELECT fund_id,fund_name FROM tblFund WHERE fund_hide = "+Renlabex.Omega.Core.Managers.DataManager.ReturnValueAsString( false, Renlabex.Omega.Core.SqlType.Boolean )+" ORDER BY fund_priority DESC" );
-			fund_id.DataSource    = (System.Data.DataView)Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtFund );
+			fund_id.DataSource    = Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtFund );
 			fund_id.DisplayMember = "fund_name";
 			fund_id.ValueMember   = "fund_id";
 
 			System.Data.DataTable dtBank = Renlabex.Omega.Core.Managers.DataManager.Query( "SELECT bank_id, account_name FROM tblBank WHERE "+Renlabex.Omega.Core.Managers.DataManager.ReturnExpressionAsString( "bank_hide", false, Renlabex.Omega.Core.SqlExpression.Equal, Renlabex.Omega.Core.SqlType.Boolean )+" ORDER BY bank_name" );
-			bank_id.DataSource    = (System.Data.DataView)Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtBank );
+			bank_id.DataSource    = Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtBank );
 			bank_id.DisplayMember = "account_name";
 			bank_id.ValueMember   = "bank_id";
 
 			System.Data.DataTable dtFreq = Renlabex.Omega.Core.Managers.DataManager.Query( "SELECT standing_freq_id,standing_freq_name FROM tblStandingFrequency ORDER BY standing_freq_name" );
-			standing_frequency.DataSource    = (System.Data.DataView)Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtFreq );
+			standing_frequency.DataSource    = Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtFreq );
 			standing_frequency.DisplayMember = "standing_freq_name";
 			standing_frequency.ValueMember   = "standing_freq_id";
 

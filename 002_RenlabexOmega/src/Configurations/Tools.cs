@@ -101,7 +101,7 @@ namespace Renlabex.Omega.Configurations
 				catch (ArgumentException)
 				{
 				}
-				catch (Renlabex.Omega.Core.Types.SettingException)
+				catch (Renlabex.Omega.SettingException)
 				{
 				}
 			}

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Controls.IconList;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Utilities;
 
 namespace Renlabex.Omega.Configurations
 {

@@ -119,14 +119,14 @@ namespace Renlabex.Omega.Configurations
             this.pnlPermission.Visible = true;
             SecurityState state;
             if (this.isUser)
-                state = SecurityManager.TestByUser(this.currentPermission, this.id, SecurityState.NotApplicable);
+                state = SecurityManager.TestByUser(this.currentPermission, this.id, SecurityState.Undecided);
             else
                 state = SecurityManager.TestByGroup(this.currentPermission, this.id);
 
             // Any other state leaves the radio buttons as they were.
             switch (state)
             {
-                case SecurityState.NotApplicable:
+                case SecurityState.Undecided:
                     this.rbUnspecified.Checked = true;
                     break;
                 case SecurityState.Allowed:

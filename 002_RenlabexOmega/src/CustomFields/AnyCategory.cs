@@ -9,8 +9,7 @@ namespace Renlabex.Omega.CustomFields
     /// <summary>
     /// The values in the attribute repeat the ones set in the constructor. Keep them matching.
     /// </summary>
-    [CustomField(FieldName = "Any Category", TableName = "Records", FieldType = typeof(bool),
-        FieldCategory = "Categories")]
+    [Renlabex.Reports.Generation.Gui.CustomFieldDescription("Any Category", "Categories")]
     public class AnyCategory : CustomField
     {
         #region Constructors (1)

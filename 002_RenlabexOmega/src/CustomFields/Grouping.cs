@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using Renlabex.Reports.Generation;
-using Renlabex.Reports.Wizards;
 
 namespace Renlabex.Omega.CustomFields
 {

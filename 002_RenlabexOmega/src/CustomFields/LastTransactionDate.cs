@@ -7,8 +7,7 @@ using Renlabex.Reports.Generation.Gui;
 using Renlabex.Reports.Dialogs;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Types;
-using Renlabex.Omega.Core.Utilities;
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Omega.CustomFields.Controls;
 using Renlabex.Omega.Controls;
 

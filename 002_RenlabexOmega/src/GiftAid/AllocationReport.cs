@@ -10,7 +10,6 @@ using Renlabex.Omega.Properties;
 using Renlabex.Reports.Layout.Objects.Triggers;
 using Renlabex.Reports.Layout.Objects;
 using System.Drawing;
-using Renlabex.Reports.Layout.Objects.Renderers;
 using System.Data;
 using Renlabex.Omega.Core.Interfaces;
 

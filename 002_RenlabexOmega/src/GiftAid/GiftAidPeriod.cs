@@ -2,10 +2,10 @@ using System;
 using System.Data;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
-using static Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega.GiftAid
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Works out reclaimable gift aid for claimable, unreported transactions between From and To,
 	/// grouped per donor.

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Renlabex.Services;
-using Renlabex.Omega.Core.Sections;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
 using System.Data;
-using Renlabex.Omega.Presenters.GiftAid;
-using Renlabex.Omega.Viewing;
 
 namespace Renlabex.Omega.GiftAid
 {

@@ -12,7 +12,6 @@ using Renlabex.Omega.Controls;
 
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Accounts.Transactions;
-using Renlabex.Omega.Accounts.Transactions.Transaction_Types;
 
 namespace Renlabex.Omega.IncomeRecording
 {

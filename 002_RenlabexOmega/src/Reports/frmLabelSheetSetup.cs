@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Renlabex.Omega.Core.Utilities;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Reports

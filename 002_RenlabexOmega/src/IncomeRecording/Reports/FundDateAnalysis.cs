@@ -5,14 +5,10 @@ using System.Collections.Generic;
 
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Objects.List;
-using Renlabex.Reports.Layout.Objects.Chart;
-using Renlabex.Reports.Design;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects.Formatting;
-using Renlabex.Reports.Charting;
 using Renlabex.Reports.Layout.Configuration;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Classes;
 
 
 namespace Renlabex.Omega.IncomeRecording.Reports
