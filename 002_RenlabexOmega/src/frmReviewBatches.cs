@@ -146,7 +146,7 @@ namespace Renlabex.Omega
 					sqlString += " tblBatch.batch_total = " + totalWanted.ToString() + " OR ";
 				int batchNum = 0;
 				if(int.TryParse(s.Text, out batchNum))
-					sqlString += " tblBatch.batch_number = " + DataManager.ReturnValueAsString(batchNum) + " OR ";
+					sqlString += " tblBatch.batch_number = " + DataManager.ReturnValueAsString(batchNum, SqlType.Number) + " OR ";
 				sqlString += " " + DataManager.ReturnExpressionAsString("batch_lodgement", s.Text, SqlExpression.Contains) + " OR ";
 			}
 			// Each clause ends in " OR " (4 characters), so the last one is cut off before

@@ -46,10 +46,10 @@ namespace Renlabex.Omega.Configurations
         {
             if (this.categoryID == "")
             {
-                DataManager.Execute("INSERT INTO tblCategory (category_name, category_grouping) VALUES (" + DataManager.ReturnValueAsString(txtCategory.Text) + ", " + DataManager.ReturnValueAsString(grouping, Core.SqlType.Bool) + " )");
+                DataManager.Execute("INSERT INTO tblCategory (category_name, category_grouping) VALUES (" + DataManager.ReturnValueAsString(txtCategory.Text, Core.SqlType.String) + ", " + DataManager.ReturnValueAsString(grouping, Core.SqlType.Bool) + " )");
             }
             else
-                DataManager.Execute("UPDATE tblCategory SET category_name = " + DataManager.ReturnValueAsString(txtCategory.Text) + " WHERE category_id = " + this.categoryID);
+                DataManager.Execute("UPDATE tblCategory SET category_name = " + DataManager.ReturnValueAsString(txtCategory.Text, Core.SqlType.String) + " WHERE category_id = " + this.categoryID);
 
             this.Close();
         }
