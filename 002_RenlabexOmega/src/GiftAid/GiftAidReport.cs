@@ -232,7 +232,8 @@ namespace Renlabex.Omega.GiftAid
 
 
 			FormatDate formatDate = new FormatDate();
-			formatDate.DateFormat = FormatDate.DateFormats.DDMMYYYY;
+			formatDate.DateFormat = FormatDate.DateFormats.Custom;
+			formatDate.CustomFormat = "dd/MM/yyyy";
 
 			c = new Column(d);
 			c.FieldName = "trans_date";
