@@ -195,7 +195,7 @@ namespace Renlabex.Omega
                         TableRecord.CurrentRow["id"] = TablePerson.CurrentRow["person_id"].ToString();
                         TableRecord.Save();
 
-                        Main.ReconstructNamingOptions(TableRecord.CurrentRow["record_id"].ToString());
+                        ModuleManager.ReturnMethod("ReconstructNamingOptions").Invoke(new object[] { TableRecord.CurrentRow["record_id"].ToString() });
                     }
                 }
             }

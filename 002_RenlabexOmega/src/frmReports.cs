@@ -167,7 +167,7 @@ namespace Renlabex.Omega
 						if (!string.IsNullOrEmpty(securityCode))
 						{
 							// Only the result code "1000" grants access; any other code denies it.
-							if (SecurityManager.TestPrivilege(securityCode, CurrentUser, 0).Code != "1000")
+							if (Core.Managers.SecurityManager.TestPrivilege(securityCode, CurrentUser, 0).Code != "1000")
 							{
 								Prompt.Alert("Sorry you don't have permission to use this report type. Please contact your System Administrator.","Permission Denied");
 								// Returning here still runs the finally block, so the resolver is

@@ -29,8 +29,8 @@ namespace Renlabex.Omega
 		private Renlabex.Omega.Controls.SecureButton cmdRemoveStandingOrder;
 		private System.Windows.Forms.ComboBox bank_id;
 		private System.Windows.Forms.TextBox txtSearch;
-		private Renlabex.Omega.Controls.HelpButton helpButton1;
-		private Renlabex.Omega.Controls.HelpButton helpButton2;
+		private Renlabex.Controls.HelpButton helpButton1;
+		private Renlabex.Controls.HelpButton helpButton2;
 		private Renlabex.Omega.Controls.FocusArea focusArea3;
 		private Renlabex.Omega.Controls.FocusArea focusArea2;
 		private Renlabex.Controls.GroupBoxArea groupBoxArea3;
@@ -190,13 +190,13 @@ namespace Renlabex.Omega
 			this.cmdReconcileStandingOrders = new Renlabex.Controls.ImageButton();
 			this.focusArea3 = new Renlabex.Omega.Controls.FocusArea();
 			this.txtSearch = new System.Windows.Forms.TextBox();
-			this.helpButton1 = new Renlabex.Omega.Controls.HelpButton();
+			this.helpButton1 = new Renlabex.Controls.HelpButton();
 			this.groupBoxArea4 = new Renlabex.Controls.GroupBoxArea();
 			this.cmdRemoveStandingOrder = new Renlabex.Omega.Controls.SecureButton();
 			this.label5 = new System.Windows.Forms.Label();
 			this.focusArea2 = new Renlabex.Omega.Controls.FocusArea();
 			this.bank_id = new System.Windows.Forms.ComboBox();
-			this.helpButton2 = new Renlabex.Omega.Controls.HelpButton();
+			this.helpButton2 = new Renlabex.Controls.HelpButton();
 			this.groupBoxArea3 = new Renlabex.Controls.GroupBoxArea();
 			this.cmdEditRecord = new Renlabex.Omega.Controls.SecureButton();
 			this.label1 = new System.Windows.Forms.Label();

@@ -37,7 +37,7 @@ namespace Renlabex.Omega
 		private System.Windows.Forms.Label lblNextDue;
 		private string StandingID;
 		private Renlabex.Omega.Core.Table tblStandingOrder;
-		private Renlabex.Omega.Controls.HelpButton helpButton1;
+		private Renlabex.Controls.HelpButton helpButton1;
 		private System.Windows.Forms.Label lblLedger;
 		private Renlabex.Omega.Accounts.Controls.LedgerChoiceComboTree ledger_id;
 		private Renlabex.Omega.Core.Table tblTransactionExpected;
@@ -137,7 +137,7 @@ namespace Renlabex.Omega
 				// Looks up the selected fund's own bank account to preselect bank_id. Any failure
 				// here, such as no fund being selected yet or the fund having no bank row, is
 				// swallowed and leaves bank_id unchanged.
-				string the_bank = ((object)DataManager.ReturnValue( "SELECT bank_id FROM tblFund WHERE fund_id = "+fund_id.SelectedValue.ToString() )).ToString();
+				string the_bank = ((object)Renlabex.Omega.Core.Managers.DataManager.ReturnValue( "SELECT bank_id FROM tblFund WHERE fund_id = "+fund_id.SelectedValue.ToString() )).ToString();
 				Service.SelectItemInCombo( bank_id, the_bank );
 			}
 			catch(Exception)
@@ -176,7 +176,7 @@ namespace Renlabex.Omega
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmStandingAdd));
-			this.helpButton1 = new Renlabex.Omega.Controls.HelpButton();
+			this.helpButton1 = new Renlabex.Controls.HelpButton();
 			this.label4 = new System.Windows.Forms.Label();
 			this.label7 = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();

@@ -19,7 +19,7 @@ namespace Renlabex.Omega.Configurations {
         private Button cmdEditCategory;
         private Button cmdAddCategory;
         private Label label1;
-        private IconImages.InfoImage infoImage1;
+        private Renlabex.Controls.IconImages.InfoImage infoImage1;
         private System.ComponentModel.IContainer components = null;
 
         #endregion // Fields

@@ -5,6 +5,7 @@ using System.Data;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Generation.Gui;
 using Renlabex.Reports.Dialogs;
+using ProgressDialog = Renlabex.Reports.Dialogs.ProgressDialog;
 
 using Renlabex.Omega.Core;
 using Field = Renlabex.Reports.Generation.Field;

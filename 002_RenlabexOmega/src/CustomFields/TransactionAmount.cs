@@ -9,6 +9,7 @@ using Renlabex.Reports.Generation;
 using Renlabex.Reports.Generation.Gui;
 using Renlabex.Omega.CustomFields.Controls;
 using Renlabex.Reports.Dialogs;
+using ProgressDialog = Renlabex.Reports.Dialogs.ProgressDialog;
 
 namespace Renlabex.Omega.CustomFields
 {
