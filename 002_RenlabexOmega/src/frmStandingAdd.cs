@@ -37,7 +37,7 @@ namespace Renlabex.Omega
 		private System.Windows.Forms.Label lblNextDue;
 		private string StandingID;
 		private Renlabex.Omega.Core.Table tblStandingOrder;
-		private Renlabex.Omega.Controls.HelpButton helpButton1;
+		private Renlabex.Controls.HelpButton helpButton1;
 		private System.Windows.Forms.Label lblLedger;
 		private Renlabex.Omega.Accounts.Controls.LedgerChoiceComboTree ledger_id;
 		private Renlabex.Omega.Core.Table tblTransactionExpected;
@@ -54,17 +54,17 @@ namespace Renlabex.Omega
 			record_id.RecordSearch = RsCRN;
 
 			System.Data.DataTable dtFund = Renlabex.Omega.Core.Managers.DataManager.Query( "SELECT fund_id,fund_name FROM tblFund WHERE fund_hide = "+Renlabex.Omega.Core.Managers.DataManager.ReturnValueAsString( false, Renlabex.Omega.Core.SqlType.Boolean )+" ORDER BY fund_priority DESC" );
-			fund_id.DataSource    = (System.Data.DataView)Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtFund );
+			fund_id.DataSource    = Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtFund );
 			fund_id.DisplayMember = "fund_name";
 			fund_id.ValueMember   = "fund_id";
 
 			System.Data.DataTable dtBank = Renlabex.Omega.Core.Managers.DataManager.Query( "SELECT bank_id, account_name FROM tblBank WHERE "+Renlabex.Omega.Core.Managers.DataManager.ReturnExpressionAsString( "bank_hide", false, Renlabex.Omega.Core.SqlExpression.Equal, Renlabex.Omega.Core.SqlType.Boolean )+" ORDER BY bank_name" );
-			bank_id.DataSource    = (System.Data.DataView)Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtBank );
+			bank_id.DataSource    = Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtBank );
 			bank_id.DisplayMember = "account_name";
 			bank_id.ValueMember   = "bank_id";
 
 			System.Data.DataTable dtFreq = Renlabex.Omega.Core.Managers.DataManager.Query( "SELECT standing_freq_id,standing_freq_name FROM tblStandingFrequency ORDER BY standing_freq_name" );
-			standing_frequency.DataSource    = (System.Data.DataView)Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtFreq );
+			standing_frequency.DataSource    = Renlabex.Omega.Controls.Service.ReturnBlankRowDataTable( dtFreq );
 			standing_frequency.DisplayMember = "standing_freq_name";
 			standing_frequency.ValueMember   = "standing_freq_id";
 
@@ -137,7 +137,7 @@ namespace Renlabex.Omega
 				// Looks up the selected fund's own bank account to preselect bank_id. Any failure
 				// here, such as no fund being selected yet or the fund having no bank row, is
 				// swallowed and leaves bank_id unchanged.
-				string the_bank = ((object)DataManager.ReturnValue( "SELECT bank_id FROM tblFund WHERE fund_id = "+fund_id.SelectedValue.ToString() )).ToString();
+				string the_bank = ((object)Renlabex.Omega.Core.Managers.DataManager.ReturnValue( "SELECT bank_id FROM tblFund WHERE fund_id = "+fund_id.SelectedValue.ToString() )).ToString();
 				Service.SelectItemInCombo( bank_id, the_bank );
 			}
 			catch(Exception)
@@ -176,7 +176,7 @@ namespace Renlabex.Omega
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmStandingAdd));
-			this.helpButton1 = new Renlabex.Omega.Controls.HelpButton();
+			this.helpButton1 = new Renlabex.Controls.HelpButton();
 			this.label4 = new System.Windows.Forms.Label();
 			this.label7 = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();

@@ -5,10 +5,10 @@ using System.Data;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Generation.Gui;
 using Renlabex.Reports.Dialogs;
+using ProgressDialog = Renlabex.Reports.Dialogs.ProgressDialog;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Types;
-using Renlabex.Omega.Core.Utilities;
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Omega.CustomFields.Controls;
 using Renlabex.Omega.Controls;
 
