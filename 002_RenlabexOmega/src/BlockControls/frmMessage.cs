@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Controls;
 
-namespace Renlabex.Omega.Home.BlockControls
+namespace Renlabex.Omega.BlockControls
 {
 	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
