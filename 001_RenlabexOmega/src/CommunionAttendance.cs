@@ -11,7 +11,6 @@ using Renlabex.Omega.Core;
 using Renlabex.Reports.Layout;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.DataSelections;
-using Renlabex.Omega.PropertyPages;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Layout.Configuration;
 using Renlabex.Reports.Layout.Objects;

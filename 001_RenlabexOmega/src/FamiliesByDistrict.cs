@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.DataSelections;
-using Renlabex.Reports.Fields;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;

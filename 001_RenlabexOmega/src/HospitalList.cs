@@ -8,7 +8,6 @@ using Renlabex.Controls;
 using Renlabex.Omega;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Licensing;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Objects.List;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Renlabex.Omega.Controls;
 using Core = Renlabex.Omega.Core;
 using Renlabex.Reports.Layout;
-using Renlabex.Reports.Layout.Data;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Objects.List;
 using Renlabex.Omega.Core;

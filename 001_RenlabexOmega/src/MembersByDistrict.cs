@@ -8,11 +8,9 @@ using Renlabex.Omega.Controls;
 using Renlabex.Omega.DataSelections;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Layout;
-using Renlabex.Reports.Layout.Conditional;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Objects.List;
 using Renlabex.Reports.Layout.Objects.Triggers;
-using Renlabex.Reports.Security;
 using System.Drawing;
 
 namespace Renlabex.Omega

@@ -1,6 +1,5 @@
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Utilities;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
@@ -35,7 +34,7 @@ namespace Renlabex.Omega
 		private System.Windows.Forms.RadioButton rbBrief;
 		private System.Windows.Forms.DateTimePicker dateTo;
 		private System.Windows.Forms.DateTimePicker dateFrom;
-		private Organisations enrolments = new Organisations();
+		private DataSelections.Organisations enrolments = new DataSelections.Organisations();
 		private List<string> reportField = new List<string>();
 		private System.ComponentModel.IContainer components = null;
 		#endregion

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Renlabex.Omega.Core.Model;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Properties;
 

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
 using static Renlabex.Omega.Core.Managers;
-using Renlabex.Omega.Core.DataGateway;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Pastoral.Controls;
 using Renlabex.Controls;

@@ -4,18 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Renlabex.Omega.Core.Controls;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.DataSelections;
-using Renlabex.Omega.Core.Design;
-using Renlabex.Omega.Core.Security;
-using Renlabex.Omega.Core.Settings;
 
 using Renlabex.Reports;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Layout;
-using Renlabex.Reports.Layout.Adaptors;
 using Renlabex.Reports.Layout.Configuration;
 
 using Renlabex.Omega.Properties;

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using Renlabex.Omega.Core;
-using Renlabex.Controls.Print;
 
 
 #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Security;
 
 
 namespace Renlabex.Omega

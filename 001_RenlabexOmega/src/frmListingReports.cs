@@ -4,7 +4,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Renlabex.Controls.Print;
 
 
 #endregion

@@ -5,9 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Attributes;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.ListItems;
 using Renlabex.Omega.BlockControls;
 using Renlabex.Omega.Reports;
 

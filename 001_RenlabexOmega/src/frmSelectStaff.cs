@@ -10,10 +10,6 @@ using Renlabex.Omega;
 using Renlabex.Omega.Core;
 using Renlabex.Controls;
 using Renlabex;
-using Renlabex.Omega.Lib;
-using Renlabex.Omega.Lib.Access;
-using OmegaCore;
-using OmegaCore.Data;
 using Renlabex.Omega.Controls;
 
 #endregion

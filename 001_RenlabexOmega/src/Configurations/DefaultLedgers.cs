@@ -39,7 +39,7 @@ namespace Renlabex.Omega.Configurations
         /// </summary>
         void direct_NodeSelected(TreeNode node)
         {
-            SettingManager.SetDbSetting("defaultLedgerDirect", this.direct.LedgerID);
+            SettingManager.SetDbSetting("defaultLedgerDirectPayment", this.direct.LedgerID);
         }
 
         void cash_NodeSelected(TreeNode node)

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Accounts.Tools;
-using Renlabex.Omega.Security;
 using Renlabex.Omega.Controls;
 
 namespace Renlabex.Omega.Configurations

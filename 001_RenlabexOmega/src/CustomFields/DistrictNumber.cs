@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Structures;
 using Renlabex.Omega.CustomFields.Controls;
 using Renlabex.Reports.Dialogs;
 using Renlabex.Reports.Generation;

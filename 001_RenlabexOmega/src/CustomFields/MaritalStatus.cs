@@ -3,7 +3,6 @@ using Renlabex.Reports.Generation;
 using Renlabex.Omega.Core;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Global;
 namespace Renlabex.Omega.CustomFields
 {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Renlabex.Controls;
-using Renlabex.Reports.Formats;
 
 namespace Renlabex.Omega.DataSelections
 {

@@ -5,10 +5,8 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Dialogs;
-using Renlabex.Omega.Data;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.CustomFields;
-using Renlabex.Omega.Exceptions;
 using Renlabex.Reports.Exceptions;
 namespace Renlabex.Omega.DataSelections
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Renlabex.Omega.Controls;
 
-using Renlabex.Omega.Core.Types;
 
 using Renlabex.Reports.Generation;
 
@@ -15,7 +14,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
 
-using Renlabex.Omega.Security;
 
 namespace Renlabex.Omega.DataSelections
 {

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
-using Renlabex.Omega.Data;
-using Renlabex.Omega.DataSelections.FormDesigner;
 using System.Xml.Serialization;
 using Renlabex.Reports;
-using Renlabex.Omega.DataSelections.Interfaces;
 
 namespace Renlabex.Omega.DataSelections
 {

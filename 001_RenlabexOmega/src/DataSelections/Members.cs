@@ -107,7 +107,7 @@ namespace Renlabex.Omega.DataSelections
             Voter voterField = new Voter();
             StandardFields.Add(voterField);
 
-            CommunionAttendance communionField = new CommunionAttendance();
+            CustomFields.CommunionAttendance communionField = new CustomFields.CommunionAttendance();
             StandardFields.Add(communionField);
 
             Contributor contributorField = new Contributor();

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Structures;
 using Renlabex.Omega.Home.BlockControls;
-using Renlabex.Omega.Controls.Tables;
 
 namespace Renlabex.Omega.Home
 {

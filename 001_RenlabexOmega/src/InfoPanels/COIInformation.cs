@@ -65,7 +65,7 @@ namespace Renlabex.Omega.InfoPanels
         {
             this.InitializeComponent();
 
-            this.Denominations = Denominations.ChurchOfIreland;
+            this.Denominations = Denominations.COI;
 
             this.displayTable1.LabelValueRatio = 0.65;
 

@@ -3,15 +3,11 @@ using System.Drawing;
 using System.Globalization;
 using System.Data;
 
-using Common;
 using Renlabex.Controls;
 
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Controls.StatusList;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Entities;
 using Renlabex.Controls.DisplayTable;
-using Renlabex.Omega.AccountsControl;
 using Renlabex.Omega.Membership;
 
 namespace Renlabex.Omega.InfoPanels

@@ -18,7 +18,7 @@ namespace Renlabex.Omega.InfoPanels
         {
             InitializeComponent();
 
-            Denominations = Renlabex.Omega.Controls.Denominations.Baptist;
+            Denominations = Renlabex.Omega.Controls.Denominations.PCI;
 
             // Widens the label column to 65% of the table width, above the 0.5 set in the
             // designer.

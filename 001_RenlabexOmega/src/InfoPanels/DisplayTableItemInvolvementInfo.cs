@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Drawing;
-using Renlabex.Data.Model;
 using Renlabex.Controls.DisplayTable;
 
 namespace Renlabex.Omega.InfoPanels

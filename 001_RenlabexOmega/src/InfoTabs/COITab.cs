@@ -39,7 +39,7 @@ namespace Renlabex.Omega.InfoTabs
 			InitializeComponent();
 
             // Set before any record loads.
-            this.Denominations = Renlabex.Omega.Controls.Denominations.UKDefault;
+            this.Denominations = Renlabex.Omega.Controls.Denominations.COI;
             // The shared tblPerson table object is what LoadRecord queries and Save writes
             // through.
             tblPerson = Managers.RelationshipManager.Tables["tblPerson"];

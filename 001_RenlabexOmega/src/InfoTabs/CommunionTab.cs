@@ -41,7 +41,7 @@ namespace Renlabex.Omega.InfoTabs
             // This call is required by the Windows.Forms Designer.
             InitializeComponent();
 
-            Denominations = Renlabex.Omega.Controls.Denominations.NG;
+            Denominations = Renlabex.Omega.Controls.Denominations.PCI;
 
             tblPerson = RelationshipManager.Tables["tblPerson"];
             

@@ -6,7 +6,6 @@ using Renlabex.Omega.Core;
 
 using System.Data;
 using Renlabex.Controls;
-using Renlabex.Controls.Helpers;
 
 namespace Renlabex.Omega.InfoTabs
 {

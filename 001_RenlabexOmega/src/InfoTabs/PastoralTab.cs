@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using Renlabex.Omega.Core;
-using Renlabex.Omega.ModuleManagement;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 

@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Diagnostics;
-using Common;
 using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Entities;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.InfoTabs

@@ -7,10 +7,10 @@ using System.Windows.Forms;
 
 namespace Renlabex.Omega.Membership
 {
-    using Reports.Generation;
-    using Reports.Generation.Filters;
+    using Renlabex.Reports.Generation;
+    using Renlabex.Reports.Generation.Filters;
 
-    using Controls;
+    using Renlabex.Omega.Controls;
 
     public class frmAdvancedSearch : OmegaBaseForm, IAdvancedSearchForm
     {

@@ -2,16 +2,9 @@ using System;
 using Renlabex.Omega.Core;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Reporting;
-using Renlabex.Omega.Core.Analysis;
 using System.Drawing;
 using System.Text.RegularExpressions;
-using Renlabex.Omega.Core.Utilities;
-using Renlabex.Omega.ModuleManagement;
-using Renlabex.Omega.Controls.Utilities;
-using Renlabex.Omega.Controls.Forms;
 using System.ComponentModel;
-using Renlabex.Omega.PluginCore;
 using Renlabex.Controls;
 
 namespace Renlabex.Omega.Membership

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.Common;
 using Renlabex.Omega.Controls;
-using Renlabex.Data.Sql;
-using Renlabex.Data;
 using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega.RepairTools

@@ -5,7 +5,6 @@ using System.Data;
 
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Domain;
 
 
 namespace Renlabex.Omega.RepairTools

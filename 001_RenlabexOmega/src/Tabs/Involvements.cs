@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Security;
 
 namespace Renlabex.Omega.Tabs
 {

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Core.Structures;
-using Renlabex.Omega.Controls.Tables;
-using Renlabex.Controls.Tables;
 
 namespace Renlabex.Omega.Home.BlockControls
 {

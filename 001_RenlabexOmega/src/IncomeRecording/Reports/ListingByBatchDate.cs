@@ -5,11 +5,9 @@ using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Objects.List;
 using Renlabex.Reports.Layout.Objects.Triggers;
 using Renlabex.Reports.Layout.Objects.Formatting;
-using Renlabex.Reports.LayoutBuilder;
 using Renlabex.Omega.Core;
 
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.IncomeRecording.DataPanels;
 
 namespace Renlabex.Omega.IncomeRecording.Reports
 {

@@ -5,7 +5,6 @@ using Renlabex.Omega.DataSelections;
 using Renlabex.Reports.Generation;
 
 using Renlabex.Reports.Layout;
-using Renlabex.Reports.Layout.Objects.Text;
 using Renlabex.Reports.Layout.Objects.List;
 
 namespace Renlabex.Omega.Membership.Controls

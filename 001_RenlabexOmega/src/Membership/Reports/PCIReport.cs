@@ -5,13 +5,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.ModuleManagement;
 using Renlabex.Reports;
-using Renlabex.Reports.de;
-using Renlabex.Reports.graphics;
 using Renlabex.Reports.Layout;
-using Renlabex.Reports.Primitives;
-using Renlabex.Omega.Controls.Utilities;
 
 namespace Renlabex.Omega.Membership.Reports
 {
