@@ -629,7 +629,7 @@ namespace Renlabex.Omega
 
 		private void cmdConsentForms_Click(object sender, System.EventArgs e)
 		{
-			frmConsentForms fcf = new frmConsentForms(mstrInvolvementId);
+			Organisations.ConsentForms fcf = new Organisations.ConsentForms(mstrInvolvementId);
 			fcf.ShowDialog();
 		}
 

@@ -36,6 +36,17 @@ namespace Renlabex.Omega.Organisations
             LoadConsentForms();
 		}
 
+        private string involvementID;
+
+        /// <summary>
+        /// Lists only the items of one organisation and those that apply to every organisation.
+        /// </summary>
+        public ConsentForms(string involvementID) : this()
+        {
+            this.involvementID = involvementID;
+            LoadConsentForms();
+        }
+
         private void LoadConsentForms()
         {
             // A LEFT JOIN keeps items that have no matching organisation row. Soft-deleted items
@@ -47,8 +58,10 @@ namespace Renlabex.Omega.Organisations
                 // An item with no involvement_id, or with 0, applies to every organisation. This
                 // only relabels the in-memory table and never touches the database.
                 if (row["involvement_id"].ToString() == "" || row["involvement_id"].ToString() == "0") row["involvement_name"] = "All Organisations";
+                else if (involvementID != null && row["involvement_id"].ToString() != involvementID) row.Delete();
             }
 
+            data.AcceptChanges();
             lstConsentForms.DataSource = data;
         }
 
