@@ -60,7 +60,7 @@ namespace Renlabex.Omega
 		public string InvolvementID
 		{
 			get { return cmbOrganisation.SelectedValue == null ? null : cmbOrganisation.SelectedValue.ToString(); }
-			set { cmbOrganisation.SelectedValue = long.Parse(value); LoadPeriods(); }
+			set { cmbOrganisation.SelectedValue = Convert.ChangeType(long.Parse(value), ((DataTable)cmbOrganisation.DataSource).Columns["involvement_id"].DataType); LoadPeriods(); }
 		}
 
 		/// <summary>True to renew and enrol leaders, false for members.</summary>
