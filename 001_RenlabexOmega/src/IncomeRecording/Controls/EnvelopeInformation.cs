@@ -26,7 +26,7 @@ namespace Renlabex.Omega.IncomeRecording.Controls
 			{
 				envelopeNumber = value ?? "";
 				long crn;
-				if (!long.TryParse(envelopeNumber, out crn) || !DataManager.Connected)
+				if (!long.TryParse(envelopeNumber, out crn) || !Connected)
 				{
 					lblInformation.Text = "";
 					return;
