@@ -20,7 +20,7 @@ namespace Renlabex.Omega.DataSelections
         #region Private Attributes
         
         [NonSerialized]
-        private IncomeSettings incomeSettings;
+        private DateRangeSetting incomeSettings;
 
         /// <summary>
         /// The default range is today from midnight to 23:59:59.
@@ -144,7 +144,7 @@ namespace Renlabex.Omega.DataSelections
             {
                 // A new settings control is created on each call, seeded from the current dates,
                 // and held so SynchronizeToSettings can read it back.
-                incomeSettings = new IncomeSettings();
+                incomeSettings = new DateRangeSetting();
                 incomeSettings.StartDate = startDate;
                 incomeSettings.EndDate = endDate;
                 return incomeSettings;
