@@ -126,7 +126,7 @@ namespace Renlabex.Omega
                     new SuppressIfNoChange("person_surname", "record_id"));
 
 
-                Reports.Layout.PrintPreviewDialog pv = new Reports.Layout.PrintPreviewDialog();
+                Renlabex.Reports.Layout.PrintPreviewDialog pv = new Renlabex.Reports.Layout.PrintPreviewDialog();
                 pv.Document = doc;
                 pv.ShowDialog();
 

@@ -42,7 +42,7 @@ namespace Renlabex.Omega
 				// Only the result code "1000" opens the reports; any other code shows the warning.
 				// The privilege string matches largeMenuItem5's SecurityCode, so change both
 				// together.
-				if(SecurityManager.TestPrivilege("Organisations\\View", SecurityManager.CurrentUser, 0).Code!="1000")
+				if(Renlabex.Omega.Core.Managers.SecurityManager.TestPrivilege("Organisations\\View", CurrentUser, 0).Code!="1000")
 					MessageBox.Show("Sorry you don't have permission to use this feature. Please contact your System Administrator.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				else
 				{

@@ -388,7 +388,7 @@ namespace Renlabex.Omega
 		private void lstPastoral_DoubleClick(object sender, System.EventArgs e)
 		{
 			// Test Privilege
-			if(SecurityManager.TestPrivilege("Modules\\Pastoral\\Features\\Edit Staff", CurrentUser).Code != "1000")
+			if(Renlabex.Omega.Core.Managers.SecurityManager.TestPrivilege("Modules\\Pastoral\\Features\\Edit Staff", CurrentUser).Code != "1000")
 			{
 				MessageBox.Show("You do not have sufficient privileges to access this function.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;

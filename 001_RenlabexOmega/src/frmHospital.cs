@@ -430,7 +430,7 @@ namespace Renlabex.Omega
 		{
 			// A double-click does not go through a SecureButton, so the same privilege cmdEdit
 			// carries is tested here by hand; only code "1000" is treated as granted.
-			if(SecurityManager.TestPrivilege("Modules\\Pastoral\\Features\\Edit Person In Hospital", CurrentUser).Code != "1000")
+			if(Renlabex.Omega.Core.Managers.SecurityManager.TestPrivilege("Modules\\Pastoral\\Features\\Edit Person In Hospital", CurrentUser).Code != "1000")
 			{
 				MessageBox.Show("You do not have sufficient privileges to access this function.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
@@ -470,7 +470,7 @@ namespace Renlabex.Omega
 			string code = @"Pastoral\View";
 			// Printing is gated by the pastoral view privilege, not by the setup code on the
 			// screen panel.
-			if(SecurityManager.TestPrivilege(code, CurrentUser, 0).Code != "1000")
+			if(Renlabex.Omega.Core.Managers.SecurityManager.TestPrivilege(code, CurrentUser, 0).Code != "1000")
 			{
 				MessageBox.Show("Sorry you don't have permission to use this feature. Please contact your System Administrator.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;

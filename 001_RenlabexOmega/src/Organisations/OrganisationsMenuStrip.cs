@@ -40,7 +40,7 @@ namespace Renlabex.Omega.Organisations
 			string requiredPrivilege = "Organisations\\View";
 			// Only the result code "1000" lets the user through; any other code shows the message
 			// and returns before the reports dialog is created.
-			if (SecurityManager.TestPrivilege(requiredPrivilege, SecurityManager.CurrentUser, 0).Code != "1000")
+			if (Renlabex.Omega.Core.Managers.SecurityManager.TestPrivilege(requiredPrivilege, CurrentUser, 0).Code != "1000")
 			{
                 MessageBox.Show("Sorry you don't have permission to use this feature. Please contact your System Administrator.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;

@@ -23,13 +23,13 @@ namespace Renlabex.Omega.RepairTools
         /// </summary>
         public override void Repair(bool upgrade)
         {
-            Reports.Dialogs.ProgressInformation pi;
+            Renlabex.Reports.Dialogs.ProgressInformation pi;
             DataTable records;
 
             // Clearing first makes sure the "RepairTool" dialog starts with no entries left from
             // an earlier run.
-            Reports.Dialogs.ProgressDialog.ClearDialogs();
-            Reports.Dialogs.ProgressDialog p = Reports.Dialogs.ProgressDialog.GetDialog("RepairTool");
+            Renlabex.Reports.Dialogs.ProgressDialog.ClearDialogs();
+            Renlabex.Reports.Dialogs.ProgressDialog p = Renlabex.Reports.Dialogs.ProgressDialog.GetDialog("RepairTool");
 
             records = DataManager.Query("SELECT * FROM tblRecord");
 
