@@ -531,10 +531,10 @@ namespace Renlabex.Omega
         {
             switch (SignalCode)
             {
-                case "AfterScreenLaunched":
+                case "afterScreenLaunchedRef":
                     // SignalData is dereferenced with ToString, so the signal is expected to carry
                     // a non-null screen name.
-                    if (SignalData.ToString() == "Organisations.Main")
+                    if (SignalData.ToString() == "Core.frmInvolvements.pnlScreen")
                     {
                         this.LoadInvolvements();
                     }
