@@ -291,7 +291,6 @@ namespace Renlabex.Omega
             this.reportOrder1 = new Renlabex.Omega.Controls.ReportOrder();
             this.districtFilter1 = new Renlabex.Omega.Controls.DistrictFilter();
             this.chkNonMembers = new System.Windows.Forms.CheckBox();
-            ((System.ComponentModel.ISupportInitialize)(this.numPages)).BeginInit();
             this.groupBoxArea2.SuspendLayout();
             this.groupBoxArea1.SuspendLayout();
             this.splitContainer1.Panel1.SuspendLayout();
@@ -299,22 +298,6 @@ namespace Renlabex.Omega
             this.splitContainer1.SuspendLayout();
             this.screenPanel1.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // checkBoxMailmerge
-            // 
-            this.checkBoxMailmerge.Location = new System.Drawing.Point(0, 0);
-            // 
-            // chkSuppressPrint
-            // 
-            this.chkSuppressPrint.Location = new System.Drawing.Point(0, 0);
-            // 
-            // cmdReset
-            // 
-            this.cmdReset.Location = new System.Drawing.Point(420, 9);
-            // 
-            // cmdPrint
-            // 
-            this.cmdPrint.Location = new System.Drawing.Point(325, 9);
             // 
             // pnlButtonBar
             // 
@@ -328,7 +311,6 @@ namespace Renlabex.Omega
             // 
             // chkCustomFields
             // 
-            this.chkCustomFields.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.chkCustomFields_ItemCheck);
             this.chkCustomFields.Size = new System.Drawing.Size(187, 229);
             // 
             // groupBoxArea1
@@ -349,11 +331,6 @@ namespace Renlabex.Omega
             // 
             this.screenPanel1.ScreenName = "Communion Attendance";
             this.screenPanel1.Size = new System.Drawing.Size(501, 370);
-            // 
-            // numPages
-            // 
-            this.numPages.Location = new System.Drawing.Point(0, 0);
-            this.numPages.Size = new System.Drawing.Size(64, 20);
             // 
             // label2
             // 
@@ -406,7 +383,6 @@ namespace Renlabex.Omega
             this.Name = "CommunionAttendance";
             this.ReportText = "Communion Attendance";
             this.Text = "Communion Attendance";
-            ((System.ComponentModel.ISupportInitialize)(this.numPages)).EndInit();
             this.groupBoxArea2.ResumeLayout(false);
             this.groupBoxArea1.ResumeLayout(false);
             this.groupBoxArea1.PerformLayout();

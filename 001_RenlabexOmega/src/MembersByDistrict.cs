@@ -280,13 +280,7 @@ namespace Renlabex.Omega
             this.label2 = new System.Windows.Forms.Label();
             this.chkInactive = new System.Windows.Forms.CheckBox();
             this.chkNonMember = new System.Windows.Forms.CheckBox();
-            ((System.ComponentModel.ISupportInitialize)(this.nudResultsAfter)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudResultsBefore)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudAgeTo)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudAgeFrom)).BeginInit();
             this.groupBoxArea2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.nudLocationHistoryFrom)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudLocationHistoryTo)).BeginInit();
             this.groupBoxArea1.SuspendLayout();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
@@ -373,13 +367,7 @@ namespace Renlabex.Omega
             this.Name = "MembersByDistrict";
             this.ReportText = "Individuals by District";
             this.Text = "Individuals by District";
-            ((System.ComponentModel.ISupportInitialize)(this.nudResultsAfter)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudResultsBefore)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudAgeTo)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudAgeFrom)).EndInit();
             this.groupBoxArea2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.nudLocationHistoryFrom)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudLocationHistoryTo)).EndInit();
             this.groupBoxArea1.ResumeLayout(false);
             this.groupBoxArea1.PerformLayout();
             this.splitContainer1.Panel1.ResumeLayout(false);
