@@ -12,6 +12,7 @@ using Renlabex.Reports.Layout;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.DataSelections;
 using Renlabex.Reports.Generation;
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Reports.Layout.Configuration;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout;

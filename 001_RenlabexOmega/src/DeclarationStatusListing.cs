@@ -9,6 +9,8 @@ using Renlabex.Omega.DataSelections;
 using Renlabex.Omega.Core;
 
 using Renlabex.Reports.Generation;
+
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects.List;
 

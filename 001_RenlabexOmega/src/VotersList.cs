@@ -9,6 +9,7 @@ using Renlabex.Omega.Core;
 
 using Renlabex.Reports;
 using Renlabex.Reports.Generation;
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Configuration;
 

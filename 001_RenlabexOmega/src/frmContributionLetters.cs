@@ -9,6 +9,7 @@ using Renlabex.Omega.Reports;
 using Renlabex.Reports;
 using Renlabex.Reports.Output;
 using Renlabex.Reports.Generation;
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Reports.Dialogs;
 using Renlabex.Reports.Generation.Sorts;
 using Renlabex.Reports.Exceptions;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Data;
 using Renlabex.Reports.Generation;
+using Field = Renlabex.Reports.Generation.Field;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Reports.Generation;
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.CustomFields;
 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using Renlabex.Omega.Core;
 using Renlabex.Reports.Generation;
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Omega.Controls;
 using System.Collections.Generic;
 using Renlabex.Omega.CustomFields;

@@ -9,6 +9,7 @@ using Renlabex.Omega.Core;
 using Renlabex.Omega.DataSelections;
 using Renlabex.Omega.Reports;
 using Renlabex.Reports.Generation;
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Objects.List;
