@@ -25,6 +25,7 @@ namespace Renlabex.Omega
 		public frmRecordCommunionAttendance()
 		{
 			pnlScreen.ScreenName = "Record Communion Attendance";
+			pnlScreen.SecurityCode = "Communion";
 			pnlScreen.Dock = DockStyle.Fill;
 			Controls.Add(pnlScreen);
 			pnlScreen.Controls.Add(new Label { Text = "Communion date:", Location = new Point(12, 53), AutoSize = true });

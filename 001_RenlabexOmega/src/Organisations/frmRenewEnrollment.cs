@@ -29,6 +29,7 @@ namespace Renlabex.Omega
 		public frmRenewEnrollment()
 		{
 			pnlScreen.ScreenName = "Enrolments";
+			pnlScreen.SecurityCode = "Organisations\\Recording";
 			pnlScreen.Dock = DockStyle.Fill;
 			Controls.Add(pnlScreen);
 			int top = 50;
