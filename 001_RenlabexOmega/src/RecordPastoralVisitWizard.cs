@@ -10,7 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
-using static Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Pastoral.Controls;
 using Renlabex.Controls;
@@ -19,6 +18,7 @@ using Renlabex.Controls;
 
 namespace Renlabex.Omega
 {
+    using static Renlabex.Omega.Core.Managers;
     public class RecordPastoralVisitWizard : OmegaWizardForm
     {
         #region Variables

@@ -4,10 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
-using static Renlabex.Omega.Core.Managers;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Dialog that records a hospital visit for one record and moves that record's last-visited
 	/// date to the visit date.

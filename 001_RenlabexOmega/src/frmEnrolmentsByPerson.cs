@@ -4,7 +4,6 @@ using omc = Renlabex.Omega.Core;
 using System.Data;
 using Renlabex.Controls;
 using Renlabex.Omega.Core;
-using static Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Organisations;
@@ -12,6 +11,7 @@ using Renlabex.Omega.Membership;
 
 namespace Renlabex.Omega
 {
+    using static Renlabex.Omega.Core.Managers;
     public partial class frmEnrolmentsByPerson : Form
     {
         int top = 10;

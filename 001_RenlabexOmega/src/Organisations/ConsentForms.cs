@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using Renlabex.Omega.Core;
-using static Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Properties;
 using Renlabex.Omega.Controls;
 using Renlabex.Controls;
@@ -11,6 +10,7 @@ using Renlabex.Reports;
 
 namespace Renlabex.Omega.Organisations
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Summary description for ConsentForms.
 	/// </summary>

@@ -2,12 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Omega.Controls;
-using static Renlabex.Omega.Core.Managers;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
 
 namespace Renlabex.Omega.Tabs
 {
+    using static Renlabex.Omega.Core.Managers;
     public partial class Dates : UserControl, ITab
     {
         /// <summary>
