@@ -226,6 +226,9 @@ namespace Renlabex.Omega.Organisations
 			}
 			else
 			{
+				tblInvolvementPeriod.GatherControlData(this);
+				if (tblInvolvementPeriod.IsNewRow) tblInvolvementPeriod.CurrentRow["involvement_id"] = invID;
+				tblInvolvementPeriod.Save();
 				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}
