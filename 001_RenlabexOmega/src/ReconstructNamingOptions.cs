@@ -38,8 +38,8 @@ namespace Renlabex.Omega
 			{
 				if (tblName.CurrentRow == null) return null;
 				relID = "2";
-				rowA = Person(Convert.ToInt64(tblName.CurrentRow["name_record_a"]));
-				rowB = Person(Convert.ToInt64(tblName.CurrentRow["name_record_b"]));
+				rowA = Person(tblName.CurrentRow["name_record_a"]);
+				rowB = Person(tblName.CurrentRow["name_record_b"]);
 			}
 			DataTable templates = DataManager.Query("SELECT * FROM tblRel WHERE rel_id = " + relID);
 			if (rowA == null || rowB == null || templates.Rows.Count == 0) return null;
@@ -55,9 +55,10 @@ namespace Renlabex.Omega
 			return tblName.CurrentRow["name_address_report"];
 		}
 
-		private static DataRow Person(long recordID)
+		private static DataRow Person(object recordID)
 		{
-			DataTable person = DataManager.Query("SELECT * FROM tblPerson WHERE record_id = " + recordID);
+			if (recordID == null || recordID == DBNull.Value) return null;
+			DataTable person = DataManager.Query("SELECT * FROM tblPerson WHERE record_id = " + Convert.ToInt64(recordID));
 			return person.Rows.Count == 0 ? null : person.Rows[0];
 		}
 
