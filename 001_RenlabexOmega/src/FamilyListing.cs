@@ -19,7 +19,7 @@ namespace Renlabex.Omega
         DistrictFilter districtFilter1;
         ReportOrder reportOrder1;
         private System.Windows.Forms.CheckBox chkNonMembers;
-        private Renlabex.Omega.Controls.HelpButton helpButton2;
+        private Renlabex.Controls.HelpButton helpButton2;
         #region Designer Generated Code 
         /// <summary> 
         /// Required designer variable.
@@ -41,7 +41,7 @@ namespace Renlabex.Omega
             this.districtFilter1 = new Renlabex.Omega.Controls.DistrictFilter();
             this.reportOrder1 = new Renlabex.Omega.Controls.ReportOrder();
             this.chkNonMembers = new System.Windows.Forms.CheckBox();
-            this.helpButton2 = new Renlabex.Omega.Controls.HelpButton();
+            this.helpButton2 = new Renlabex.Controls.HelpButton();
             this.groupBoxArea2.SuspendLayout();
             this.groupBoxArea1.SuspendLayout();
             this.splitContainer1.Panel1.SuspendLayout();

@@ -21,7 +21,7 @@ namespace Renlabex.Omega
         private Renlabex.Omega.Controls.ReportOrder reportOrder1;
         private Renlabex.Controls.IconImages.InfoImage infoImage1;
         private System.Windows.Forms.Label label1;
-        private Renlabex.Omega.Controls.HelpButton helpButton2;
+        private Renlabex.Controls.HelpButton helpButton2;
         private System.Windows.Forms.CheckBox chkNonMembers;
 
         protected override void Dispose(bool disposing)
@@ -44,7 +44,7 @@ namespace Renlabex.Omega
             this.reportOrder1 = new Renlabex.Omega.Controls.ReportOrder();
             this.label1 = new System.Windows.Forms.Label();
             this.infoImage1 = new Renlabex.Controls.IconImages.InfoImage();
-            this.helpButton2 = new Renlabex.Omega.Controls.HelpButton();
+            this.helpButton2 = new Renlabex.Controls.HelpButton();
             this.chkNonMembers = new System.Windows.Forms.CheckBox();
             this.screenPanel1.SuspendLayout();
             this.SuspendLayout();

@@ -85,7 +85,7 @@ namespace Renlabex.Omega.Configurations
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmDistrict));
 			this.groupBoxArea1 = new Renlabex.Controls.GroupBoxArea();
-			this.helpButton1 = new Renlabex.Omega.Controls.HelpButton();
+			this.helpButton1 = new Renlabex.Controls.HelpButton();
 			this.district_no = new System.Windows.Forms.TextBox();
 			this.label2 = new System.Windows.Forms.Label();
 			this.district_name = new System.Windows.Forms.TextBox();

@@ -39,7 +39,7 @@ namespace Renlabex.Omega.Membership
             this.label1 = new System.Windows.Forms.Label();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
-            this.helpButton4 = new Renlabex.Omega.Controls.HelpButton();
+            this.helpButton4 = new Renlabex.Controls.HelpButton();
             this.chkNonMembers = new System.Windows.Forms.CheckBox();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.tabPage3 = new System.Windows.Forms.TabPage();
@@ -363,7 +363,7 @@ namespace Renlabex.Omega.Membership
         private Renlabex.Controls.HelpButton helpButton1;
         private System.Windows.Forms.Panel pnlLetter;
         private Renlabex.Controls.HelpButton helpButton2;
-        private Renlabex.Omega.Controls.HelpButton helpButton4;
+        private Renlabex.Controls.HelpButton helpButton4;
         private System.Windows.Forms.CheckBox chkNonMembers;
         private System.Windows.Forms.RadioButton rbPrintOut;
 
