@@ -173,10 +173,6 @@ namespace Renlabex.Omega
             groupBox1.SuspendLayout();
             SuspendLayout();
             // 
-            // toolTip1
-            // 
-            toolTip1.ShowAlways = true;
-            // 
             // groupBoxArea1
             // 
             groupBoxArea1.Controls.Add(chkExcludeInactive);

@@ -188,7 +188,7 @@ namespace Renlabex.Omega
 				// appended further down; every filter branch relies on that clause to balance the
 				// expression.
 				filter = "( involvement_id = " + OrgID + " AND involvement_period = " + periodID;
-				title = title + organisationPeriod1.organisationsDropDown1.OrganisationName + ": " + organisationPeriod1.periodDropDown1.PeriodName;
+				title = title + organisationPeriod1.organisationsDropDown1.OrganisationName + ": " + organisationPeriod1.periodDropDown1.Text;
 			}
 
 			if (OrgID != "-1" && periodID == "-1" )
@@ -578,7 +578,7 @@ namespace Renlabex.Omega
 			if (OrgID != "-1" && periodID != "-1" )
 			{
 				filter = "( involvement_id = " + OrgID + " AND involvement_period = " + periodID;
-				title = title + organisationPeriod1.organisationsDropDown1.OrganisationName + ": " + organisationPeriod1.periodDropDown1.PeriodName;
+				title = title + organisationPeriod1.organisationsDropDown1.OrganisationName + ": " + organisationPeriod1.periodDropDown1.Text;
 			}
 			
 			// Only members are listed in the detailed sheet, and this clause closes the

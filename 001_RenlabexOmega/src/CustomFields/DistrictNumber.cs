@@ -7,6 +7,7 @@ using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.CustomFields.Controls;
 using Renlabex.Reports.Dialogs;
+using ProgressDialog = Renlabex.Reports.Dialogs.ProgressDialog;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Generation.Gui;
 

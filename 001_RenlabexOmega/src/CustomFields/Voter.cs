@@ -7,6 +7,7 @@ using Renlabex.Omega.Controls;
 using static Renlabex.Omega.Core.Managers;
 
 using Renlabex.Reports.Dialogs;
+using ProgressDialog = Renlabex.Reports.Dialogs.ProgressDialog;
 using System.Runtime;
 
 namespace Renlabex.Omega.CustomFields

@@ -145,7 +145,7 @@ namespace Renlabex.Omega.InfoPanels
 
                 // Age stays empty when no date of birth is stored.
                 if (dtTemp.Rows[0]["person_dob"].ToString() != "")
-                    dr["Age"] = Controls.Service.GetAge(dtTemp.Rows[0]["person_dob"].ToString());
+                    dr["Age"] = Renlabex.Omega.Controls.Service.GetAge(dtTemp.Rows[0]["person_dob"].ToString());
 
                 dr["Marriage"] = false;
                 dr["RecordInactive"] = dtTemp.Rows[0]["record_inactive"].ToString();

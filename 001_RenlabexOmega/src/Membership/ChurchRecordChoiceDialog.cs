@@ -203,7 +203,7 @@ namespace Renlabex.Omega.Membership
 
         private void LoadFamilies()
         {
-            System.Data.DataTable dt = Core.Managers.DataManager.Query("SELECT record_id, record_name + ', ' + record_address_1 AS record_name FROM tblRecord WHERE record_type = 3 AND " + Core.Managers.DataManager.ReturnExpressionAsString("record_name", txtSearch.Text, Core.SqlExpression.Like, Core.SqlType._string) + " ORDER BY record_name");
+            System.Data.DataTable dt = Core.Managers.DataManager.Query("SELECT record_id, record_name + ', ' + record_address_1 AS record_name FROM tblRecord WHERE record_type = 3 AND " + Core.Managers.DataManager.ReturnExpressionAsString("record_name", txtSearch.Text, Core.SqlExpression.Like, Core.SqlType.String) + " ORDER BY record_name");
             lstFamilies.DataSource = dt;
         }
 

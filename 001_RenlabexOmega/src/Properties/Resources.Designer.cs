@@ -119,5 +119,10 @@ namespace Renlabex.Omega.Properties {
         internal static System.Drawing.Bitmap warning_16_shadow { get { return Image("warning_16_shadow"); } }
         internal static System.Drawing.Bitmap wine_red_glass { get { return Image("wine_red_glass"); } }
         internal static System.Drawing.Bitmap workplace_16_plain { get { return Image("workplace_16_plain"); } }
+        internal static System.Drawing.Bitmap money_envelope_plain_16 { get { return Image("money_envelope_plain_16"); } }
+        internal static System.Drawing.Bitmap noteOK_128_plain { get { return Image("noteOK_128_plain"); } }
+        internal static System.Drawing.Bitmap users1_shadow_24 { get { return Image("users1_shadow_24"); } }
+        internal static System.Drawing.Bitmap usersPref_128_Plain { get { return Image("usersPref_128_Plain"); } }
+        internal static System.Drawing.Bitmap users_into { get { return Image("users_into"); } }
     }
 }

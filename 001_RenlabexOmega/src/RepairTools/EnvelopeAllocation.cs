@@ -5,6 +5,7 @@ using static Renlabex.Omega.Core.Managers;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Reports.Dialogs;
+using ProgressDialog = Renlabex.Reports.Dialogs.ProgressDialog;
 
 namespace Renlabex.Omega.RepairTools
 {

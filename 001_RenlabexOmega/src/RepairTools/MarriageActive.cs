@@ -4,6 +4,7 @@ using Renlabex.Controls;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Controls;
 using Renlabex.Reports.Dialogs;
+using ProgressDialog = Renlabex.Reports.Dialogs.ProgressDialog;
 using System.Data;
 
 namespace Renlabex.Omega.RepairTools

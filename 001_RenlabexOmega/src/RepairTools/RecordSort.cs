@@ -105,7 +105,7 @@ namespace Renlabex.Omega.RepairTools
                         recordSort = name + "-" + id + "-" + relData;
                         
                         DataManager.Execute("UPDATE tblRecord SET record_sort = " +
-                            DataManager.ReturnValueAsString(recordSort) +
+                            DataManager.ReturnValueAsString(recordSort, SqlType.String) +
                             " WHERE record_id = " + dr["record_id"].ToString());
                     }
                 }
@@ -152,7 +152,7 @@ namespace Renlabex.Omega.RepairTools
                     recordSort = name + "-" + id;
 
                     DataManager.Execute("UPDATE tblRecord SET record_sort = " +
-                        DataManager.ReturnValueAsString(recordSort) +
+                        DataManager.ReturnValueAsString(recordSort, SqlType.String) +
                         " WHERE record_id = " + dr["record_id"].ToString());
                 }
 
@@ -184,7 +184,7 @@ namespace Renlabex.Omega.RepairTools
                     recordSort = name + "-" + id + "_";
                     
                     DataManager.Execute("UPDATE tblRecord SET record_sort = " +
-                        DataManager.ReturnValueAsString(recordSort) +
+                        DataManager.ReturnValueAsString(recordSort, SqlType.String) +
                         " WHERE record_id = " + dr["record_id"].ToString());
                 }
 
@@ -195,7 +195,7 @@ namespace Renlabex.Omega.RepairTools
             // During an upgrade the confirmation is left out so it does not interrupt the upgrade.
             if (!upgrade)
             {
-                Controls.Prompt.Alert("Record Sort Indexes successfully repaired.",
+                Renlabex.Controls.Prompt.Alert("Record Sort Indexes successfully repaired.",
                     "Repair Record Sort Indexes");
             }
         }

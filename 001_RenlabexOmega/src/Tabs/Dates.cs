@@ -80,19 +80,19 @@ namespace Renlabex.Omega.Tabs
             //Handling nulls on dates since it's not a required field
             if (this.person_doj.Text.ToString().Length != 0 && this.person_dobp.Text.ToString().Length != 0)
             {
-                DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType._bit) + ", person_doj = " + DataManager.ReturnValueAsString(person_doj.Date, SqlType._date) + ", person_dobp = " + DataManager.ReturnValueAsString(person_dobp.Date, SqlType._date) + " WHERE record_id = " + recordId);
+                DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType.Bit) + ", person_doj = " + DataManager.ReturnValueAsString(person_doj.Date, SqlType.Date) + ", person_dobp = " + DataManager.ReturnValueAsString(person_dobp.Date, SqlType.Date) + " WHERE record_id = " + recordId);
             }
             else if (this.person_doj.Text.ToString().Length != 0 && this.person_dobp.Text.ToString().Length == 0)
             {
-                DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType._bit) + ", person_doj = " + DataManager.ReturnValueAsString(person_doj.Date, SqlType._date) + " WHERE record_id = " + recordId);
+                DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType.Bit) + ", person_doj = " + DataManager.ReturnValueAsString(person_doj.Date, SqlType.Date) + " WHERE record_id = " + recordId);
             }
             else if (this.person_doj.Text.ToString().Length == 0 && this.person_dobp.Text.ToString().Length != 0)
             {
-                DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType._bit) + ", person_dobp = " + DataManager.ReturnValueAsString(person_dobp.Date, SqlType._date) + " WHERE record_id = " + recordId);
+                DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType.Bit) + ", person_dobp = " + DataManager.ReturnValueAsString(person_dobp.Date, SqlType.Date) + " WHERE record_id = " + recordId);
             }
             else
             {
-                DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType._bit) + " WHERE record_id = " + recordId);
+                DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType.Bit) + " WHERE record_id = " + recordId);
             }
         }
 
@@ -165,19 +165,19 @@ namespace Renlabex.Omega.Tabs
                 //Update the disjunction certificate.
                 if (this.person_doj.Text.ToString().Length != 0 && this.person_dobp.Text.ToString().Length != 0)
                 {
-                    DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType._bit) + ", person_doj = " + DataManager.ReturnValueAsString(person_doj.Date, SqlType._date) + ", person_dobp = " + DataManager.ReturnValueAsString(person_dobp.Date, SqlType._date) + " WHERE record_id = " + signalRecordId);
+                    DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType.Bit) + ", person_doj = " + DataManager.ReturnValueAsString(person_doj.Date, SqlType.Date) + ", person_dobp = " + DataManager.ReturnValueAsString(person_dobp.Date, SqlType.Date) + " WHERE record_id = " + signalRecordId);
                 }
                 else if (this.person_doj.Text.ToString().Length != 0 && this.person_dobp.Text.ToString().Length == 0)
                 {
-                    DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType._bit) + ", person_doj = " + DataManager.ReturnValueAsString(person_doj.Date, SqlType._date) + " WHERE record_id = " + signalRecordId);
+                    DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType.Bit) + ", person_doj = " + DataManager.ReturnValueAsString(person_doj.Date, SqlType.Date) + " WHERE record_id = " + signalRecordId);
                 }
                 else if (this.person_doj.Text.ToString().Length == 0 && this.person_dobp.Text.ToString().Length != 0)
                 {
-                    DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType._bit) + ", person_dobp = " + DataManager.ReturnValueAsString(person_dobp.Date, SqlType._date) + " WHERE record_id = " + signalRecordId);
+                    DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType.Bit) + ", person_dobp = " + DataManager.ReturnValueAsString(person_dobp.Date, SqlType.Date) + " WHERE record_id = " + signalRecordId);
                 }
                 else
                 {
-                    DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType._bit) + " WHERE record_id = " + signalRecordId);
+                    DataManager.Execute("UPDATE tblPerson SET person_disjunction_certificate = " + DataManager.ReturnValueAsString(person_disjunction_certificate.Checked, SqlType.Bit) + " WHERE record_id = " + signalRecordId);
                 }
             }
             // The return value is always null for every signal.

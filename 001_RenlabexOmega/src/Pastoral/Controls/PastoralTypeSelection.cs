@@ -23,7 +23,7 @@ namespace Renlabex.Omega.Pastoral.Controls
 		{
 			InitializeComponent();
 
-            if( !DataManager.Connected )    return;
+            if( !Connected )    return;
 
 			// Load Pastoral Touch Ins
 			DataTable touches = DataManager.Query( "SELECT frequency_id, frequency_type_name FROM tblPastoralFrequency ORDER BY frequency_type_year, frequency_type_months, frequency_type_weeks, frequency_type_days" );
