@@ -8,14 +8,12 @@ using System.Diagnostics;
 using Renlabex.Controls;
 
 using Renlabex.Omega.Accounts;
-using Renlabex.Omega.Accounts.Data;
 using Renlabex.Omega.Accounts.Reports;
 using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.Transactions;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Controls;
 
-using ReportBuilder = Renlabex.Reports.ReportBuilder;
 using Prompt = Renlabex.Controls.Prompt;
 
 namespace Renlabex.Omega.Accounts.IncomeExpense
