@@ -13,11 +13,15 @@ namespace Omega.Tests.Part001
 	/// The consent items list as an organisation's membership screen opens it (ConsentForms with
 	/// the organisation) and as the organisations menu opens it (every organisation).
 	/// </summary>
-	public class ConsentFormsTests : IClassFixture<ManifestFixture>
+	public class ConsentFormsTests
 	{
-		public ConsentFormsTests(ManifestFixture fixture)
+		public ConsentFormsTests()
 		{
-			if (!Managers.Connected) Managers.InitializeClient();
+			// A test instance of its own only when no other test has connected one, so that the
+			// settings file the connected tests use is left as it is.
+			if (Managers.Connected) return;
+			new ManifestFixture();
+			Managers.InitializeClient();
 		}
 
 		static void Execute(string sql)
