@@ -11,8 +11,8 @@ using Renlabex.Omega.Core;
 using Renlabex.Reports.Layout;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.DataSelections;
-using Renlabex.Omega.PropertyPages;
 using Renlabex.Reports.Generation;
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Reports.Layout.Configuration;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout;
@@ -292,7 +292,6 @@ namespace Renlabex.Omega
             this.reportOrder1 = new Renlabex.Omega.Controls.ReportOrder();
             this.districtFilter1 = new Renlabex.Omega.Controls.DistrictFilter();
             this.chkNonMembers = new System.Windows.Forms.CheckBox();
-            ((System.ComponentModel.ISupportInitialize)(this.numPages)).BeginInit();
             this.groupBoxArea2.SuspendLayout();
             this.groupBoxArea1.SuspendLayout();
             this.splitContainer1.Panel1.SuspendLayout();
@@ -300,22 +299,6 @@ namespace Renlabex.Omega
             this.splitContainer1.SuspendLayout();
             this.screenPanel1.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // checkBoxMailmerge
-            // 
-            this.checkBoxMailmerge.Location = new System.Drawing.Point(0, 0);
-            // 
-            // chkSuppressPrint
-            // 
-            this.chkSuppressPrint.Location = new System.Drawing.Point(0, 0);
-            // 
-            // cmdReset
-            // 
-            this.cmdReset.Location = new System.Drawing.Point(420, 9);
-            // 
-            // cmdPrint
-            // 
-            this.cmdPrint.Location = new System.Drawing.Point(325, 9);
             // 
             // pnlButtonBar
             // 
@@ -329,7 +312,6 @@ namespace Renlabex.Omega
             // 
             // chkCustomFields
             // 
-            this.chkCustomFields.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.chkCustomFields_ItemCheck);
             this.chkCustomFields.Size = new System.Drawing.Size(187, 229);
             // 
             // groupBoxArea1
@@ -350,11 +332,6 @@ namespace Renlabex.Omega
             // 
             this.screenPanel1.ScreenName = "Communion Attendance";
             this.screenPanel1.Size = new System.Drawing.Size(501, 370);
-            // 
-            // numPages
-            // 
-            this.numPages.Location = new System.Drawing.Point(0, 0);
-            this.numPages.Size = new System.Drawing.Size(64, 20);
             // 
             // label2
             // 
@@ -407,7 +384,6 @@ namespace Renlabex.Omega
             this.Name = "CommunionAttendance";
             this.ReportText = "Communion Attendance";
             this.Text = "Communion Attendance";
-            ((System.ComponentModel.ISupportInitialize)(this.numPages)).EndInit();
             this.groupBoxArea2.ResumeLayout(false);
             this.groupBoxArea1.ResumeLayout(false);
             this.groupBoxArea1.PerformLayout();

@@ -8,7 +8,6 @@ using Renlabex.Controls;
 using Renlabex.Omega;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Licensing;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
 using Renlabex.Reports.Layout.Objects.List;
@@ -127,7 +126,7 @@ namespace Renlabex.Omega
                     new SuppressIfNoChange("person_surname", "record_id"));
 
 
-                Reports.Layout.PrintPreviewDialog pv = new Reports.Layout.PrintPreviewDialog();
+                Renlabex.Reports.Layout.PrintPreviewDialog pv = new Renlabex.Reports.Layout.PrintPreviewDialog();
                 pv.Document = doc;
                 pv.ShowDialog();
 
@@ -173,10 +172,6 @@ namespace Renlabex.Omega
             screenPanel1.SuspendLayout();
             groupBox1.SuspendLayout();
             SuspendLayout();
-            // 
-            // toolTip1
-            // 
-            toolTip1.ShowAlways = true;
             // 
             // groupBoxArea1
             // 

@@ -1,6 +1,5 @@
 using Renlabex.Controls;
 using Renlabex.Omega.Controls;
-using Renlabex.Omega.Utilities;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Objects;
@@ -35,7 +34,7 @@ namespace Renlabex.Omega
 		private System.Windows.Forms.RadioButton rbBrief;
 		private System.Windows.Forms.DateTimePicker dateTo;
 		private System.Windows.Forms.DateTimePicker dateFrom;
-		private Organisations enrolments = new Organisations();
+		private DataSelections.Organisations enrolments = new DataSelections.Organisations();
 		private List<string> reportField = new List<string>();
 		private System.ComponentModel.IContainer components = null;
 		#endregion
@@ -189,7 +188,7 @@ namespace Renlabex.Omega
 				// appended further down; every filter branch relies on that clause to balance the
 				// expression.
 				filter = "( involvement_id = " + OrgID + " AND involvement_period = " + periodID;
-				title = title + organisationPeriod1.organisationsDropDown1.OrganisationName + ": " + organisationPeriod1.periodDropDown1.PeriodName;
+				title = title + organisationPeriod1.organisationsDropDown1.OrganisationName + ": " + organisationPeriod1.periodDropDown1.Text;
 			}
 
 			if (OrgID != "-1" && periodID == "-1" )
@@ -579,7 +578,7 @@ namespace Renlabex.Omega
 			if (OrgID != "-1" && periodID != "-1" )
 			{
 				filter = "( involvement_id = " + OrgID + " AND involvement_period = " + periodID;
-				title = title + organisationPeriod1.organisationsDropDown1.OrganisationName + ": " + organisationPeriod1.periodDropDown1.PeriodName;
+				title = title + organisationPeriod1.organisationsDropDown1.OrganisationName + ": " + organisationPeriod1.periodDropDown1.Text;
 			}
 			
 			// Only members are listed in the detailed sheet, and this clause closes the

@@ -5,9 +5,9 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Structures;
 using Renlabex.Omega.CustomFields.Controls;
 using Renlabex.Reports.Dialogs;
+using ProgressDialog = Renlabex.Reports.Dialogs.ProgressDialog;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Generation.Gui;
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using Renlabex.Omega.Controls;
 using Renlabex.Reports.Generation;
+using Field = Renlabex.Reports.Generation.Field;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.CustomFields;
 
@@ -20,7 +21,7 @@ namespace Renlabex.Omega.DataSelections
         #region Private Attributes
         
         [NonSerialized]
-        private IncomeSettings incomeSettings;
+        private DateRangeSetting incomeSettings;
 
         /// <summary>
         /// The default range is today from midnight to 23:59:59.
@@ -144,7 +145,7 @@ namespace Renlabex.Omega.DataSelections
             {
                 // A new settings control is created on each call, seeded from the current dates,
                 // and held so SynchronizeToSettings can read it back.
-                incomeSettings = new IncomeSettings();
+                incomeSettings = new DateRangeSetting();
                 incomeSettings.StartDate = startDate;
                 incomeSettings.EndDate = endDate;
                 return incomeSettings;

@@ -5,7 +5,6 @@ using System.Data;
 
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Domain;
 
 
 namespace Renlabex.Omega.RepairTools
@@ -24,13 +23,13 @@ namespace Renlabex.Omega.RepairTools
         /// </summary>
         public override void Repair(bool upgrade)
         {
-            Reports.Dialogs.ProgressInformation pi;
+            Renlabex.Reports.Dialogs.ProgressInformation pi;
             DataTable records;
 
             // Clearing first makes sure the "RepairTool" dialog starts with no entries left from
             // an earlier run.
-            Reports.Dialogs.ProgressDialog.ClearDialogs();
-            Reports.Dialogs.ProgressDialog p = Reports.Dialogs.ProgressDialog.GetDialog("RepairTool");
+            Renlabex.Reports.Dialogs.ProgressDialog.ClearDialogs();
+            Renlabex.Reports.Dialogs.ProgressDialog p = Renlabex.Reports.Dialogs.ProgressDialog.GetDialog("RepairTool");
 
             records = DataManager.Query("SELECT * FROM tblRecord");
 
@@ -106,7 +105,7 @@ namespace Renlabex.Omega.RepairTools
                         recordSort = name + "-" + id + "-" + relData;
                         
                         DataManager.Execute("UPDATE tblRecord SET record_sort = " +
-                            DataManager.ReturnValueAsString(recordSort) +
+                            DataManager.ReturnValueAsString(recordSort, SqlType.String) +
                             " WHERE record_id = " + dr["record_id"].ToString());
                     }
                 }
@@ -153,7 +152,7 @@ namespace Renlabex.Omega.RepairTools
                     recordSort = name + "-" + id;
 
                     DataManager.Execute("UPDATE tblRecord SET record_sort = " +
-                        DataManager.ReturnValueAsString(recordSort) +
+                        DataManager.ReturnValueAsString(recordSort, SqlType.String) +
                         " WHERE record_id = " + dr["record_id"].ToString());
                 }
 
@@ -185,7 +184,7 @@ namespace Renlabex.Omega.RepairTools
                     recordSort = name + "-" + id + "_";
                     
                     DataManager.Execute("UPDATE tblRecord SET record_sort = " +
-                        DataManager.ReturnValueAsString(recordSort) +
+                        DataManager.ReturnValueAsString(recordSort, SqlType.String) +
                         " WHERE record_id = " + dr["record_id"].ToString());
                 }
 
@@ -196,7 +195,7 @@ namespace Renlabex.Omega.RepairTools
             // During an upgrade the confirmation is left out so it does not interrupt the upgrade.
             if (!upgrade)
             {
-                Controls.Prompt.Alert("Record Sort Indexes successfully repaired.",
+                Renlabex.Controls.Prompt.Alert("Record Sort Indexes successfully repaired.",
                     "Repair Record Sort Indexes");
             }
         }
