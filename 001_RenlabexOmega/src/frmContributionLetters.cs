@@ -10,6 +10,7 @@ using Renlabex.Reports;
 using Renlabex.Reports.Output;
 using Renlabex.Reports.Generation;
 using Field = Renlabex.Reports.Generation.Field;
+using ProgressDialog = Renlabex.Reports.Dialogs.ProgressDialog;
 using Renlabex.Reports.Dialogs;
 using Renlabex.Reports.Generation.Sorts;
 using Renlabex.Reports.Exceptions;

@@ -15,11 +15,11 @@ namespace Renlabex.Omega.Home
 	{
 		private System.ComponentModel.IContainer components = null;
         private Renlabex.Omega.Home.BlockControls.ctlRegisteredTo ctlRegisteredTo1;
-        private Renlabex.Omega.Home.BlockControls.ctlCommonTasks ctlCommonTasks1;
-        private Renlabex.Omega.Home.BlockControls.ctlSupport ctlSupport1;
+        private Renlabex.Omega.BlockControls.ctlCommonTasks ctlCommonTasks1;
+        private Renlabex.Omega.BlockControls.ctlSupport ctlSupport1;
         public Renlabex.Omega.Controls.ScreenPanel pnlScreen;
-        private Renlabex.Omega.Home.BlockControls.ctlMessages ctlMessages1;
-        private Renlabex.Omega.Home.BlockControls.ctlRecentActions ctlRecentActions1;
+        private Renlabex.Omega.BlockControls.ctlMessages ctlMessages1;
+        private Renlabex.Omega.BlockControls.ctlRecentActions ctlRecentActions1;
 		
 		public frmHome()
 		{
@@ -60,10 +60,10 @@ namespace Renlabex.Omega.Home
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmHome));
             this.pnlScreen = new Renlabex.Omega.Controls.ScreenPanel();
-            this.ctlRecentActions1 = new Renlabex.Omega.Home.BlockControls.ctlRecentActions();
-            this.ctlMessages1 = new Renlabex.Omega.Home.BlockControls.ctlMessages();
-            this.ctlSupport1 = new Renlabex.Omega.Home.BlockControls.ctlSupport();
-            this.ctlCommonTasks1 = new Renlabex.Omega.Home.BlockControls.ctlCommonTasks();
+            this.ctlRecentActions1 = new Renlabex.Omega.BlockControls.ctlRecentActions();
+            this.ctlMessages1 = new Renlabex.Omega.BlockControls.ctlMessages();
+            this.ctlSupport1 = new Renlabex.Omega.BlockControls.ctlSupport();
+            this.ctlCommonTasks1 = new Renlabex.Omega.BlockControls.ctlCommonTasks();
             this.ctlRegisteredTo1 = new Renlabex.Omega.Home.BlockControls.ctlRegisteredTo();
             this.pnlScreen.SuspendLayout();
             this.SuspendLayout();
