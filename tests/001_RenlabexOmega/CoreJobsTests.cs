@@ -145,6 +145,10 @@ namespace Omega.Tests.Part001
 			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
 			// The program writes dates in the user's culture and reads them as British (see DataManager.Execute).
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+			// The record search reads record types once per process: read them from this database.
+			FieldInfo types = typeof(Renlabex.Omega.Controls.ControlManager).GetField("recordTypes", BindingFlags.NonPublic | BindingFlags.Static);
+			object oldTypes = types.GetValue(null);
+			types.SetValue(null, null);
 			try
 			{
 				using (RecordPastoralVisitWizard wizard = new RecordPastoralVisitWizard(ann.ToString()))
@@ -167,6 +171,7 @@ namespace Omega.Tests.Part001
 			finally
 			{
 				Thread.CurrentThread.CurrentCulture = culture;
+				types.SetValue(null, oldTypes);
 				Remove(ann); Remove(family);
 				Db.Execute("DELETE FROM tblPastoralStaff WHERE pastoral_staff_id = " + staff);
 			}
