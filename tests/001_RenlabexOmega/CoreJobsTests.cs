@@ -91,7 +91,7 @@ namespace Omega.Tests.Part001
 			{
 				// As the report wizard finds it: the data selections of the loaded assemblies.
 				DataSelection members = Reflection.DataSelections.Single(s => s.GetType().FullName == "Renlabex.Omega.DataSelections.Members");
-				DataTable data = members.QueryData(new List<Renlabex.Reports.Generation.Field> { members.FieldByName("Forename"), members.FieldByName("Surname"), members.FieldByName("D1") }).Tables[0];
+				DataTable data = members.QueryData(members.PreviewFields).Tables[0];
 				DataRow[] rows = data.Select("Surname = 'Lee (001)'", "Forename");
 				Assert.Equal("Ann/Lee (001)/17", rows[0]["Forename"] + "/" + rows[0]["Surname"] + "/" + rows[0]["D1"]);
 				Assert.Equal("Bob/", rows[1]["Forename"] + "/" + rows[1]["D1"]);

@@ -33,11 +33,12 @@ namespace Renlabex.Reports.Generation
 		public bool CommonField { get { return commonField; } set { commonField = value; } }
 
 		/// <summary>
-		/// Category + '.' + field name, as FieldByName matches it when the name holds a '.'.
+		/// Table name + '.' + field name ("Records.Forename"), as FieldByName matches it when the
+		/// name holds a '.'.
 		/// </summary>
 		public string UniqueName
 		{
-			get { return fieldCategory + "." + fieldName; }
+			get { return tableName + "." + fieldName; }
 		}
 
 		/// <summary>
