@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -8,7 +9,7 @@ namespace Renlabex.Controls
 	/// Panel with a titled caption bar. Of the areas in one parent, Highlight() marks one (the step the user is on)
 	/// with a frame in its bar colour; a disabled area draws its bar in DisabledBarColor
 	/// </summary>
-	public class GroupBoxArea : Panel
+	public class GroupBoxArea : Panel, ISupportInitialize
 	{
 		private string title = "";
 		private Font titleFont = new Font("Tahoma", 8.25f, FontStyle.Bold);
@@ -36,6 +37,11 @@ namespace Renlabex.Controls
 			get { return captionHeight; }
 			set { captionHeight = value; Padding = new Padding(Padding.Left, value, Padding.Right, Padding.Bottom); Invalidate(); }
 		}
+		/// <summary>
+		/// The designer code brackets its settings with these: layout waits until they are all made
+		/// </summary>
+		public void BeginInit() { SuspendLayout(); }
+		public void EndInit() { ResumeLayout(); }
 		public bool Highlighted { get { return highlighted; } set { highlighted = value; Invalidate(); } }
 		/// <summary>
 		/// Highlights this area and clears the highlight of the other areas in the same parent

@@ -79,7 +79,7 @@ namespace Renlabex.Controls.IconList
 			{
 				// When the items are taller than the control, 20 pixels are kept for the vertical
 				// scrollbar.
-				bool vertScroll = this.PreferredHeight > Height;
+				bool vertScroll = this.ItemHeight * this.Items.Count > Height;
 				int left = this.Bounds.Width;
 				if(vertScroll) left -= 20;
 				Rectangle rect = new Rectangle(e.Bounds.Left, e.Bounds.Top, left, e.Bounds.Height);
@@ -94,7 +94,7 @@ namespace Renlabex.Controls.IconList
 			// Out-of-range indexes keep the default height rather than throwing.
 			if(this.Items.Count <= e.Index) return;
 			IconListItem comboBoxItem = this.Items[e.Index] as IconListItem;
-			bool vertScroll = this.PreferredHeight > Height;
+			bool vertScroll = this.ItemHeight * this.Items.Count > Height;
 			int left = this.Bounds.Width;
 			if(vertScroll) left -= 20;
 			Rectangle bounds = new Rectangle(0, 0, left, this.Bounds.Height);		

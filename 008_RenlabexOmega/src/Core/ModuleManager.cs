@@ -411,8 +411,8 @@ public class ModuleManager
 		else
 		{
 			Assembly moduleAssembly = null;
-			// This module is not loaded from a file path; it is found among assemblies already in
-			// the domain, and stays null if none matches.
+			// This module is first looked for among assemblies already in the domain; if none
+			// matches, it is loaded from its file path as the other modules are.
 			if( moduleName == "OmegaAccounts" )
 			{
 				Assembly[] allAssemblies = AppDomain.CurrentDomain.GetAssemblies();
@@ -422,11 +422,9 @@ public class ModuleManager
 						moduleAssembly = thisAssembly;
 				}
 			}
-			else
+			if( moduleAssembly == null )
 				moduleAssembly = Assembly.LoadFrom( Managers.ModuleInventory.Modules[moduleName].ModuleDLLPath );
 
-			// The result is cached even when null, so a later call returns null without searching
-			// again.
 			ModuleAssemblies[moduleName] = moduleAssembly;
 			return ModuleAssemblies[moduleName] as Assembly;
 		}
