@@ -103,7 +103,7 @@ namespace Renlabex.Omega.Core
 				if (!foundWinService)
 				{
 					// start task bar driver
-					string server = Path.GetDirectoryName(Application.ExecutablePath) + @"\..\Server\OmegaServerTaskBarDriver.exe";
+					string server = (Path.GetDirectoryName(Application.ExecutablePath) + @"\..\Server\OmegaServerTaskBarDriver.exe").Replace('\\', Path.DirectorySeparatorChar);
 					
 					if (File.Exists(server))
 					{
@@ -196,6 +196,8 @@ namespace Renlabex.Omega.Core
 
 			//set these to null so they are recreated appropriately when they are accessed.
 			dataManager = null;
+			settingManager = null;
+			serverCommunication = null;
 			
 			//Create client channel 
 			if (Renlabex.Omega.Core.SettingManager.CurrentSettings.DbSource == "OmegaServer")

@@ -186,6 +186,9 @@ namespace Renlabex.Omega.Server
                 }
                 System.Collections.IDictionary props = new System.Collections.Hashtable();
                 props["port"] = port;
+                // the served instance's omegaServer setting names the address it listens on
+                if (!string.IsNullOrEmpty(p_settingManager.CurrentSettings.OmegaServer))
+                    props["bindTo"] = p_settingManager.CurrentSettings.OmegaServer;
                 props["typeFilterLevel"] = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
                 System.Runtime.Remoting.Channels.BinaryClientFormatterSinkProvider clientProvider = null;
                 System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider serverProvider

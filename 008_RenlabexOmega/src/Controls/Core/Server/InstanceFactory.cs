@@ -15,6 +15,11 @@ namespace Renlabex.Omega.Controls.Core.Server
 	using static Renlabex.Omega.Core.Managers;
     public class InstanceFactory
     {
+        /// <summary>
+        /// The servers started, one for each instance set to serve.
+        /// </summary>
+        private List<Renlabex.Omega.Server.Server> servers = new List<Renlabex.Omega.Server.Server>();
+
         public void StartInstances()
         {
             List<InstanceSettings> instances = InstanceSettings.GetAllInstanceSettings;
@@ -22,6 +27,9 @@ namespace Renlabex.Omega.Controls.Core.Server
             {
                 if (setting.Serve)
                 {
+                    Renlabex.Omega.Server.Server server = new Renlabex.Omega.Server.Server();
+                    server.StartInstance(setting.Name);
+                    servers.Add(server);
                 }
             }
         }

@@ -1,0 +1,102 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Remoting;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Omega.Tests.Modules;
+using Renlabex.Omega.Core;
+using Xunit;
+
+namespace Omega.Tests.Part008
+{
+	/// <summary>
+	/// The Omega Server program (Server/OmegaServerTaskBarDriver.exe: InstanceFactory starts a Server
+	/// for its served instance in its own process, the only one Managers.IsServer lets open the TCP
+	/// remoting channel) on a copy of its build folder whose omega.config serves the modules'
+	/// database on a free local port; this process is its client, connecting as ClientConnection does.
+	/// </summary>
+	[Collection("Modules")]
+	public class ServerTests : IDisposable
+	{
+		readonly ModulesFixture fixture;
+		readonly string dir = Path.Combine(Path.GetTempPath(), "omegasrv-" + Guid.NewGuid().ToString("N"));
+		readonly string oldConfig = SettingManager.ConfigFile, oldInstance = SettingManager.InstanceName;
+		Process server;
+
+		public ServerTests(ModulesFixture fixture)
+		{
+			this.fixture = fixture;
+		}
+
+		[Fact]
+		public void ClientReachesTheServedInstanceOverTcpRemoting()
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			Directory.CreateDirectory(dir);
+			foreach (string file in Directory.GetFiles(ModulesFixture.RepoFile("Server")))
+				File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+			string where = "omegaServer=\"127.0.0.1\" serverPort=\"" + port + "\" dbPath=\"" + Path.Combine(dir, "OmegaData.sdf") + "\" modulePath=\"" + Path.Combine(fixture.Dir, "Modules") + "\"";
+			File.WriteAllText(Path.Combine(dir, "omega.config"), @"<?xml version=""1.0"" encoding=""utf-8""?>
+<configuration>
+  <configSections>
+    <sectionGroup name=""instances"">
+      <section name=""Local"" type=""Renlabex.Omega.Controls.Core.Configuration.InstanceSettings, Renlabex.Omega.Core"" />
+      <section name=""Server"" type=""Renlabex.Omega.Controls.Core.Configuration.InstanceSettings, Renlabex.Omega.Core"" />
+    </sectionGroup>
+  </configSections>
+  <appSettings><add key=""licenseCode"" value="""" /></appSettings>
+  <instances>
+    <Local dbSource=""MSSQLMobile"" serve=""true"" " + where + @" />
+    <Server dbSource=""OmegaServer"" " + where + @" />
+  </instances>
+</configuration>");
+			ManualResetEvent started = new ManualResetEvent(false);
+			server = new Process { StartInfo = new ProcessStartInfo("mono", "OmegaServerTaskBarDriver.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true } };
+			server.OutputDataReceived += (s, e) => { if (e.Data == "Omega Server started.") started.Set(); };
+			server.Start();
+			server.BeginOutputReadLine();
+			Assert.True(started.WaitOne(120000));
+
+			SettingManager.ConfigFile = Path.Combine(dir, "omega.config");
+			SettingManager.InstanceName = "Server";
+			Managers.InitializeClient();
+			// the settings are the served instance's, and what they store the server writes to the database
+			Assert.True(RemotingServices.IsTransparentProxy(Managers.SettingManager));
+			Assert.Equal("Local", Managers.SettingManager.CurrentSettings.Name);
+			Managers.SettingManager.SetDbSetting("servedBy", "Omega Server");
+			Assert.Equal("Omega Server", Managers.DataManager.ReturnValue("SELECT param_value FROM tblParameter WHERE param_name = 'servedBy'"));
+
+			// the server holds no licence: a log-in that checks it is refused, as on a single machine
+			DataManager.SanityCheck();
+			DataTable admin = Managers.DataManager.Query("SELECT * FROM tblUser WHERE user_code = 'admin'");
+			admin.Rows[0]["user_password"] = Convert.ToBase64String(new SHA256Managed().ComputeHash(Encoding.ASCII.GetBytes("Omega.NETadminsecret")));
+			Managers.DataManager.SaveRow(admin.Rows[0], "tblUser", "user_id");
+			Assert.Equal("9099", Managers.SecurityManager.TestLogin("admin", "secret", false).Code);
+
+			server.Kill();
+			server.WaitForExit();
+			Assert.Throws<ServerNotAvailableException>(() => Managers.InitializeClient());
+		}
+
+		public void Dispose()
+		{
+			if (server != null && !server.HasExited)
+			{
+				server.Kill();
+				server.WaitForExit();
+			}
+			SettingManager.ConfigFile = oldConfig;
+			SettingManager.InstanceName = oldInstance;
+			if (!string.IsNullOrEmpty(oldInstance)) Managers.InitializeClient();
+			Directory.Delete(dir, true);
+		}
+	}
+}
