@@ -35,6 +35,10 @@ namespace Renlabex.Omega
 		public DeclarationStatusListing()
 		{
 			InitializeComponent();
+
+			// the reports screen lists it under its category and name before it loads
+			reportName = "Gift Aid Declaration Status";
+			categoryName = "Membership";
 		}
 
 		protected override void Dispose(bool disposing)
@@ -165,9 +169,6 @@ namespace Renlabex.Omega
 			
 			// Created on load, so LaunchReport depends on OnLoad having run first.
 			individuals = new Members();
-
-			reportName = "Gift Aid Declaration Status";
-			categoryName = "Membership";
 		}
 
 		public override OmegaReportItem ReportItem

@@ -51,9 +51,6 @@ namespace Renlabex.Omega
             this.envelopes = new Envelopes();
             IconImage = Resources.money_envelope_plain_16;
 			reportName = "Envelope Listing";
-			// This overrides the "Finance" category set in the constructor, because OnLoad runs
-			// later.
-			categoryName = "Income";
 
 			//insert the user defined fields into the selection form
             this.LoadCustomFields(this.envelopes);

@@ -205,7 +205,7 @@ namespace Renlabex.Omega
                     // Counts first so that a missing holder gets a message rather than a read from
                     // an empty result. The count joins to tblPerson, so only records with a
                     // matching person row count as found.
-                    string sValue = DataManager.ReturnValue("SELECT COUNT(*) FROM tblRecord INNER JOIN tblPerson ON tblRecord.id = tblPerson.person_id WHERE record_crn = " + envelope_no.NumberAsInt).ToString();
+                    string sValue = DataManager.ReturnValue("SELECT COUNT(*) FROM tblRecord INNER JOIN tblPerson ON tblRecord.record_id = tblPerson.record_id WHERE record_crn = " + envelope_no.NumberAsInt).ToString();
 
                     if (sValue != "0")
                     {

@@ -134,6 +134,9 @@ namespace Renlabex.Omega.DataSelections
             PledgeAmount pledgeField = new PledgeAmount();
             StandardFields.Add(pledgeField);
 
+            Initials initialsField = new Initials();
+            StandardFields.Add(initialsField);
+
             // Add the categories in...
             DataTable tblCategory = DataManager.Query("SELECT category_id, category_name FROM tblCategory");
             foreach (DataRow dr in tblCategory.Rows)

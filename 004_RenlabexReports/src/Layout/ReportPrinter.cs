@@ -148,9 +148,10 @@ namespace Renlabex.Reports.Layout
         {
             GraphicsUnit preRenderUnit = g.PageUnit;
 
-            g.PageUnit = GraphicsUnit.Document;
-            // Document units are 1/300 inch, so a scale of 3 makes one unit 1/100 inch.
-            g.PageScale = 3.0f;
+            // One unit is 1/100 inch (libgdiplus, under Mono, scales shapes and text alike only in
+            // inches, not in Document units with a scale of 3).
+            g.PageUnit = GraphicsUnit.Inch;
+            g.PageScale = 0.01f;
 
             Graphics gg = g;
 

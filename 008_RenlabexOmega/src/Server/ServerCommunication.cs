@@ -373,8 +373,9 @@ namespace Renlabex.Omega.Server
 
         private static string GetPathInsideFolder(string baseFolder, string relativePath)
         {
-            string basePath = System.IO.Path.GetFullPath(baseFolder + "\\");
-            string fullPath = System.IO.Path.GetFullPath(baseFolder + "\\" + relativePath);
+            // the callers name the path inside the folder with '\\'; it joins with this system's separator
+            string basePath = System.IO.Path.GetFullPath(baseFolder + System.IO.Path.DirectorySeparatorChar);
+            string fullPath = System.IO.Path.GetFullPath(baseFolder + System.IO.Path.DirectorySeparatorChar + relativePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
             {
                 throw new UnauthorizedAccessException("The requested path lies outside its folder.");
@@ -724,7 +725,7 @@ namespace Renlabex.Omega.Server
             if (category != "")
             {
                 GetPathInsideFolder(templatePath, category);
-                templatePath = templatePath + "\\" + category;
+                templatePath = System.IO.Path.Combine(templatePath, category);
             }
 
             Renlabex.Omega.Core.General.Service.ReadFolder(templatePath, filePaths, templatePath);

@@ -74,6 +74,10 @@ namespace Renlabex.Reports.Layout.Primitives
 				// take effect at the next measure or draw.
 				StringFormat sf = new StringFormat(StringFormat.GenericDefault);
 				sf.Alignment = this.horizontalAlignment;
+				// Under Mono, libgdiplus draws no text in a layout rectangle in the report's inch page
+				// units unless the text is left unclipped.
+				if (Type.GetType("Mono.Runtime") != null)
+					sf.FormatFlags |= StringFormatFlags.NoClip;
 				if (this.tabStops != null && this.tabStops.Length > 0)
 					sf.SetTabStops(0,this.tabStops);
 				return sf;

@@ -97,7 +97,7 @@ namespace Renlabex.Omega.Core.General
                 {
                     continue;
                 }
-                fileList.Add(file.Replace(basePath + "\\", ""));
+                fileList.Add(file.Replace(basePath + Path.DirectorySeparatorChar, ""));
             }
         }
 
@@ -114,7 +114,7 @@ namespace Renlabex.Omega.Core.General
             foreach (string folder in subfolders)
             {
                 ReadFolders(folder, folderList, basePath);
-                folderList.Add(folder.Replace(basePath + "\\", ""));
+                folderList.Add(folder.Replace(basePath + Path.DirectorySeparatorChar, ""));
             }
 
         }
