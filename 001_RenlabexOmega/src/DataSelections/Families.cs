@@ -105,6 +105,16 @@ namespace Renlabex.Omega.DataSelections
             CustomFields.AddressString addressstring = new CustomFields.AddressString();
             this.StandardFields.Add(addressstring); 
 
+            // the family's own name, its record name ("Family Name" on the family tab), which the
+            // family reports list beside the RecordName they sort on
+            DbField familyName = new DbField();
+            familyName.FieldName = "FamilyName";
+            familyName.TableName = "Records";
+            familyName.RealFieldName = "record_name";
+            familyName.RealTableName = "tblRecord";
+            familyName.FieldType = typeof(string);
+            this.StandardFields.Add(familyName);
+
             // tblFamily uses the default join type and tblName a LEFT join, both keyed on
             // record_id back to tblRecord.
             JoinInformation renewalItem = new JoinInformation();
@@ -112,6 +122,8 @@ namespace Renlabex.Omega.DataSelections
             renewalItem.ParentTable = "tblRecord";
             renewalItem.ParentField = "record_id";
             renewalItem.ChildField = "record_id";
+            // always joined: the join keeps the family records, and selects their hidden record_id
+            renewalItem.Mandatory = true;
             this.joins.Add(renewalItem.TableName, renewalItem);
 
             renewalItem = new JoinInformation();

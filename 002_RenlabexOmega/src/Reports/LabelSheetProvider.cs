@@ -16,11 +16,14 @@ namespace Renlabex.Omega.Reports
 	public class LabelSheetProvider : ILabelSheetProvider
 	{
 		/// <summary>
-		/// The sheet stored under the label_id; throws LabelSheetInvalidException when there is none.
+		/// The sheet stored under the label_id, or the default sheet (Make Default) for a label that has
+		/// none chosen; throws LabelSheetInvalidException when there is none.
 		/// </summary>
 		public LabelSheet ReturnSheet(object key)
 		{
 			long labelID;
+			if (key == null)
+				key = DataManager.ReturnValue("SELECT label_id FROM tblLabel WHERE label_default = 1");
 			if (key == null || !long.TryParse(key.ToString(), out labelID))
 				throw new LabelSheetInvalidException();
 			DataTable dt = DataManager.Query("SELECT * FROM tblLabel WHERE label_id = " + DataManager.ReturnValueAsString(labelID, SqlType.Number));
