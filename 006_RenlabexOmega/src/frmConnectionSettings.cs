@@ -130,10 +130,10 @@ namespace Renlabex.Omega
         private void cmdOK_Click(object sender, EventArgs e)
         {
             // Any index other than the placeholder means a settings control has been created in
-            // conBase.
+            // conBase. An edit is stored under the name of the instance being edited.
             if (cmbConnectionTypes.SelectedIndex != 0)
             {
-                conBase.Store(ConnectionName, FriendlyName);
+                conBase.Store(string.IsNullOrEmpty(instanceName) ? ConnectionName : instanceName, FriendlyName);
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }

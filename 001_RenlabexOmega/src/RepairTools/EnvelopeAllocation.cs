@@ -28,7 +28,7 @@ namespace Renlabex.Omega.RepairTools
                         SELECT * FROM ((tblCRN 
                         INNER JOIN tblRecord ON tblCRN.record_id = tblRecord.record_id) 
                         INNER JOIN tblRecordType ON tblRecord.record_type = tblRecordType.record_type_id) 
-                        INNER JOIN tblRel ON tblRecordType.rel_id = tblRel.rel_id )";
+                        INNER JOIN tblRel ON tblRecordType.rel_id = tblRel.rel_id";
 
             DataTable crnTable = DataManager.Query(sql);
 

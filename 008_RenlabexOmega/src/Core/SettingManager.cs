@@ -95,11 +95,20 @@ namespace Renlabex.Omega.Core
 		}
 
 		/// <summary>
-		/// Writes the changes made to Conf to the file.
+		/// Writes Conf to the file. In full: under Mono, a save of the modified sections only drops
+		/// the appSettings once they have been read.
 		/// </summary>
 		public static void SaveSettings()
 		{
-			Conf.Save(ConfigurationSaveMode.Modified);
+			Conf.Save(ConfigurationSaveMode.Full);
+		}
+
+		/// <summary>
+		/// Drops the configuration read, so that Conf reads ConfigFile again.
+		/// </summary>
+		public static void ReloadSettings()
+		{
+			conf = null;
 		}
 
 		public static void ClearDbSettingsCache()

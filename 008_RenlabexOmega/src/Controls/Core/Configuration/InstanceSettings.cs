@@ -74,11 +74,14 @@ namespace Renlabex.Omega.Controls.Core.Configuration
                     sg = SettingManager.Conf.GetSectionGroup("instances");
                 }
 				List<InstanceSettings> l = new List<InstanceSettings>();
-                foreach (ConfigurationSection sec in sg.Sections)
+                // Named by their keys: under Mono a section added in this session has no
+                // SectionInformation.Name.
+                foreach (string key in sg.Sections.Keys)
 				{
+                    ConfigurationSection sec = sg.Sections[key];
                     if (sec is InstanceSettings)
                     {
-                        (sec as InstanceSettings).Name = sec.SectionInformation.Name;
+                        (sec as InstanceSettings).Name = key;
                         l.Add(sec as InstanceSettings);
                     }
 				}
@@ -658,6 +661,17 @@ namespace Renlabex.Omega.Controls.Core.Configuration
             ConfigurationSectionGroup sg = SettingManager.Conf.GetSectionGroup("instances");
             sg.Sections.Remove(instanceName);
 			SettingManager.SaveSettings();
+            // Mono's Remove drops the section's element but keeps its declaration, which lists the
+            // instance again: the declaration is taken out of the file, and the file read again.
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(SettingManager.Conf.FilePath);
+            System.Xml.XmlNode declaration = doc.SelectSingleNode("/configuration/configSections/sectionGroup[@name='instances']/section[@name='" + instanceName + "']");
+            if (declaration != null)
+            {
+                declaration.ParentNode.RemoveChild(declaration);
+                doc.Save(SettingManager.Conf.FilePath);
+                SettingManager.ReloadSettings();
+            }
 		}
 		#endregion
 
