@@ -23,13 +23,38 @@ namespace Omega.Tests.Modules
 			ModuleCollection modules = Managers.ModuleInventory.Modules;
 			Assert.Equal(1, modules["Common"].LoadOrder);
 			Assert.Equal(5, modules["OmegaAccounts"].LoadOrder);
-			// Common is loaded from its DLL; OmegaAccounts is found among the loaded assemblies.
 			IModule common = Managers.ModuleManager.GetModuleClass("Common");
 			Assert.Equal("Renlabex.Omega.CommonModule", common.GetType().FullName);
 			Assert.Equal("Common", common.Name);
-			IModule accounts = Managers.ModuleManager.GetModuleClass("OmegaAccounts");
-			Assert.IsType<Renlabex.Omega.Accounts.OmegaAccountsModule>(accounts);
-			Assert.Equal("OmegaAccounts", accounts.Name);
+			// OmegaAccounts as ClientConnection.ConnectServer meets it: in a domain where nothing has
+			// loaded its assembly yet, each module's class in the inventory's order.
+			AppDomain start = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
+			try
+			{
+				StartOrder order = (StartOrder)start.CreateInstanceAndUnwrap(typeof(StartOrder).Assembly.FullName, typeof(StartOrder).FullName);
+				Assert.Equal("Renlabex.Omega.Accounts.OmegaAccountsModule OmegaAccounts", order.ModuleClass(SettingManager.ConfigFile, "OmegaAccounts"));
+			}
+			finally
+			{
+				AppDomain.Unload(start);
+			}
+		}
+
+		public class StartOrder : MarshalByRefObject
+		{
+			public string ModuleClass(string config, string name)
+			{
+				SettingManager.ConfigFile = config;
+				SettingManager.InstanceName = "Local";
+				Managers.InitializeClient();
+				string found = null;
+				foreach (ModuleInfo module in Managers.ModuleInventory.Modules)
+				{
+					IModule moduleClass = Managers.ModuleManager.GetModuleClass(module.Name);
+					if (module.Name == name) found = moduleClass.GetType().FullName + " " + moduleClass.Name;
+				}
+				return found;
+			}
 		}
 
 		[Fact]
