@@ -25,6 +25,10 @@ namespace Renlabex.Omega.Accounts.Home
             LoadBanks();
             LoadOpeningBalances();
 
+            // The welcome wizard (financial year, standard ledgers) is offered until it has been
+            // completed, as the Ledgers screen offers its import.
+            cmdConfigureLedgers.Visible = Core.SettingManager.ReturnDbSetting("accountsWizardComplete", "False") == "False";
+
             // Nominal Codes
             nominalCodes.HasItems = false;
             Ledgers.ManageNominals manageNominals = new Ledgers.ManageNominals();
