@@ -43,7 +43,7 @@ namespace Renlabex.Omega.Accounts.Tools
 		{	
 			InitializeComponent();
 			// load all the files in the standard ledgers folder
-			string dir = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "..\\Standard Ledgers");
+			string dir = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "..", "Standard Ledgers");
 			// The folder is resolved next to the executable's parent folder, not the working
 			// directory. Directory.GetFiles throws if it does not exist.
 			string[] files = Directory.GetFiles(dir);
