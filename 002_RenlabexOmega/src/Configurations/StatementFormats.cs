@@ -1,9 +1,7 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Renlabex.Controls;
-using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega.Configurations
 {
