@@ -2,7 +2,8 @@
 // A plain working model with only the members Renlabex.Reports calls: a document is its text
 // (read from and saved to a file as UTF-8 text, formatting not kept); a Range is a span of it
 // that moves with edits made before it, as Word's ranges do; Find searches a range (after a hit,
-// the next Execute goes on from the end of the hit, as in Word) and can replace.
+// the next Execute goes on from the end of the hit, as in Word) and can replace. Word made visible
+// shows its open documents, each in a window.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,7 +24,31 @@ namespace Microsoft.Office.Interop.Word
 
 		public Documents Documents { get { return documents; } }
 
-		public bool Visible { get; set; }
+		private bool visible;
+
+		/// <summary>Made visible, Word shows its open documents: here each in a window holding its text.</summary>
+		public bool Visible
+		{
+			get { return visible; }
+			set
+			{
+				visible = value;
+				if (!value) return;
+				foreach (Document d in documents.Items)
+				{
+					System.Windows.Forms.Form window = new System.Windows.Forms.Form();
+					window.Text = (d.FullName ?? "Document" + (documents.Items.IndexOf(d) + 1)) + " - Word";
+					System.Windows.Forms.TextBox text = new System.Windows.Forms.TextBox();
+					text.Multiline = true;
+					text.ReadOnly = true;
+					text.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+					text.Dock = System.Windows.Forms.DockStyle.Fill;
+					text.Lines = d.Text.ToString().Split('\n');
+					window.Controls.Add(text);
+					window.Show();
+				}
+			}
+		}
 
 		public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
 		{

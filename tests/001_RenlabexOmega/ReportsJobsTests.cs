@@ -50,6 +50,7 @@ namespace Omega.Tests.Part001
 				int id = Insert("INSERT INTO tblRecord (record_type, record_name, record_family) VALUES (1, '" + forename + " Smith', " + family + ")");
 				Db.Execute("INSERT INTO tblPerson (record_id, person_forename, person_middle, person_surname) VALUES (" + id + ", '" + forename + "', 'Paul', 'Smith')");
 				Db.Execute("INSERT INTO tblRelData (rel_id, rel_data_a, rel_data_b) VALUES (3, " + id + ", " + family + ")");
+				Db.Execute("INSERT INTO tblName (record_id, name_address_formal) VALUES (" + id + ", '" + forename + " Smith')");
 				ids.Add(id);
 			}
 			return ids.ToArray();
@@ -59,7 +60,7 @@ namespace Omega.Tests.Part001
 		{
 			foreach (int record in records)
 			{
-				foreach (string table in new[] { "tblRecord", "tblPerson", "tblFamily" })
+				foreach (string table in new[] { "tblRecord", "tblPerson", "tblFamily", "tblName" })
 					Db.Execute("DELETE FROM " + table + " WHERE record_id = " + record);
 				Db.Execute("DELETE FROM tblRelData WHERE rel_data_a = " + record);
 			}
@@ -75,12 +76,12 @@ namespace Omega.Tests.Part001
 			throw new MissingFieldException(name);
 		}
 
-		static object Call(object owner, string method)
+		static object Call(object owner, string method, params object[] args)
 		{
 			for (Type t = owner.GetType(); t != null; t = t.BaseType)
 			{
-				MethodInfo m = t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
-				if (m != null) return m.Invoke(owner, null);
+				MethodInfo m = t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				if (m != null) return m.Invoke(owner, args.Length > 0 ? args : null);
 			}
 			throw new MissingMethodException(method);
 		}
@@ -178,6 +179,99 @@ namespace Omega.Tests.Part001
 				// as the letters fetch a chosen template
 				Assert.Equal("Dear <<Forename>>", System.Text.Encoding.ASCII.GetString(Managers.ServerCommunication.GetDocumentTemplate("Membership\\Welcome.dot").Buffer));
 			});
+		}
+
+		[Fact]
+		public void HouseholdAddressLabelsKeepTheirLayoutAndLabelEachHousehold()
+		{
+			ILabelSheetProvider old = LabelSheet.LabelSheetProvider;
+			new CommonModule("Common");
+			int sheet = Insert("INSERT INTO tblLabel (label_name, label_default, label_page_width, label_page_height, label_left_margin, label_top_margin, label_columns, label_rows, label_width, label_height, label_horizontal_spacing, label_vertical_spacing) VALUES ('Two across', 1, 210, 297, 10, 15, 2, 5, 60, 30, 5, 0)");
+			int[] smiths = Family("Smiths (001)", "Ann"), joneses = Family("Joneses (001)", "Bob");
+			try
+			{
+				// the second opening reads back the layout the first kept in tblLabelTemplates
+				for (int opened = 0; opened < 2; opened++)
+					using (HouseholdAddressLabels labels = new HouseholdAddressLabels())
+					{
+						Call(labels, "OnLoad", EventArgs.Empty);
+						List<string> texts = Printed(() => Call(labels, "cmdOK_Click", null, EventArgs.Empty)).Select(t => t.TextToPrint).ToList();
+						Assert.Subset(new HashSet<string>(texts), new HashSet<string> { "Smiths (001)", "Joneses (001)" });
+					}
+			}
+			finally
+			{
+				Remove(smiths);
+				Remove(joneses);
+				Db.Execute("DELETE FROM tblLabel WHERE label_id = " + sheet);
+				Db.Execute("DELETE FROM tblLabelTemplates WHERE label_name = 'household'");
+				LabelSheet.LabelSheetProvider = old;
+			}
+		}
+
+		[Fact]
+		public void ACustomReportIsPreviewedSavedAndReopened()
+		{
+			int[] smiths = Family("Smiths (001)", "Ann");
+			string id = null;
+			try
+			{
+				RenlabexReport report = new RenlabexReport();
+				report.ReportName = "Households (001)";
+				report.GenerationSettings.DataSelection = Renlabex.Reports.Generation.Reflection.DataSelections.Single(d => d.GetType().FullName == "Renlabex.Omega.DataSelections.Households");
+				Renlabex.Reports.Generation.Sorts.SortInformation sort = new Renlabex.Reports.Generation.Sorts.SortInformation();
+				sort.FieldName = "Town";
+				sort.SortDirection = "DESC";
+				report.GenerationSettings.SortListSettings.SortList.Sorts.Clear();
+				report.GenerationSettings.SortListSettings.SortList.AddSort(sort);
+				report.LastOutputType = "Export";
+				// the wizard's Preview: the selection's preview fields
+				Renlabex.Reports.Dialogs.PreviewDialog preview = new Renlabex.Reports.Dialogs.PreviewDialog(report);
+				preview.GeneratePreview();
+				Assert.Contains("Smiths (001)", preview.PreviewData.Rows.Cast<DataRow>().Select(r => r["HouseholdName"].ToString()));
+				using (OmegaReportWizard wizard = new OmegaReportWizard(report))
+				{
+					wizard.RunOnFinish = false;
+					wizard.Save();
+					id = Field<string>(wizard, "reportId");
+				}
+				using (OmegaReportWizard reopened = new OmegaReportWizard(id))
+				{
+					Assert.Equal("Households (001)", reopened.Report.ReportName);
+					Assert.Equal("Town DESC", reopened.Report.GenerationSettings.SortListSettings.Sorts.Select(s => s.FieldName + " " + s.SortDirection).Single());
+				}
+			}
+			finally
+			{
+				Remove(smiths);
+				if (id != null) Db.Execute("DELETE FROM tblReports WHERE report_id = " + id);
+			}
+		}
+
+		[Fact]
+		public void FamilyPrintMergesAWordTemplateOfTheTemplateFolder()
+		{
+			int[] smiths = Family("Smiths (001)", "John", "Mary");
+			try
+			{
+				WithTemplates(dir =>
+				{
+					File.WriteAllText(Path.Combine(dir, "Membership", "Welcome.dot"), "Dear [HouseholdName]:[Individuals] [Forename][/Individuals].");
+					using (Renlabex.Omega.Membership.FamilyPrint print = new Renlabex.Omega.Membership.FamilyPrint())
+					{
+						print.BindingContext = new BindingContext();
+						Field<ComboBox>(print, "cmbTemplates").SelectedIndex = 1;
+						Assert.True((bool)Call(print, "CheckTemplate"));
+						Call(print, "ProduceFamilyLetter");
+					}
+					// the merge is left open in Word, which shows it
+					Form word = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Document1 - Word");
+					string letters = word.Controls[0].Text;
+					word.Close();
+					Assert.Matches(@"Dear Smiths \(001\):( John| Mary){2}\.", letters);
+				});
+			}
+			finally { Remove(smiths); }
 		}
 
 		[Fact]

@@ -137,7 +137,7 @@ namespace Omega.Tests.Modules
 			Assert.Equal("1", Db.ReturnValue("SELECT COUNT(*) FROM tblTransactionExpected WHERE trans_received = 0 AND trans_ref = 9 AND trans_expected_id = " + id).ToString());
 
 			foreach (string name in new[] { "tblBatch", "tblJournalSummary", "tblJournal", "tblFundJournal", "tblPayment", "tblGiftAid",
-				"tblGiftAidReport", "tblReconcileResults", "tblLodgement", "tblMessage", "tblTasks", "tblLabelTemplates",
+				"tblGiftAidReport", "tblReconcileResults", "tblLodgement", "tblMessage", "tblTasks",
 				"tblBankPayment", "tblBankPaymentItems", "tblTransfer", "tblBill", "tblAsset" })
 			{
 				Table t = Managers.RelationshipManager.Tables[name].Clone();

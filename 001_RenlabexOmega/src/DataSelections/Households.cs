@@ -126,9 +126,9 @@ namespace Renlabex.Omega.DataSelections
             get
             {
                 List<Field> fields = new List<Field>();
-                fields.Add(FieldByName("Records.FamilyName"));
-                fields.Add(FieldByName("Records.Address1"));
-                fields.Add(FieldByName("Records.D1"));
+                fields.Add(FieldByName("Households.HouseholdName"));
+                fields.Add(FieldByName("Households.Address1"));
+                fields.Add(FieldByName("Households.D1"));
                 return fields;
             }
         }
