@@ -192,6 +192,7 @@ namespace Renlabex.Omega
 
 		private void cmdOK_Click(object sender, System.EventArgs e)
 		{
+			ProcessDeath();
 		}
 
 		public void ProcessDeath()

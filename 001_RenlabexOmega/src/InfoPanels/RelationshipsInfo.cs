@@ -106,7 +106,9 @@ namespace Renlabex.Omega.InfoPanels
                 HideEdit = false;
                 // An individual's family is the rel_data_b of its rel_id 3 link; the family
                 // members are then looked up from that id.
-                personID = DataManager.ReturnValue("SELECT rel_data_b FROM tblRelData WHERE rel_data_a = " + this.recordID + " AND rel_id = 3").ToString();
+                // A person in no family (an imported contact) has no members to list.
+                object family = DataManager.ReturnValue("SELECT rel_data_b FROM tblRelData WHERE rel_data_a = " + this.recordID + " AND rel_id = 3");
+                personID = family == null ? "0" : family.ToString();
             }
             else
             {

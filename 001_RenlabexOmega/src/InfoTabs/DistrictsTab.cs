@@ -58,7 +58,8 @@ namespace Renlabex.Omega.InfoTabs
             base.New();
 
             recordID = Managers.ApplicationData["recordID"].ToString();
-            LoadRecord(recordID);
+            // A person with no family yet has no record to take districts from: none are set.
+            LoadRecord(recordID == "" ? "0" : recordID);
         }
 
         #region Private Variables

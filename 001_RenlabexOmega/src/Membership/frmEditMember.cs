@@ -273,6 +273,8 @@ namespace Renlabex.Omega.Membership
         #region Save Method
         public override bool Save()
         {
+            // The tabs refuse values through their boxes' validation (a person's surname).
+            if (!base.Save()) return false;
             foreach (InfoTab tab in supportedSortedTabs.Values)
             {
                 tab.Save();
