@@ -82,6 +82,9 @@ namespace Omega.Tests.Part008
 </configuration>");
 			SettingManager.ConfigFile = ConfigFile;
 			SettingManager.InstanceName = "Main";
+			// Managers keeps these per process: they are read again from this fixture's modules
+			typeof(Managers).GetField("moduleInventory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+			Managers.RelationshipManager = null;
 		}
 
 		public string ModuleFile(string module, string ext)
