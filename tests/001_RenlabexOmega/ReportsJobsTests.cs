@@ -16,6 +16,7 @@ using Renlabex.Reports.Controls;
 using Renlabex.Reports.Layout;
 using Renlabex.Reports.Layout.Primitives;
 using Renlabex.Reports.Output.Labels;
+using Renlabex.Reports.Output.Layout;
 using Text = Renlabex.Reports.Layout.Primitives.Text;
 using Xunit;
 
@@ -244,6 +245,51 @@ namespace Omega.Tests.Part001
 			finally
 			{
 				Remove(smiths);
+				if (id != null) Db.Execute("DELETE FROM tblReports WHERE report_id = " + id);
+			}
+		}
+
+		[Fact]
+		public void AListingLayoutGroupedInTheLayoutStepIsSavedReopenedAndPreviewed()
+		{
+			int[] smiths = Family("Smiths (001)", "John", "Mary");
+			int[] joneses = Family("Joneses (001)", "Ann");
+			Db.Execute("UPDATE tblRecord SET record_address_town = 'Leeds' WHERE record_family = " + smiths[0]);
+			Db.Execute("UPDATE tblRecord SET record_address_town = 'York' WHERE record_family = " + joneses[0]);
+			string id = null;
+			try
+			{
+				RenlabexReport report = new RenlabexReport();
+				report.ReportName = "Members by town (001)";
+				report.GenerationSettings.DataSelection = Renlabex.Reports.Generation.Reflection.DataSelections.Single(d => d.GetType().FullName == "Renlabex.Omega.DataSelections.Members");
+				report.LastOutputType = "Listing";
+				// the layout step: the Forename column with a count, in a group by Surname in a group by Town, each headed by its field
+				GroupControlSettings list = new GroupControlSettings { ListedFields = new List<ListedField> { new ListedField { FieldName = "Forename" } }, ShowCount = true, CountLabel = "Members:" };
+				GroupControlSettings layout = list;
+				foreach (string field in new[] { "Surname", "Town" })
+					layout = new GroupControlSettings { GroupByListedField = new ListedField { FieldName = field }, GroupHeadingListedFields = new List<ListedField> { new ListedField { FieldName = field } }, ChildGroupControlSettings = layout };
+				using (LayoutOutputSettingsDialog dialog = new LayoutOutputSettingsDialog(report))
+				{
+					dialog.LayoutOutputSettings = new LayoutOutputSettings(report) { GroupControlSettings = layout };
+					report.LayoutOutputSettings = dialog.LayoutOutputSettings;
+				}
+				using (OmegaReportWizard wizard = new OmegaReportWizard(report))
+				{
+					wizard.RunOnFinish = false;
+					wizard.Save();
+					id = Field<string>(wizard, "reportId");
+				}
+				using (OmegaReportWizard reopened = new OmegaReportWizard(id))
+				{
+					List<string> texts = Printed(reopened.Report.LayoutOutputSettings.LaunchLayout).Select(t => t.TextToPrint).ToList();
+					Assert.Equal(new[] { "Smith", "Forename", "John", "Mary", "Members:", "2" }, texts.Skip(texts.IndexOf("Leeds") + 1).Take(6));
+					Assert.Equal(new[] { "Smith", "Forename", "Ann", "Members:", "1" }, texts.Skip(texts.IndexOf("York") + 1).Take(5));
+				}
+			}
+			finally
+			{
+				Remove(smiths);
+				Remove(joneses);
 				if (id != null) Db.Execute("DELETE FROM tblReports WHERE report_id = " + id);
 			}
 		}

@@ -176,7 +176,8 @@ namespace Renlabex.Reports.Output.Layout
                         // Create a group
                         GroupObject group = new GroupObject(page);
                         group.X = 0;
-                        group.Y = 0;
+                        // The Y of the heading in a parent group, so that a nested group prints after it.
+                        group.Y = 10;
                         // KeepTogether and the 40 top padding apply to each group break.
                         group.TopPadding = 40;
                         Field groupField = report.GenerationSettings.DataSelection.FieldByName(settings.GroupByListedField.FieldName);
@@ -265,8 +266,10 @@ namespace Renlabex.Reports.Output.Layout
                 // Add a detail section to our group
                 SectionObject section = new SectionObject(page, SectionType.General);
                 section.X = 50;
-                section.Y = 30;
-                section.TopPadding = 5;
+                // The list's own Y and padding: a group heading above pushes both down alike, so the
+                // totals and count still print after the list has pumped its rows into them.
+                section.Y = listObject.Y;
+                section.TopPadding = listObject.TopPadding;
                 bodySection.Objects.Add(section);
 
                 // Sums are placed at the running column offset so each sits under its column.
