@@ -17,6 +17,8 @@ using Xunit;
 
 namespace Omega.Tests.Part001
 {
+	using static Omega.Tests.TestHelpers;
+
 	/// <summary>
 	/// Module Core's own classes on the shipped manifests' database: the Members data selection with
 	/// its district number field, an envelope allocated, a pastoral visit recorded. Each test removes
@@ -27,57 +29,11 @@ namespace Omega.Tests.Part001
 	{
 		static IDataManager Db { get { return Managers.DataManager; } }
 
-		/// <summary>Runs an INSERT and returns the new row's key (the table's highest).</summary>
-		static int Insert(string sql)
-		{
-			Db.Execute(sql);
-			string table = sql.Split(' ')[2];
-			return Convert.ToInt32(Db.ReturnValue("SELECT MAX(" + Managers.RelationshipManager.Tables[table].PrimaryKey + ") FROM " + table));
-		}
-
-		static int Person(string forename, string surname)
-		{
-			int id = Insert("INSERT INTO tblRecord (record_name, record_type) VALUES ('" + forename + " " + surname + "', 1)");
-			Db.Execute("INSERT INTO tblPerson (record_id, person_forename, person_surname) VALUES (" + id + ", '" + forename + "', '" + surname + "')");
-			return id;
-		}
-
 		static void Remove(int record)
 		{
 			foreach (string table in new[] { "tblRecord", "tblPerson", "tblRecordDistricts", "tblPastoralNotes" })
 				Db.Execute("DELETE FROM " + table + " WHERE record_id = " + record);
 			Db.Execute("DELETE FROM tblRelData WHERE rel_data_a = " + record);
-		}
-
-		static T Field<T>(object owner, string name)
-		{
-			for (Type t = owner.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-				if (f != null) return (T)f.GetValue(owner);
-			}
-			throw new MissingFieldException(name);
-		}
-
-		/// <summary>Runs the action answering every modal window it opens with the given button; returns their titles.</summary>
-		static List<string> Answering(DialogResult answer, Action action)
-		{
-			List<string> seen = new List<string>();
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-					if (f.Modal && f.Visible)
-					{
-						seen.Add(f.Text + ": " + string.Join(" ", f.Controls.OfType<Label>().Select(l => l.Text)));
-						f.DialogResult = answer;
-					}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
-			return seen;
 		}
 
 		[Fact]
@@ -119,7 +75,7 @@ namespace Omega.Tests.Part001
 					grid.SelectedIndex = ((DataTable)grid.DataSource).Rows.IndexOf(((DataTable)grid.DataSource).Select("crn = 99002")[0]);
 					bool saved = false;
 					// "Make this change immediately?" Yes, then the confirmation.
-					List<string> seen = Answering(DialogResult.Yes, () => saved = allocate.Save());
+					List<string> seen = Answering(DialogResult.Yes, () => saved = allocate.Save(), true);
 					Assert.True(saved);
 					Assert.Equal(2, seen.Count);
 				}
@@ -157,10 +113,9 @@ namespace Omega.Tests.Part001
 					ComboBox staffList = Field<ComboBox>(wizard, "Staff");
 					staffList.SelectedIndex = ((DataTable)staffList.DataSource).Rows.Cast<DataRow>().ToList().FindIndex(r => r["pastoral_staff_id"].ToString() == staff.ToString());
 					Field<DateTimePicker>(wizard, "VisitDate").Value = new DateTime(2026, 4, 2);
-					MethodInfo next = typeof(WizardForm).GetMethod("cmdNext_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-					next.Invoke(wizard, new object[] { null, EventArgs.Empty });
-					next.Invoke(wizard, new object[] { null, EventArgs.Empty });
-					List<string> seen = Answering(DialogResult.OK, () => typeof(WizardForm).GetMethod("cmdFinish_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, new object[] { null, EventArgs.Empty }));
+					Click(wizard, "cmdNext_Click");
+					Click(wizard, "cmdNext_Click");
+					List<string> seen = Answering(DialogResult.OK, () => Click(wizard, "cmdFinish_Click"), true);
 					Assert.Contains("Pastoral Visit: Pastoral visit recorded successfully!", seen);
 					Assert.Equal(DialogResult.OK, wizard.DialogResult);
 				}

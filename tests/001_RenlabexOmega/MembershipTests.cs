@@ -21,6 +21,8 @@ using Xunit;
 
 namespace Omega.Tests.Part001
 {
+	using static Omega.Tests.TestHelpers;
+
 	/// <summary>
 	/// The Membership screen as its module button launches it (logged in as the admin user), the
 	/// member edit wizard with the tabs a test needs, and what hangs on them. Each test removes
@@ -69,20 +71,6 @@ namespace Omega.Tests.Part001
 			Thread.CurrentThread.CurrentCulture = culture;
 		}
 
-		static int Insert(string sql)
-		{
-			Db.Execute(sql);
-			string table = sql.Split(' ')[2];
-			return Convert.ToInt32(Db.ReturnValue("SELECT MAX(" + Managers.RelationshipManager.Tables[table].PrimaryKey + ") FROM " + table));
-		}
-
-		static int Person(string forename, string surname)
-		{
-			int id = Insert("INSERT INTO tblRecord (record_name, record_type, record_inactive) VALUES ('" + forename + " " + surname + "', 1, 0)");
-			Db.Execute("INSERT INTO tblPerson (record_id, person_forename, person_surname) VALUES (" + id + ", '" + forename + "', '" + surname + "')");
-			return id;
-		}
-
 		/// <summary>Removes the records whose name ends so, and all that hangs on them.</summary>
 		static void Remove(string nameEnd)
 		{
@@ -92,21 +80,6 @@ namespace Omega.Tests.Part001
 					Db.Execute("DELETE FROM " + table + " WHERE record_id = " + r[0]);
 				Db.Execute("DELETE FROM tblRelData WHERE rel_data_a = " + r[0] + " OR rel_data_b = " + r[0]);
 			}
-		}
-
-		static T Field<T>(object owner, string name)
-		{
-			for (Type t = owner.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-				if (f != null) return (T)f.GetValue(owner);
-			}
-			throw new MissingFieldException(name);
-		}
-
-		static void Call(object owner, string method)
-		{
-			owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
 		}
 
 		/// <summary>
@@ -167,7 +140,7 @@ namespace Omega.Tests.Part001
 
 		static List<string> Finish(frmEditMember wizard)
 		{
-			return Handling(f => false, () => typeof(WizardForm).GetMethod("cmdFinish_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, new object[] { null, EventArgs.Empty }));
+			return Handling(f => false, () => Click(wizard, "cmdFinish_Click"));
 		}
 
 		List<string> Listed()
@@ -300,8 +273,8 @@ namespace Omega.Tests.Part001
 				{
 					Field<TextBox>(options, "rel_name_address_report").Text = "{person_surname}, {person_forename}";
 					Field<TextBox>(options, "rel_name_salutation_formal").Text = "Dear {person_forename}";
-					Handling(f => false, () => Call(options, "cmdSave_Click"));
-					Handling(f => false, () => Call(options, "cmdRebuild_Click"));
+					Handling(f => false, () => Click(options, "cmdSave_Click"));
+					Handling(f => false, () => Click(options, "cmdRebuild_Click"));
 				}
 				Assert.Equal("{person_surname}, {person_forename}", Db.ReturnValue("SELECT rel_name_address_report FROM tblRel WHERE rel_id = 5").ToString());
 				DataRow names = Db.Query("SELECT name_address_report, name_salutation_formal FROM tblName WHERE record_id = " + fay).Rows[0];
@@ -328,7 +301,7 @@ namespace Omega.Tests.Part001
 					Field<TextBox>(member, "person_surname").Text = "Gil (M19)";
 					Select(Field<ComboBox>(districts, "DistrictID"), district);
 					Select(Field<ComboBox>(districts, "DistrictAreaID"), area);
-					Call(districts, "cmdAddDistict_Click");
+					Click(districts, "cmdAddDistict_Click");
 					Finish(wizard);
 				}
 				string gil = Managers.ApplicationData["recordID"];

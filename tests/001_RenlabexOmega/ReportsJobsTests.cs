@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Omega.Tests.Modules;
 using Renlabex.Omega;
@@ -22,6 +21,8 @@ using Xunit;
 
 namespace Omega.Tests.Part001
 {
+	using static Omega.Tests.TestHelpers;
+
 	/// <summary>
 	/// The report jobs on the shipped manifests' database: the reports screen's categories, labels on a
 	/// sheet from Tools > Label Sheets, Word templates in the template folder, Family Print, Find
@@ -31,13 +32,6 @@ namespace Omega.Tests.Part001
 	public class ReportsJobsTests
 	{
 		static IDataManager Db { get { return Managers.DataManager; } }
-
-		static int Insert(string sql)
-		{
-			Db.Execute(sql);
-			string table = sql.Split(' ')[2];
-			return Convert.ToInt32(Db.ReturnValue("SELECT MAX(" + Managers.RelationshipManager.Tables[table].PrimaryKey + ") FROM " + table));
-		}
 
 		/// <summary>A family record, its household name, and its members linked to it (relationship 3).</summary>
 		static int[] Family(string household, params string[] forenames)
@@ -65,26 +59,6 @@ namespace Omega.Tests.Part001
 					Db.Execute("DELETE FROM " + table + " WHERE record_id = " + record);
 				Db.Execute("DELETE FROM tblRelData WHERE rel_data_a = " + record);
 			}
-		}
-
-		static T Field<T>(object owner, string name)
-		{
-			for (Type t = owner.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-				if (f != null) return (T)f.GetValue(owner);
-			}
-			throw new MissingFieldException(name);
-		}
-
-		static object Call(object owner, string method, params object[] args)
-		{
-			for (Type t = owner.GetType(); t != null; t = t.BaseType)
-			{
-				MethodInfo m = t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-				if (m != null) return m.Invoke(owner, args.Length > 0 ? args : null);
-			}
-			throw new MissingMethodException(method);
 		}
 
 		/// <summary>Runs the action, closing the report previews and message boxes it opens; returns the texts printed.</summary>
@@ -134,7 +108,7 @@ namespace Omega.Tests.Part001
 			}
 			// A report keeps its category once it has been opened.
 			OmegaReport envelopes = OmegaReport.Reports.Single(r => r.ReportName == "Envelope Listing");
-			typeof(Form).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(envelopes, new object[] { EventArgs.Empty });
+			Call(envelopes, "OnLoad", EventArgs.Empty);
 			Assert.Equal("Finance", envelopes.CategoryName);
 		}
 

@@ -11,6 +11,8 @@ using Xunit;
 
 namespace Omega.Tests.Part002
 {
+	using static Omega.Tests.TestHelpers;
+
 	/// <summary>
 	/// Module Common's income classes on the shipped manifests' database: donations inserted into
 	/// a batch, standing orders and their expected payments, and the Gift Aid period. Each test
@@ -24,14 +26,6 @@ namespace Omega.Tests.Part002
 		static string Date(DateTime date)
 		{
 			return Db.ReturnValueAsString(date, SqlType.Date);
-		}
-
-		/// <summary>Runs an INSERT and returns the new row's key (the table's highest).</summary>
-		static int Insert(string sql)
-		{
-			Db.Execute(sql);
-			string table = sql.Split(' ')[2];
-			return Convert.ToInt32(Db.ReturnValue("SELECT MAX(" + Managers.RelationshipManager.Tables[table].PrimaryKey + ") FROM " + table));
 		}
 
 		static Hashtable Gift(int record, string amount, string fund)

@@ -17,6 +17,8 @@ using Xunit;
 
 namespace Omega.Tests.Part005
 {
+	using static Omega.Tests.TestHelpers;
+
 	/// <summary>
 	/// The accounts module reached as a user reaches it, on its own database made from the shipped
 	/// manifests: the Accounts button's screen, the standard ledgers import, a nominal added by
@@ -26,11 +28,6 @@ namespace Omega.Tests.Part005
 	{
 		static IDataManager Db { get { return Managers.DataManager; } }
 
-		static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
 		/// <summary>
 		/// Imports the standard ledgers the build places in "Standard Ledgers" beside the run folder,
 		/// as the Ledger Import Wizard's Save does.
@@ -39,21 +36,6 @@ namespace Omega.Tests.Part005
 		{
 			LedgersImportFile chart = LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")));
 			typeof(LedgersImportFile).GetMethod("CreateLedgers", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(chart, null);
-		}
-
-		/// <summary>Runs the action answering every message box it opens with OK.</summary>
-		static void AnsweringOK(Action action)
-		{
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-					if (f.Modal && f.Visible) f.DialogResult = DialogResult.OK;
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
 		}
 
 		[Fact]
@@ -106,7 +88,7 @@ namespace Omega.Tests.Part005
 				tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Expense");
 				Field<TextBox>(manage, "txtAccountName").Text = "Cleaning";
 				Field<ComboBox>(manage, "cmbAccountType").SelectedValue = 2;
-				typeof(ManageNominals).GetMethod("cmdAttachNominal_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manage, new object[] { null, EventArgs.Empty });
+				Click(manage, "cmdAttachNominal_Click");
 			}
 			Assert.Equal("5001", Db.ReturnValue("SELECT ledger_code FROM tblLedger WHERE ledger_title = 'Cleaning'").ToString());
 
@@ -131,7 +113,7 @@ namespace Omega.Tests.Part005
 				{
 					Assert.Equal("GBP", Field<ComboBox>(wizard, "bank_currency").SelectedValue);
 					Field<TextBox>(wizard, "account_name").Text = "Current Account (005)";
-					AnsweringOK(() => wizard.Save());
+					Answering(DialogResult.OK, () => wizard.Save());
 				}
 			}
 			finally

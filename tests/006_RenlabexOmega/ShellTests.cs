@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Omega.Tests.Modules;
 using Renlabex.Controls.IconList;
@@ -18,6 +17,8 @@ using Xunit;
 
 namespace Omega.Tests.Part006
 {
+	using static Omega.Tests.TestHelpers;
+
 	/// <summary>
 	/// The shell's jobs on the shipped manifests' database: Tools > Options, the built-in reports,
 	/// Tools > Data Consistancy Check, Tools > Connection Settings.
@@ -26,42 +27,6 @@ namespace Omega.Tests.Part006
 	public class ShellTests
 	{
 		static IDataManager Db { get { return Managers.DataManager; } }
-
-		static T Field<T>(object owner, string name)
-		{
-			for (Type t = owner.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-				if (f != null) return (T)f.GetValue(owner);
-			}
-			throw new MissingFieldException(name);
-		}
-
-		static void Click(object owner, string handler)
-		{
-			owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty });
-		}
-
-		/// <summary>Runs the action answering every modal window it opens with the given button; returns their titles.</summary>
-		static List<string> Answering(DialogResult answer, Action action)
-		{
-			List<string> seen = new List<string>();
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-					if (f.Modal && f.Visible)
-					{
-						seen.Add(f.Text);
-						f.DialogResult = answer;
-					}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
-			return seen;
-		}
 
 		[Fact]
 		public void OptionsListsItsToolsAndOpensEach()

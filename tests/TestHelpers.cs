@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Renlabex.Omega.Core;
+using Renlabex.Omega.Core.Interfaces;
+
+namespace Omega.Tests
+{
+	/// <summary>
+	/// What several test classes need: rows added to the open database, and a form's own fields,
+	/// methods and modal windows reached as a user's clicks reach them.
+	/// </summary>
+	public static class TestHelpers
+	{
+		static IDataManager Db { get { return Managers.DataManager; } }
+
+		/// <summary>Runs an INSERT and returns the new row's key (the table's highest).</summary>
+		public static int Insert(string sql)
+		{
+			Db.Execute(sql);
+			string table = sql.Split(' ')[2];
+			return Convert.ToInt32(Db.ReturnValue("SELECT MAX(" + Managers.RelationshipManager.Tables[table].PrimaryKey + ") FROM " + table));
+		}
+
+		/// <summary>An active person record with its tblPerson row; returns its record_id.</summary>
+		public static int Person(string forename, string surname)
+		{
+			int id = Insert("INSERT INTO tblRecord (record_name, record_type, record_inactive) VALUES ('" + forename + " " + surname + "', 1, 0)");
+			Db.Execute("INSERT INTO tblPerson (record_id, person_forename, person_surname) VALUES (" + id + ", '" + forename + "', '" + surname + "')");
+			return id;
+		}
+
+		/// <summary>The owner's instance field of that name, declared on its type or a base type.</summary>
+		public static T Field<T>(object owner, string name)
+		{
+			for (Type t = owner.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (f != null) return (T)f.GetValue(owner);
+			}
+			throw new MissingFieldException(name);
+		}
+
+		/// <summary>Calls the owner's non-public method of that name, declared on its type or a base type.</summary>
+		public static object Call(object owner, string method, params object[] args)
+		{
+			for (Type t = owner.GetType(); t != null; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				if (m != null) return m.Invoke(owner, args.Length > 0 ? args : null);
+			}
+			throw new MissingMethodException(method);
+		}
+
+		/// <summary>Runs the owner's click handler of that name, as its button does.</summary>
+		public static void Click(object owner, string handler)
+		{
+			Call(owner, handler, null, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Runs the action answering every modal window it opens with the given button; returns their
+		/// titles, with labels each followed by ": " and the window's label texts.
+		/// </summary>
+		public static List<string> Answering(DialogResult answer, Action action, bool labels = false)
+		{
+			List<string> seen = new List<string>();
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+					if (f.Modal && f.Visible)
+					{
+						seen.Add(labels ? f.Text + ": " + string.Join(" ", f.Controls.OfType<Label>().Select(l => l.Text)) : f.Text);
+						f.DialogResult = answer;
+					}
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Stop(); timer.Dispose(); }
+			return seen;
+		}
+	}
+}
