@@ -1,3 +1,4 @@
+extern alias OleDbStub;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -5,6 +6,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using OleDbDataAdapter = OleDbStub::System.Data.OleDb.OleDbDataAdapter;
 using System.Data.Sql;
 using Renlabex.Omega.Core;
 using Renlabex.Controls;
