@@ -17,8 +17,9 @@ namespace Omega.Tests.Part008
 	/// <summary>
 	/// The Omega Server program (Server/OmegaServerTaskBarDriver.exe: InstanceFactory starts a Server
 	/// for its served instance in its own process, the only one Managers.IsServer lets open the TCP
-	/// remoting channel) on a copy of its build folder whose omega.config serves the modules'
-	/// database on a free local port; this process is its client, connecting as ClientConnection does.
+	/// remoting channel) on a copy of its build folder whose omega.config serves a database in that
+	/// folder, with the modules' tables, on a free local port; this process is its client, connecting
+	/// as ClientConnection does.
 	/// </summary>
 	[Collection("Modules")]
 	public class ServerTests : IDisposable
@@ -33,44 +34,62 @@ namespace Omega.Tests.Part008
 			this.fixture = fixture;
 		}
 
-		[Fact]
-		public void ClientReachesTheServedInstanceOverTcpRemoting()
+		/// <summary>
+		/// Starts the server from a copy of its build folder in dir/Server, serving Data/OmegaData.sdf named
+		/// relative to that folder (as its shipped omega.config names the run folder's), and sets this
+		/// process up as its client from dir/client.config, whose Server connection names a database
+		/// file of its own, as a copy of the run folder on another machine does.
+		/// </summary>
+		void StartServer()
 		{
 			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 			free.Start();
 			int port = ((IPEndPoint)free.LocalEndpoint).Port;
 			free.Stop();
-			Directory.CreateDirectory(dir);
+			string serverDir = Path.Combine(dir, "Server");
+			Directory.CreateDirectory(serverDir);
 			foreach (string file in Directory.GetFiles(ModulesFixture.RepoFile("Server")))
-				File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
-			string where = "omegaServer=\"127.0.0.1\" serverPort=\"" + port + "\" dbPath=\"" + Path.Combine(dir, "OmegaData.sdf") + "\" modulePath=\"" + Path.Combine(fixture.Dir, "Modules") + "\"";
-			File.WriteAllText(Path.Combine(dir, "omega.config"), @"<?xml version=""1.0"" encoding=""utf-8""?>
-<configuration>
-  <configSections>
-    <sectionGroup name=""instances"">
-      <section name=""Local"" type=""Renlabex.Omega.Controls.Core.Configuration.InstanceSettings, Renlabex.Omega.Core"" />
-      <section name=""Server"" type=""Renlabex.Omega.Controls.Core.Configuration.InstanceSettings, Renlabex.Omega.Core"" />
-    </sectionGroup>
-  </configSections>
-  <appSettings><add key=""licenseCode"" value="""" /></appSettings>
-  <instances>
-    <Local dbSource=""MSSQLMobile"" serve=""true"" " + where + @" />
-    <Server dbSource=""OmegaServer"" " + where + @" />
-  </instances>
-</configuration>");
+				File.Copy(file, Path.Combine(serverDir, Path.GetFileName(file)));
+			string where = "omegaServer=\"127.0.0.1\" serverPort=\"" + port + "\" modulePath=\"" + Path.Combine(fixture.Dir, "Modules") + "\"";
+			WriteConfig(Path.Combine(serverDir, "omega.config"), "Local", "dbSource=\"MSSQLMobile\" serve=\"true\" dbPath=\"Data/OmegaData.sdf\" " + where);
+			WriteConfig(Path.Combine(dir, "client.config"), "Server", "dbSource=\"OmegaServer\" dbPath=\"" + Path.Combine(dir, "run", "Data", "OmegaData.sdf") + "\" " + where);
 			ManualResetEvent started = new ManualResetEvent(false);
-			server = new Process { StartInfo = new ProcessStartInfo("mono", "OmegaServerTaskBarDriver.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true } };
+			server = new Process { StartInfo = new ProcessStartInfo("mono", "OmegaServerTaskBarDriver.exe") { WorkingDirectory = serverDir, UseShellExecute = false, RedirectStandardOutput = true } };
 			server.OutputDataReceived += (s, e) => { if (e.Data == "Omega Server started.") started.Set(); };
 			server.Start();
 			server.BeginOutputReadLine();
 			Assert.True(started.WaitOne(120000));
 
-			SettingManager.ConfigFile = Path.Combine(dir, "omega.config");
+			SettingManager.ConfigFile = Path.Combine(dir, "client.config");
 			SettingManager.InstanceName = "Server";
 			Managers.InitializeClient();
+		}
+
+		static void WriteConfig(string file, string instance, string attributes)
+		{
+			File.WriteAllText(file, @"<?xml version=""1.0"" encoding=""utf-8""?>
+<configuration>
+  <configSections>
+    <sectionGroup name=""instances"">
+      <section name=""" + instance + @""" type=""Renlabex.Omega.Controls.Core.Configuration.InstanceSettings, Renlabex.Omega.Core"" />
+    </sectionGroup>
+  </configSections>
+  <appSettings><add key=""licenseCode"" value="""" /></appSettings>
+  <instances>
+    <" + instance + " " + attributes + @" />
+  </instances>
+</configuration>");
+		}
+
+		[Fact]
+		public void ClientReachesTheServedInstanceOverTcpRemoting()
+		{
+			StartServer();
 			// the settings are the served instance's, and what they store the server writes to the database
 			Assert.True(RemotingServices.IsTransparentProxy(Managers.SettingManager));
 			Assert.Equal("Local", Managers.SettingManager.CurrentSettings.Name);
+			// and the database this client opens is the server's file, named in full
+			Assert.Equal(Path.Combine(dir, "Server", "Data", "OmegaData.sdf"), Managers.SettingManager.CurrentSettings.DbPath);
 			Managers.SettingManager.SetDbSetting("servedBy", "Omega Server");
 			Assert.Equal("Omega Server", Managers.DataManager.ReturnValue("SELECT param_value FROM tblParameter WHERE param_name = 'servedBy'"));
 

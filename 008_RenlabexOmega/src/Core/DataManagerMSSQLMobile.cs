@@ -102,7 +102,7 @@ namespace Renlabex.Omega.Core
         {
             if (!this.pathFixed)
             {
-                s_dbPath = SettingManager.CurrentSettings.DbPath;
+                s_dbPath = Managers.SettingManager.CurrentSettings.DbPath;
             }
 
             string connectionString = "Data Source='" + s_dbPath + "'; LCID=1033; Password=\"<db-password>\"; Encrypt = TRUE;";

@@ -171,6 +171,10 @@ namespace Renlabex.Omega.Server
 
 			if (Managers.IsServer)
 			{
+                // its clients open the served database file themselves: hand out its path in full
+                Renlabex.Omega.Controls.Core.Configuration.InstanceSettings served = Renlabex.Omega.Controls.Core.Configuration.InstanceSettings.GetInstanceSettings(instanceName);
+                if (served.DbPath != "")
+                    served.DbPath = Path.GetFullPath(served.DbPath);
                 // setup the class for remoting.
 				string configFile = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location) + "\\server.config";
 				if (File.Exists(configFile))
