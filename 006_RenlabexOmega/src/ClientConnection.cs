@@ -285,18 +285,18 @@ namespace Renlabex.Omega
             logFile.WriteLine("Clearing update folder...");
             try
             {
-                Directory.Delete("..\\Update", true);
+                Directory.Delete(Path.Combine("..", "Update"), true);
             }
             catch (Exception)
             {
                 logFile.WriteLine("Update folder could not be cleared - continuing regardless...");
             }
             logFile.Flush();
-            Directory.CreateDirectory("..\\Update");
+            Directory.CreateDirectory(Path.Combine("..", "Update"));
             foreach (SerialFile sFile in serialFiles) {
                 sFile.FilePath = sFile.FilePath;
-                string targetPath = "..\\update" + sFile.FilePath;
-                if (!IsInsideFolder("..\\Update", targetPath))
+                string targetPath = Path.Combine("..", "Update") + sFile.FilePath;
+                if (!IsInsideFolder(Path.Combine("..", "Update"), targetPath))
                 {
                     logFile.WriteLine("{0}: Skipping file outside the update folder: '{1}'", DateTime.Now.ToString(), sFile.FilePath);
                     logFile.Flush();
@@ -313,15 +313,18 @@ namespace Renlabex.Omega
 
             MessageBox.Show("An update to the Omega system has been downloaded. Omega must now restart to install the update. Click OK to continue.", "Update", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-            if (!File.Exists("..\\Update\\OmegaLauncher.exe"))
+            if (!File.Exists(Path.Combine("..", "Update", "OmegaLauncher.exe")))
             {
                 MessageBox.Show("Sorry, Omega cannot be updated as the Omega Updating program could not be found. Please contact Omega Support.",
                     "Update Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            // the launcher, named in full (Mono doesn't look for it in the working directory), waits
+            // for this process to end, copies the update over this folder and starts Omega again
             System.Diagnostics.ProcessStartInfo updaterInfo = new System.Diagnostics.ProcessStartInfo(
-                "OmegaLauncher.exe");
-            updaterInfo.WorkingDirectory = Path.GetDirectoryName(Application.ExecutablePath) + "\\..\\Update";
+                Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "..", "Update", "OmegaLauncher.exe"),
+                System.Diagnostics.Process.GetCurrentProcess().Id + " \"" + Path.GetDirectoryName(Application.ExecutablePath) + "\"");
+            updaterInfo.WorkingDirectory = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "..", "Update");
             System.Diagnostics.Process.Start(updaterInfo);
         }
 

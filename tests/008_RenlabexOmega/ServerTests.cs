@@ -8,12 +8,16 @@ using System.Runtime.Remoting;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Omega.Tests.Modules;
+using Renlabex.Omega.Client;
 using Renlabex.Omega.Core;
 using Xunit;
 
 namespace Omega.Tests.Part008
 {
+	using static Omega.Tests.TestHelpers;
+
 	/// <summary>
 	/// The Omega Server program (Server/OmegaServerTaskBarDriver.exe: InstanceFactory starts a Server
 	/// for its served instance in its own process, the only one Managers.IsServer lets open the TCP
@@ -103,6 +107,31 @@ namespace Omega.Tests.Part008
 			server.Kill();
 			server.WaitForExit();
 			Assert.Throws<ServerNotAvailableException>(() => Managers.InitializeClient());
+		}
+
+		[Fact]
+		public void ClientDownloadsAFileAddedToTheServersUpdateFolderAtItsStart()
+		{
+			StartServer();
+			// the server offers the files of Update beside its folder
+			Directory.CreateDirectory(Path.Combine(dir, "Update", "Client"));
+			File.WriteAllText(Path.Combine(dir, "Update", "Client", "UpdateNote.txt"), "new");
+			// a client run in client/run takes them into client/Update (beside its folder)
+			string cwd = Environment.CurrentDirectory;
+			Directory.CreateDirectory(Path.Combine(dir, "client", "run"));
+			Environment.CurrentDirectory = Path.Combine(dir, "client", "run");
+			try
+			{
+				object conn = Activator.CreateInstance(typeof(frmMain).Assembly.GetType("Renlabex.Omega.ClientConnection"), true);
+				bool current = true;
+				Answering(DialogResult.OK, () => current = (bool)Call(conn, "CheckModuleVersions"));
+				Assert.False(current);
+			}
+			finally
+			{
+				Environment.CurrentDirectory = cwd;
+			}
+			Assert.Equal("new", File.ReadAllText(Path.Combine(dir, "client", "Update", "Client", "UpdateNote.txt")));
 		}
 
 		public void Dispose()

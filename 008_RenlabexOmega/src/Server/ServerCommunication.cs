@@ -75,7 +75,7 @@ namespace Renlabex.Omega.Server
                 }
                 else
                 {
-                    updatePath = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\..\\Update";
+                    updatePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "..", "Update");
                 }
             }
             catch (Exception)
@@ -83,13 +83,13 @@ namespace Renlabex.Omega.Server
             }
 
             VersionList vList = new VersionList();
-            if (System.IO.Directory.Exists(updatePath + "\\Client"))
+            if (System.IO.Directory.Exists(System.IO.Path.Combine(updatePath, "Client")))
             {
-                vList.AddFolder(updatePath + "\\Client");
+                vList.AddFolder(System.IO.Path.Combine(updatePath, "Client"));
             }
-            if (System.IO.Directory.Exists(updatePath + "\\Modules"))
+            if (System.IO.Directory.Exists(System.IO.Path.Combine(updatePath, "Modules")))
             {
-                vList.AddFolder(updatePath + "\\Modules");
+                vList.AddFolder(System.IO.Path.Combine(updatePath, "Modules"));
             }
 
             return clientVersionList.CompareTo(vList) != 0;
@@ -579,7 +579,9 @@ namespace Renlabex.Omega.Server
         public SerialFile[] GetUpdate()
         {
             ArrayList files = new ArrayList();
-            string updatePath = Renlabex.Omega.Core.SettingManager.Conf.AppSettings.Settings["updatePath"].Value;
+            // the update folder QueryUpdate looks in: the updatePath setting, or Update beside the server's folder
+            System.Configuration.KeyValueConfigurationElement updateSetting = Renlabex.Omega.Core.SettingManager.Conf.AppSettings.Settings["updatePath"];
+            string updatePath = (updateSetting != null) ? updateSetting.Value : System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "..", "Update");
 
             GetFiles(updatePath, files);
 
