@@ -187,6 +187,10 @@ namespace Renlabex.Omega.InfoTabs
                 names.CurrentRow[ "name_" + name ] = person_surname.Text.Trim();
             names.Save();
 
+            // Its tblFamily row, keyed by its id, as the family tab keys one (a Table insert leaves
+            // out a key that is not an autonumber, and the row has nothing else yet).
+            DataManager.Execute( "INSERT INTO tblFamily (record_id) VALUES (" + DataManager.ReturnValueAsString( id, SqlType.BigNumber ) + ")" );
+
             LogManager.LogMessage( "1002", id );
             return id;
         }
