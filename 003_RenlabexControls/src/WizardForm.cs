@@ -17,7 +17,7 @@ namespace Renlabex.Controls
 
 	/// <summary>
 	/// Base form of the wizards. Each page of tbControl is a step; the page's Tag is the step's caption, shown under
-	/// WizardTitle in the header panel1. Next asks ValidateStep(from, to) and calls MoveNextTab before moving on;
+	/// WizardTitle in the header panel1. Next asks ValidateStep(from, to), moves on and then calls MoveNextTab;
 	/// Finish validates the last step and calls Save, closing with OK when it succeeds.
 	/// </summary>
 	public class WizardForm : Form
@@ -209,8 +209,8 @@ namespace Renlabex.Controls
 			return new WizardFormValidation(valid, valid ? "" : "Sorry, there is no step " + (to + 1) + " in this wizard.");
 		}
 		/// <summary>
-		/// Called when the user moves on from currentStep, after it validated and before the next page shows.
-		/// The base commits the page's pending edits (its controls' validation)
+		/// Called when the user has moved on to the next step, with currentStep already on it, so that the wizard
+		/// fills that page. The base commits the pages' pending edits (their controls' validation)
 		/// </summary>
 		public virtual void MoveNextTab()
 		{
@@ -271,8 +271,8 @@ namespace Renlabex.Controls
 		protected void cmdNext_Click(object sender, EventArgs e)
 		{
 			if (!IsValid(currentStep, currentStep + 1)) return;
-			MoveNextTab();
 			ChangeStep(currentStep + 1, false);
+			MoveNextTab();
 		}
 		protected void cmdBack_Click(object sender, EventArgs e)
 		{

@@ -47,7 +47,7 @@ namespace Omega.Tests.Part003
 		{
 			public bool NameGiven;
 			public int Saves;
-			public int MovedOnFrom = -1;
+			public int MovedTo = -1;
 			public ThreeStepWizard()
 			{
 				WizardTitle = "Test Wizard";
@@ -65,7 +65,7 @@ namespace Omega.Tests.Part003
 			}
 			public override void MoveNextTab()
 			{
-				MovedOnFrom = currentStep;
+				MovedTo = currentStep;
 			}
 			public override bool Save()
 			{
@@ -91,10 +91,10 @@ namespace Omega.Tests.Part003
 			// a step that doesn't validate keeps the wizard where it is and tells the user
 			Assert.Equal("Test Wizard;", Answer(DialogResult.OK, delegate { w.Next(); }));
 			Assert.Equal(0, w.Step);
-			Assert.Equal(-1, w.MovedOnFrom);
+			Assert.Equal(-1, w.MovedTo);
 			w.NameGiven = true;
 			w.Next();
-			Assert.Equal(0, w.MovedOnFrom);
+			Assert.Equal(1, w.MovedTo);
 			Assert.Equal(1, w.Step);
 			Assert.True(w.ButtonStatuses.Back);
 			w.Back();
