@@ -350,7 +350,7 @@ namespace System.Data.SqlServerCe
 			string[] parts = Literal.Split(sql);
 			for (int i = 0; i < parts.Length; i++)
 			{
-				if (i % 2 == 1) { parts[i] = DateLiteral(parts[i], connection); continue; }
+				if (i % 2 == 1) { parts[i] = BitLiteral(sql, parts[i - 1], parts[i], connection) ?? DateLiteral(parts[i], connection); continue; }
 				string s = parts[i];
 				// '+' beside a string literal joins strings
 				if (i > 0) s = Regex.Replace(s, @"^\s*\+", " ||");
@@ -429,6 +429,25 @@ namespace System.Data.SqlServerCe
 			if (type.Contains("char") || type.Contains("text") || type == "datetime") return "TEXT";
 			if (type.Contains("int") || type == "bit") return "INTEGER";
 			return type == "image" ? "BLOB" : "REAL";
+		}
+
+		/// <summary>
+		/// 'True' or 'False' compared with (or set to) a column that a table of the statement declares bit becomes 1 or 0,
+		/// as SQL Server CE converts it; null for any other literal.
+		/// </summary>
+		private static string BitLiteral(string sql, string before, string literal, SqlCeConnection connection)
+		{
+			Match column = Regex.Match(before, @"(\w+)\s*(?:=|<>|!=)\s*$");
+			if (!column.Success || !Regex.IsMatch(literal, "^'(true|false)'$", RegexOptions.IgnoreCase)) return null;
+			foreach (Match table in Regex.Matches(sql, @"\b(?:FROM|JOIN|UPDATE)\s+\(*\s*(\w+)", I))
+				using (var info = new SqliteCommand("SELECT type FROM pragma_table_info(@table) WHERE name = @column COLLATE NOCASE", connection.Inner))
+				{
+					info.Parameters.AddWithValue("@table", table.Groups[1].Value);
+					info.Parameters.AddWithValue("@column", column.Groups[1].Value);
+					if (string.Equals(info.ExecuteScalar() as string, "bit", StringComparison.OrdinalIgnoreCase))
+						return literal.Equals("'true'", StringComparison.OrdinalIgnoreCase) ? "1" : "0";
+				}
+			return null;
 		}
 
 		/// <summary>A quoted date, read in the session's date order, becomes SQLite's sortable form.</summary>
