@@ -490,11 +490,12 @@ namespace Renlabex.Omega
 				return;
 			}
 
-			// The screen returned by the launch is cast straight to frmRenewEnrollment. The
-			// organisation is handed over by setting InvolvementID after the launch.
-			frmRenewEnrollment enrolDetail = (frmRenewEnrollment)ModuleManager.LaunchScreen("EnrolmentsScreen");
+			// The organisation's members and leaders screen, whose Enrol buttons open the
+			// enrolments screen for members or for leaders. The organisation is handed over by
+			// setting InvolvementId after the launch.
+			frmInvolvementMembership enrolDetail = (frmInvolvementMembership)ModuleManager.LaunchScreen("InvolvementMembership");
 
-            enrolDetail.InvolvementID = this.lstInvolvements.SelectedValue.ToString();
+            enrolDetail.InvolvementId = this.lstInvolvements.SelectedValue.ToString();
 
 		}
 
