@@ -235,6 +235,8 @@ namespace Renlabex.Omega
             GenerationSettings settings = CreateReport();
 
             DataSet set = settings.GenerateData(fields);
+            // GenerateData clears the progress dialogs, so the run takes its dialog again.
+            dialog = ProgressDialog.GetDialog("AnnualReport");
 
             DateTime fromDate = dateRangeSetting1.StartDate;
             DateTime toDate = dateRangeSetting1.EndDate;
