@@ -8,8 +8,8 @@ namespace Renlabex.Omega.Accounts.ExpectedTransactionHandlers
 	using static Renlabex.Omega.Core.Managers;
     /// <summary>
     /// Handles expected transactions of type 1 (standing orders): once a standing order is found
-    /// paid without a recorded transaction, its donation is added to the batch and posted to the
-    /// bank through a StandingOrder journal.
+    /// paid without a recorded transaction, its donation is added to the batch under the order's
+    /// bank and posted to the bank through a StandingOrder journal, and the order is renewed.
     /// </summary>
     public class StandingOrderHandler : ExpectedTransactionHandlerBase
     {
@@ -47,9 +47,22 @@ namespace Renlabex.Omega.Accounts.ExpectedTransactionHandlers
             transaction.CurrentRow["record_id"] = dr["record_id"];
             transaction.CurrentRow["name_id"] = dr["record_id"];
             transaction.CurrentRow["gift_id"] = dr["record_id"];
+            transaction.CurrentRow["bank_id"] = dr["bank_id"];
             if (!string.IsNullOrEmpty(entry.JournalSummaryID))
                 transaction.CurrentRow["journal_summary_id"] = entry.JournalSummaryID;
             transaction.Save();
+            OnStandingOrderPaid(dr["trans_ref"].ToString(), transaction.CurrentRow["trans_id"].ToString(), transExpectedId);
+        }
+
+        /// <summary>
+        /// A paid standing order is renewed as Skip renews it: the Common module's method
+        /// StandingOrderRenewed expects its next payment one interval after the date just paid.
+        /// </summary>
+        public override void OnStandingOrderPaid(string standingId, string transId, string transExpectedId)
+        {
+            object paid = DataManager.ReturnValue("SELECT trans_expected_date FROM tblTransactionExpected WHERE " +
+                DataManager.ReturnExpressionAsString("trans_expected_id", transExpectedId, SqlExpression.Equals, SqlType.Number));
+            ModuleManager.ReturnMethod("StandingOrderRenewed").Invoke(new object[] { standingId, paid });
         }
     }
 }
