@@ -55,18 +55,23 @@ namespace Renlabex.Controls.IconList
 		/// <summary>
 		/// In variable-height mode heights are only measured when items are added, so a resize
 		/// re-measures every item and pushes the new height through LB_SETITEMHEIGHT. Text wrapping
-		/// depends on the width.
+		/// depends on the width. Mono ignores that message: it keeps the heights it measured until
+		/// RefreshItems and pages and scrolls by ItemHeight, so ItemHeight becomes the tallest item.
 		/// </summary>
 		private void IconList_Resize(object sender, EventArgs e)
 		{
 			ListBox lb = sender as ListBox;
+			int tallest = 0;
 			for(int i = 0; i < lb.Items.Count; i++)
 			{
 				// A 1x1 bitmap supplies a Graphics object for measuring outside a paint event.
 				MeasureItemEventArgs me = new MeasureItemEventArgs(Graphics.FromImage(new Bitmap(1,1)), i, lb.ItemHeight);
 				this.IconList_MeasureItem(sender, me);
 				SendMessage(lb.Handle, LB_SETITEMHEIGHT, i, me.ItemHeight);
+				tallest = Math.Max(tallest, me.ItemHeight);
 			}
+			if(tallest > 0) lb.ItemHeight = tallest;
+			this.RefreshItems();
 
 			this.Invalidate();
 		}
