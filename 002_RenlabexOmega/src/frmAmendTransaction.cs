@@ -1,8 +1,10 @@
 using System;
 using System.Windows.Forms;
+using Renlabex.Omega.Core;
 
 namespace Renlabex.Omega
 {
+	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Amends one recorded transaction in tblTransaction: date, fund, amount, Gift Aid claimable and
 	/// notes. The amount is locked for a lodged transaction (AllowChangeAmount false).
@@ -36,6 +38,26 @@ namespace Renlabex.Omega
 			}
 			MessageBox.Show("Please enter a valid amount.", "Amend Transaction", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			return false;
+		}
+
+		/// <summary>
+		/// Once saved, the batch total is summed again from its transactions (as Review Batches does
+		/// after a delete) and the transaction's journal entry, if any, takes the new amount.
+		/// </summary>
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			base.OnFormClosed(e);
+			if (DialogResult != DialogResult.OK)
+				return;
+			string batch = DataManager.ReturnValueAsString(table.CurrentRow["trans_batch"], SqlType.Number);
+			DataManager.Execute("UPDATE tblBatch SET batch_total = (SELECT SUM(trans_amount) FROM tblTransaction WHERE trans_batch = " + batch + ") WHERE batch_number = " + batch);
+			string journalID = table.CurrentRow["journal_summary_id"].ToString();
+			if (journalID != "" && journalID != "0")
+			{
+				Renlabex.Omega.Accounts.Transactions.JournalEntry entry = new Renlabex.Omega.Accounts.Transactions.JournalEntry(journalID);
+				entry.Amount = Convert.ToDouble(table.CurrentRow["trans_amount"]);
+				entry.CommitEntry();
+			}
 		}
 	}
 }

@@ -43,6 +43,24 @@ namespace Omega.Tests.Part005
 		}
 
 		[Fact]
+		public void AmendingATransactionsAmountTotalsItsBatchAgain()
+		{
+			int fund = Insert("INSERT INTO tblFund (fund_name) VALUES ('Amended')");
+			int ann = Person("Amy", "Hart");
+			Insert("INSERT INTO tblBatch (batch_number, batch_date, batch_transaction_count, batch_total) VALUES (908, " + Date(new DateTime(2026, 12, 2)) + ", 2, 30)");
+			int trans = Insert("INSERT INTO tblTransaction (record_id, trans_fund, trans_batch, trans_amount, trans_date, journal_summary_id) VALUES (" + ann + ", " + fund + ", 908, 10, " + Date(new DateTime(2026, 12, 2)) + ", 0)");
+			Insert("INSERT INTO tblTransaction (record_id, trans_fund, trans_batch, trans_amount, trans_date, journal_summary_id) VALUES (" + ann + ", " + fund + ", 908, 20, " + Date(new DateTime(2026, 12, 2)) + ", 0)");
+			using (frmAmendTransaction amend = new frmAmendTransaction(trans.ToString()))
+			{
+				// Review Batches shows it as a dialog; OK saves and closes it.
+				amend.Show();
+				Field<TextBox>(amend, "amount").Text = "15";
+				Click(amend, "cmdOK_Click");
+			}
+			Assert.Equal(35d, Convert.ToDouble(Db.ReturnValue("SELECT batch_total FROM tblBatch WHERE batch_number = 908")));
+		}
+
+		[Fact]
 		public void StandingOrdersMarkedReconciledExpectTheirNextPaymentAndListUnderTheirBank()
 		{
 			int bank = Insert("INSERT INTO tblBank (bank_name, account_name, bank_hide) VALUES ('Ulster Bank', 'Current Account', 0)");
