@@ -29,57 +29,25 @@ namespace Omega.Tests.Part001
 	/// the rows it adds.
 	/// </summary>
 	[Collection("Modules")]
-	public class MembershipTests : IDisposable
+	public class MembershipTests : AdminSession
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-		readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-		readonly SecurityUser user = Managers.CurrentUser, securityUser = Managers.SecurityManager.CurrentUser;
-		readonly Panel panel = Managers.ModuleManager.ApplicationPanel;
-		readonly IControlManager controls = Managers.ControlManager;
-		readonly FieldInfo types = typeof(ControlManager).GetField("recordTypes", BindingFlags.NonPublic | BindingFlags.Static);
-		readonly object oldTypes;
 		readonly Form screen;
 
 		public MembershipTests()
 		{
-			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
-			// The admin user DataManager.SanityCheck adds, with a password of the test's own.
-			string hash = Convert.ToBase64String(new SHA256Managed().ComputeHash(Encoding.ASCII.GetBytes("Omega.NETadmintest")));
-			Db.Execute("UPDATE tblUser SET user_password = '" + hash + "' WHERE user_code = 'admin'");
-			Assert.Equal("9001", Managers.SecurityManager.TestLogin("admin", "test", true).Code);
-			Managers.CurrentUser = Managers.SecurityManager.CurrentUser;
-			// As frmMain sets them; the record types are read from this database.
-			Managers.ModuleManager.ApplicationPanel = new Panel { Width = 1000, Height = 700 };
-			Managers.ControlManager = new ControlManager();
-			Managers.ClientPreferences["showInactive"] = "False";
-			oldTypes = types.GetValue(null);
-			types.SetValue(null, null);
 			screen = Managers.ModuleManager.LaunchScreen("Membership");
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
 			screen.Dispose();
-			Managers.ModuleManager.Reset();
-			Service.AdvancedSearchForm = null;
-			Managers.ClientPreferences.Remove("showInactive");
-			types.SetValue(null, oldTypes);
-			Managers.ControlManager = controls;
-			Managers.ModuleManager.ApplicationPanel = panel;
-			((SecurityManager)Managers.SecurityManager).CurrentUser = securityUser;
-			Managers.CurrentUser = user;
-			Thread.CurrentThread.CurrentCulture = culture;
+			base.Dispose();
 		}
 
 		/// <summary>Removes the records whose name ends so, and all that hangs on them.</summary>
 		static void Remove(string nameEnd)
 		{
-			foreach (DataRow r in Db.Query("SELECT record_id FROM tblRecord WHERE record_name LIKE '%" + nameEnd + "'").Rows)
-			{
-				foreach (string table in new[] { "tblRecord", "tblPerson", "tblName", "tblRecordDistricts", "tblCategories" })
-					Db.Execute("DELETE FROM " + table + " WHERE record_id = " + r[0]);
-				Db.Execute("DELETE FROM tblRelData WHERE rel_data_a = " + r[0] + " OR rel_data_b = " + r[0]);
-			}
+			Remove(nameEnd, "tblRecord", "tblPerson", "tblName", "tblRecordDistricts", "tblCategories");
 		}
 
 		/// <summary>

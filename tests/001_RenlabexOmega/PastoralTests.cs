@@ -33,53 +33,22 @@ namespace Omega.Tests.Part001
 	/// panel. Each test removes the records whose names end in its mark, and what hangs on them.
 	/// </summary>
 	[Collection("Modules")]
-	public class PastoralTests : IDisposable
+	public class PastoralTests : AdminSession
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-		readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-		readonly SecurityUser user = Managers.CurrentUser, securityUser = Managers.SecurityManager.CurrentUser;
-		readonly Panel panel = Managers.ModuleManager.ApplicationPanel;
-		readonly IControlManager controls = Managers.ControlManager;
-		readonly FieldInfo types = typeof(ControlManager).GetField("recordTypes", BindingFlags.NonPublic | BindingFlags.Static);
-		readonly object oldTypes;
-
 		public PastoralTests()
 		{
-			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
-			string hash = Convert.ToBase64String(new SHA256Managed().ComputeHash(Encoding.ASCII.GetBytes("Omega.NETadmintest")));
-			Db.Execute("UPDATE tblUser SET user_password = '" + hash + "' WHERE user_code = 'admin'");
-			Assert.Equal("9001", Managers.SecurityManager.TestLogin("admin", "test", true).Code);
-			Managers.CurrentUser = Managers.SecurityManager.CurrentUser;
-			// As frmMain sets them.
-			Managers.ModuleManager.ApplicationPanel = new Panel { Width = 1000, Height = 700 };
-			Managers.ControlManager = new ControlManager();
-			Managers.ClientPreferences["showInactive"] = Managers.ClientPreferences["showNonMembers"] = "False";
-			// The record search reads record types once per process: read them from this database.
-			oldTypes = types.GetValue(null);
-			types.SetValue(null, null);
+			Managers.ClientPreferences["showNonMembers"] = "False";
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
-			Managers.ModuleManager.Reset();
-			Managers.ClientPreferences.Remove("showInactive");
 			Managers.ClientPreferences.Remove("showNonMembers");
-			types.SetValue(null, oldTypes);
-			Managers.ControlManager = controls;
-			Managers.ModuleManager.ApplicationPanel = panel;
-			((SecurityManager)Managers.SecurityManager).CurrentUser = securityUser;
-			Managers.CurrentUser = user;
-			Thread.CurrentThread.CurrentCulture = culture;
+			base.Dispose();
 		}
 
 		static void Remove(string mark)
 		{
-			foreach (DataRow r in Db.Query("SELECT record_id FROM tblRecord WHERE record_name LIKE '%" + mark + "'").Rows)
-			{
-				foreach (string table in new[] { "tblRecord", "tblPerson", "tblName", "tblFamily", "tblPastoralNotes", "tblInvolvements", "tblTransaction" })
-					Db.Execute("DELETE FROM " + table + " WHERE record_id = " + r[0]);
-				Db.Execute("DELETE FROM tblRelData WHERE rel_data_a = " + r[0] + " OR rel_data_b = " + r[0]);
-			}
+			Remove(mark, "tblRecord", "tblPerson", "tblName", "tblFamily", "tblPastoralNotes", "tblInvolvements", "tblTransaction");
 		}
 
 		/// <summary>Runs the action while a timer hands each dialog of that type it opens to fill, once.</summary>
