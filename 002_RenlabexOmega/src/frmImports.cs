@@ -195,6 +195,9 @@ namespace Renlabex.Omega
                         // The record is saved a second time so that it points back to the person
                         // row that was just created.
                         TableRecord.CurrentRow["id"] = TablePerson.CurrentRow["person_id"].ToString();
+                        // Named and sorted as a person made through the Membership screen is.
+                        TableRecord.CurrentRow["record_name"] = (TablePerson.CurrentRow["person_forename"] + " " + TablePerson.CurrentRow["person_surname"]).Trim();
+                        TableRecord.CurrentRow["record_sort"] = TablePerson.CurrentRow["person_surname"] + " " + TablePerson.CurrentRow["person_forename"] + "-" + TableRecord.CurrentRow["record_id"];
                         TableRecord.Save();
 
                         ModuleManager.ReturnMethod("ReconstructNamingOptions").Invoke(new object[] { TableRecord.CurrentRow["record_id"].ToString() });

@@ -39,6 +39,10 @@ namespace Omega.Tests.Part002
 				DataTable people = Db.Query("SELECT r.record_type, p.person_title, p.person_forename, p.person_surname, r.record_address_1, r.record_address_town, r.record_address_postcode, r.id - p.person_id, (SELECT COUNT(*) FROM tblName n WHERE n.record_id = r.record_id) FROM tblRecord r JOIN tblPerson p ON p.record_id = r.record_id WHERE r.record_id > " + before + " ORDER BY r.record_id");
 				Assert.Equal(new[] { "1/Mrs/Ruth/Quigley/3 Mill Lane/Newry/BT34 1AA/0/1", "1/Mr/Owen/Farrell/12 Bridge Street/Armagh/BT61 7DR/0/1" },
 					people.Rows.Cast<DataRow>().Select(r => string.Join("/", r.ItemArray)));
+				// They list by name in the Membership search, sorted by surname as the screens sort.
+				DataTable names = Db.Query("SELECT record_name, record_sort, record_id FROM tblRecord WHERE record_id > " + before + " ORDER BY record_id");
+				Assert.Equal(new[] { "Ruth Quigley/Quigley Ruth-", "Owen Farrell/Farrell Owen-" },
+					names.Rows.Cast<DataRow>().Select(r => r[0] + "/" + r[1].ToString().Replace(r[2].ToString(), "")));
 			}
 			finally
 			{
