@@ -5,7 +5,7 @@ namespace Renlabex.Omega.Pastoral
 	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
 	/// Visiting rota of a whole schedule: the due visits (see StaffSchedules) of every staff
-	/// member on the schedule (tblScheduleStaff).
+	/// member on the schedule (tblScheduleStaff), over that schedule's frequencies.
 	/// </summary>
 	public class Schedule
 	{
@@ -22,7 +22,7 @@ namespace Renlabex.Omega.Pastoral
 		{
 			long id = long.Parse(scheduleID);
 			return StaffSchedules.Report("Visiting Schedule: " + DataManager.ReturnValue("SELECT schedule_description FROM tblSchedule WHERE schedule_id = " + id),
-				StaffSchedules.Visits("tblPastoralSchedule.pastoral_staff_id IN (SELECT pastoral_staff_id FROM tblScheduleStaff WHERE schedule_id = " + id + ")", nonMembers, weeks));
+				StaffSchedules.Visits("tblScheduleStaff.schedule_id = " + id, nonMembers, weeks));
 		}
 	}
 }

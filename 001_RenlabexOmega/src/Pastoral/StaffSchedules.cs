@@ -7,9 +7,10 @@ namespace Renlabex.Omega.Pastoral
 {
 	using static Renlabex.Omega.Core.Managers;
 	/// <summary>
-	/// Visiting rota of one pastoral staff member: the scheduled visits not yet completed
-	/// (tblPastoralSchedule) that fall due within a number of weeks, earliest first. Inactive
-	/// records are left out, and non-members unless asked for.
+	/// Visiting rota of one pastoral staff member: each active person whose pastoral type has a
+	/// visiting frequency on a schedule of that staff member (tblScheduleStaff, tblScheduleFrequency),
+	/// due on their last visit (record_dolv) plus that frequency, or today if never visited, when due
+	/// within a number of weeks, earliest first. Non-members are left out unless asked for.
 	/// </summary>
 	public class StaffSchedules
 	{
@@ -22,18 +23,28 @@ namespace Renlabex.Omega.Pastoral
 			this.nonMembers = nonMembers;
 		}
 
-		/// <summary>The visits of the staff members given, as a "Schedule" table.</summary>
+		/// <summary>The visits due of the schedule staff given (a condition on tblScheduleStaff), as a "Schedule" table.</summary>
 		internal static DataTable Visits(string staffFilter, bool nonMembers, int weeks)
 		{
-			string sql = "SELECT pastoral_staff_name, pastoral_date, tblRecord.record_name, tblRecord.record_address_1, record_phone FROM ((tblPastoralSchedule"
-				+ " INNER JOIN tblPastoralStaff ON tblPastoralSchedule.pastoral_staff_id = tblPastoralStaff.pastoral_staff_id)"
-				+ " INNER JOIN tblRecord ON tblPastoralSchedule.record_id = tblRecord.record_id) LEFT JOIN tblPerson ON tblPerson.record_id = tblRecord.record_id"
-				+ " WHERE " + staffFilter + " AND pastoral_completed = 0 AND record_inactive = 0"
-				+ " AND pastoral_date < " + DataManager.ReturnValueAsString(DateTime.Today.AddDays(7 * weeks + 1), Renlabex.Omega.Core.SqlType.Date);
+			string sql = "SELECT DISTINCT pastoral_staff_name, tblRecord.record_id, tblRecord.record_name, tblRecord.record_address_1, record_phone, record_dolv,"
+				+ " frequency_type_year, frequency_type_months, frequency_type_weeks, frequency_type_days FROM ((((tblScheduleStaff"
+				+ " INNER JOIN tblPastoralStaff ON tblScheduleStaff.pastoral_staff_id = tblPastoralStaff.pastoral_staff_id)"
+				+ " INNER JOIN tblScheduleFrequency ON tblScheduleFrequency.schedule_id = tblScheduleStaff.schedule_id)"
+				+ " INNER JOIN tblPastoralFrequency ON tblScheduleFrequency.frequency_id = tblPastoralFrequency.frequency_id)"
+				+ " INNER JOIN tblRecord ON tblRecord.pastoral_type_id = tblScheduleFrequency.pastoral_type_id) INNER JOIN tblPerson ON tblPerson.record_id = tblRecord.record_id"
+				+ " WHERE " + staffFilter + " AND record_inactive = 0";
 			if (!nonMembers) sql += " AND (non_member = 0 OR non_member IS NULL)";
-			DataTable visits = DataManager.Query(sql + " ORDER BY pastoral_staff_name, pastoral_date, tblRecord.record_name");
-			visits.TableName = "Schedule";
-			return visits;
+			DataTable visits = DataManager.Query(sql);
+			visits.Columns.Add("pastoral_date", typeof(DateTime));
+			foreach (DataRow row in visits.Rows)
+			{
+				row["pastoral_date"] = row["record_dolv"] is DateTime dolv ? dolv.Date.AddYears(Convert.ToInt32(row["frequency_type_year"])).AddMonths(Convert.ToInt32(row["frequency_type_months"]))
+					.AddDays(7 * Convert.ToInt32(row["frequency_type_weeks"]) + Convert.ToInt32(row["frequency_type_days"])) : DateTime.Today;
+				if ((DateTime)row["pastoral_date"] >= DateTime.Today.AddDays(7 * weeks + 1)) row.Delete();
+			}
+			visits.AcceptChanges();
+			visits.DefaultView.Sort = "pastoral_staff_name, pastoral_date, record_name";
+			return visits.DefaultView.ToTable("Schedule", false, "pastoral_staff_name", "pastoral_date", "record_name", "record_address_1", "record_phone");
 		}
 
 		/// <summary>The rota as a printable list: staff, due date, name, address and phone.</summary>
@@ -54,7 +65,7 @@ namespace Renlabex.Omega.Pastoral
 		public Renlabex.Reports.Layout.ReportDocument CreateReport(int weeks)
 		{
 			string name = DataManager.ReturnValue("SELECT pastoral_staff_name FROM tblPastoralStaff WHERE pastoral_staff_id = " + long.Parse(staffID)).ToString();
-			return Report("Visiting Schedule: " + name, Visits("tblPastoralSchedule.pastoral_staff_id = " + long.Parse(staffID), nonMembers, weeks));
+			return Report("Visiting Schedule: " + name, Visits("tblScheduleStaff.pastoral_staff_id = " + long.Parse(staffID), nonMembers, weeks));
 		}
 	}
 }
