@@ -96,6 +96,9 @@ namespace Renlabex.Omega.Accounts.Suppliers
                 entry.Notes = "Payment of bill " + DialogLayout.Selected(lstBills, "bill_ref");
                 entry.BillID = billId;
                 entry.CommitEntry();
+                // The bill charged its fund; the payment moves no fund but its creditors line names it, for Expense Generated.
+                object fund = DataManager.ReturnValue("SELECT fund_id FROM tblJournalSummary WHERE fund_id > 0 AND summary_type = 'BILL' AND bill_id = " + long.Parse(billId));
+                if (fund != null) DataManager.Execute("UPDATE tblJournal SET fund_id = " + Convert.ToInt64(fund) + " WHERE journal_direction = 1 AND journal_summary_id = " + long.Parse(entry.JournalSummaryID));
             }
             catch (SettingException)
             {

@@ -375,6 +375,7 @@ namespace Renlabex.Omega.Accounts.Transactions
             transactionTable.CurrentRow[ "regular_reconciled" ] = regularReconcile;
             transactionTable.CurrentRow[ "journal_summary_id" ] = journalSummaryId;
             transactionTable.CurrentRow[ "journal_direction" ] = 0;
+            transactionTable.CurrentRow[ "journal_type" ] = journalType;
 
             transactionTable.Save();
             string counterpart_id = transactionTable.CurrentRow[ "journal_id" ].ToString();
@@ -398,6 +399,7 @@ namespace Renlabex.Omega.Accounts.Transactions
             transactionTable.CurrentRow[ "regular_reconciled" ] = regularReconcile;
             transactionTable.CurrentRow[ "journal_summary_id" ] = journalSummaryId;
             transactionTable.CurrentRow[ "journal_direction" ] = 1;
+            transactionTable.CurrentRow[ "journal_type" ] = journalType;
 
             transactionTable.Save();
             string debitJournalID = transactionTable.CurrentRow[ "journal_id" ].ToString();
