@@ -74,6 +74,7 @@ namespace Omega.Tests.Part005
       <Field Name=""journal_summary_id"" Type=""number"" AllowNulls=""1"" />
       <Field Name=""journal_direction"" Type=""number"" AllowNulls=""1"" />
       <Field Name=""journal_counterpart"" Type=""number"" AllowNulls=""1"" />
+      <Field Name=""journal_type"" Type=""string"" Size=""255"" AllowNulls=""1"" />
     </Table>
     <Table Name=""tblFundJournal"" Key=""fund_journal_id"">
       <Field Name=""fund_journal_id"" Type=""number"" Autonumber=""1"" Primary=""1"" />
