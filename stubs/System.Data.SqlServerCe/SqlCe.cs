@@ -3,8 +3,8 @@
 // database is a real SQLite file at the connection string's Data Source; passwords and encryption
 // are ignored. The few forms of SQL that SQL Server CE reads and SQLite reads otherwise are
 // rewritten in one place (class Dialect). Bit columns come back as Boolean, Int as Int32,
-// Numeric as Decimal and DateTime as DateTime (computed columns likewise, see GetValue);
-// SQLite's errors surface as SqlCeException.
+// Numeric as Decimal and DateTime as DateTime (computed columns likewise, see GetValue; a SUM of a
+// column has that column's type, see Summed); SQLite's errors surface as SqlCeException.
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Globalization;
@@ -165,8 +165,41 @@ namespace System.Data.SqlServerCe
 
 		public override Type GetFieldType(int i)
 		{
-			Type t = Kind(r.GetDataTypeName(i)) ?? r.GetFieldType(i);
+			Type t = Kind(r.GetDataTypeName(i)) ?? Kind(Summed(i)) ?? r.GetFieldType(i);
 			return t == typeof(double) ? typeof(decimal) : t == typeof(long) && Kind(r.GetDataTypeName(i)) == null ? typeof(int) : t;
+		}
+
+		/// <summary>
+		/// The declared type of the column that result column i sums (SUM(column) in the statement's first select list, the column
+		/// in a table of the statement), which SQL Server CE gives the sum, where SQLite's follows the first row's value; else null.
+		/// </summary>
+		private string Summed(int i)
+		{
+			string sql = command.CommandText, item = "";
+			var items = new List<string>();
+			int depth = 0;
+			bool quoted = false;
+			Match select = Regex.Match(sql, @"^\s*SELECT\s+(?:DISTINCT\s+)?", RegexOptions.IgnoreCase);
+			for (int p = select.Length; select.Success && p < sql.Length; p++)
+			{
+				char ch = sql[p];
+				if (ch == '\'') quoted = !quoted;
+				if (!quoted) depth += ch == '(' ? 1 : ch == ')' ? -1 : 0;
+				if (!quoted && depth == 0 && char.IsWhiteSpace(ch) && Regex.IsMatch(sql.Substring(p), @"^\s+FROM\b", RegexOptions.IgnoreCase)) break;
+				if (!quoted && depth == 0 && ch == ',') { items.Add(item); item = ""; }
+				else item += ch;
+			}
+			items.Add(item);
+			Match sum = items.Count == FieldCount ? Regex.Match(items[i], @"\bSUM\s*\(\s*(?:\w+\.)?(\w+)\s*\)", RegexOptions.IgnoreCase) : Match.Empty;
+			if (!sum.Success) return null;
+			foreach (Match table in Regex.Matches(sql, @"\b(?:FROM|JOIN)\s+\(*\s*(\w+)", RegexOptions.IgnoreCase))
+				using (var info = new SqliteCommand("SELECT type FROM pragma_table_info(@table) WHERE name = @column COLLATE NOCASE", command.Connection))
+				{
+					info.Parameters.AddWithValue("@table", table.Groups[1].Value);
+					info.Parameters.AddWithValue("@column", sum.Groups[1].Value);
+					if (info.ExecuteScalar() is string type) return type;
+				}
+			return null;
 		}
 
 		public override DataTable GetSchemaTable()

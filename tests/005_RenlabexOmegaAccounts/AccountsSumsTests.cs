@@ -1,0 +1,58 @@
+using System;
+using System.Data;
+using Omega.Tests.Modules;
+using Renlabex.Omega.Accounts.Tools;
+using Renlabex.Omega.Accounts.Transactions;
+using Renlabex.Omega.Core;
+using Renlabex.Omega.Core.Interfaces;
+using Xunit;
+
+namespace Omega.Tests.Part005
+{
+	using static Omega.Tests.TestHelpers;
+
+	/// <summary>
+	/// Sums, journals and lodgements on a database made from the shipped manifests, with the
+	/// accounts set up and the financial year from 1 April 2026. Each test keeps to its own ledgers, fund and month.
+	/// </summary>
+	public class AccountsSumsTests : IClassFixture<ModulesFixture>
+	{
+		static IDataManager Db { get { return Managers.DataManager; } }
+
+		public AccountsSumsTests()
+		{
+			SettingManager.SetDbSetting("FinancialYear", "2026");
+			SettingManager.SetDbSetting("BasisPeriod", "4");
+			SettingManager.SetDbSetting("accountsSetupComplete", "True");
+		}
+
+		static JournalEntry Post(string credit, string debit, double amount, string fund, CashDirection direction, DateTime date)
+		{
+			JournalEntry entry = new JournalEntry();
+			entry.CreditLedgerID = credit;
+			entry.DebitLedgerID = debit;
+			entry.Amount = amount;
+			entry.Fund = fund;
+			entry.CashDirection = direction;
+			entry.JournalDate = date;
+			entry.JournalType = "INC";
+			entry.CommitEntry();
+			return entry;
+		}
+
+		[Fact]
+		public void TrialBalanceKeepsThePenceOfASumAfterAWholeOne()
+		{
+			string income = Ledger.CreateLedger("Hall Lettings (sums)", 1, "4301", "0");
+			string repairs = Ledger.CreateLedger("Repairs (sums)", 2, "5401", "0");
+			string bank = Ledger.CreateLedger("AIB (sums)", (int)LedgerType.Bank, "1251", "0");
+			Post(income, bank, 170, "", CashDirection.Credit, new DateTime(2026, 6, 3));
+			Post(bank, repairs, 60.50, "", CashDirection.Debit, new DateTime(2026, 6, 4));
+
+			// The figures the Trial Balance prints for June.
+			DataTable trial = Ledger.LedgerDataAtPointInTime(new DateTime(2026, 6, 1), new DateTime(2026, 7, 1), "");
+			Assert.Equal(60.50, (double)trial.Select("ledger_id = " + repairs)[0]["ledger_balance"]);
+			Assert.Equal(109.50, (double)trial.Select("ledger_id = " + bank)[0]["ledger_balance"]);
+		}
+	}
+}
