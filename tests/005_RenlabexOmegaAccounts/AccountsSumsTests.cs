@@ -54,5 +54,22 @@ namespace Omega.Tests.Part005
 			Assert.Equal(60.50, (double)trial.Select("ledger_id = " + repairs)[0]["ledger_balance"]);
 			Assert.Equal(109.50, (double)trial.Select("ledger_id = " + bank)[0]["ledger_balance"]);
 		}
+
+		[Fact]
+		public void AnAmendedIncomeKeepsItsFundLineAsACredit()
+		{
+			string income = Ledger.CreateLedger("Collections (amend)", 1, "4011", "0");
+			string bank = Ledger.CreateLedger("AIB (amend)", (int)LedgerType.Bank, "1252", "0");
+			string fund = Insert("INSERT INTO tblFund (fund_name) VALUES ('Amended Fund')").ToString();
+			JournalEntry posted = Post(income, bank, 40, fund, CashDirection.Credit, new DateTime(2026, 7, 2));
+
+			// As Review Batches' Amend does: the journal read back, given its new amount, committed.
+			JournalEntry amended = new JournalEntry(posted.JournalSummaryID);
+			amended.Amount = 35;
+			amended.CommitEntry();
+			Ledger.UpdateFundCreditsAndDebits(fund);
+			Assert.Equal(CashDirection.Credit, new JournalEntry(posted.JournalSummaryID).CashDirection);
+			Assert.Equal("35/0", Db.ReturnValue("SELECT fund_credits FROM tblFund WHERE fund_id = " + fund) + "/" + Db.ReturnValue("SELECT fund_debits FROM tblFund WHERE fund_id = " + fund));
+		}
 	}
 }
