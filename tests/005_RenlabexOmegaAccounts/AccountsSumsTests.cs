@@ -71,5 +71,24 @@ namespace Omega.Tests.Part005
 			Assert.Equal(CashDirection.Credit, new JournalEntry(posted.JournalSummaryID).CashDirection);
 			Assert.Equal("35/0", Db.ReturnValue("SELECT fund_credits FROM tblFund WHERE fund_id = " + fund) + "/" + Db.ReturnValue("SELECT fund_debits FROM tblFund WHERE fund_id = " + fund));
 		}
+
+		[Fact]
+		public void ALodgementNumberedWithLettersSaves()
+		{
+			if (Db.ReturnValue("SELECT COUNT(*) FROM tblLedger WHERE ledger_ref = 'CashAccount'").ToString() == "0")
+				Db.Execute("INSERT INTO tblLedger (ledger_parent, ledger_ref, ledger_code, ledger_title, ledger_type, ledger_is_cat) VALUES (0, 'CashAccount', '1110', 'Cash in Hand', 3, 0)");
+			string ledger = Ledger.CreateLedger("AIB (lodgement)", (int)LedgerType.Bank, "1253", "0");
+			int bank = Insert("INSERT INTO tblBank (bank_name, account_name, ledger_id, bank_hide) VALUES ('AIB', 'Lodgements', " + ledger + ", 0)");
+
+			// As Record Income's cheque or cash lodgement makes it.
+			LodgementMade lodgement = new LodgementMade();
+			lodgement.BankID = bank.ToString();
+			lodgement.Amount = 65.50;
+			lodgement.LodgementNumber = "L001";
+			lodgement.JournalDate = new DateTime(2026, 8, 5);
+			lodgement.CommitEntry();
+			Assert.Equal("L001", Db.ReturnValue("SELECT lodgement_number FROM tblLodgement WHERE bank_id = " + bank));
+			Assert.Equal(65.50, Convert.ToDouble(Db.ReturnValue("SELECT ledger_balance FROM tblLedger WHERE ledger_id = " + ledger)));
+		}
 	}
 }
