@@ -311,9 +311,7 @@ namespace Renlabex.Controls {
       string textToDraw = (this.SelectedNode != null ? this.SelectedNode.Text : "Please Select");
 
       Image img = null;
-      // Images are only drawn when SelectedImageIndex is within the ImageList. A negative index
-      // passes this test and would make the indexer throw.
-      if (this.SelectedNode != null && this.treeView.ImageList != null && this.treeView.ImageList.Images.Count > this.SelectedNode.SelectedImageIndex) {
+      if (this.SelectedNode != null && this.treeView.ImageList != null && this.SelectedNode.SelectedImageIndex >= 0 && this.treeView.ImageList.Images.Count > this.SelectedNode.SelectedImageIndex) {
         img = this.treeView.ImageList.Images[this.SelectedNode.SelectedImageIndex];
       }
 
