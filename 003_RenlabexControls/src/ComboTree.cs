@@ -258,6 +258,17 @@ namespace Renlabex.Controls {
     }
 
     /// <summary>
+    /// A click that did not make this the active control (another control's Validating cancelled it)
+    /// takes no mouse capture. Mono looks for the cancel in this control's own container, so it would
+    /// capture anyway; with the button-up lost to the alert, every later click would come back here
+    /// and validate the other control again.
+    /// </summary>
+    protected override void OnMouseDown(MouseEventArgs e) {
+      if (Parent != null && Parent.GetContainerControl().ActiveControl != this) { Capture = false; return; }
+      base.OnMouseDown(e);
+    }
+
+    /// <summary>
     /// Clicking toggles the popup; opening it first resets the search and the tree.
     /// </summary>
     protected override void OnClick(EventArgs e) {

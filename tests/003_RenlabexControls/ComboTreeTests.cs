@@ -1,7 +1,14 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Omega.Tests.Modules;
 using Renlabex.Controls;
+using Renlabex.Omega.Accounts.Controls;
+using Renlabex.Omega.Accounts.Tools;
+using Renlabex.Omega.Core;
 using Xunit;
 
 namespace Omega.Tests.Part003
@@ -11,8 +18,14 @@ namespace Omega.Tests.Part003
 	/// <summary>
 	/// The drop-down tree of the report wizard's field picker and of every ledger picker.
 	/// </summary>
-	public class ComboTreeTests
+	public class ComboTreeTests : IClassFixture<ModulesFixture>
 	{
+		/// <summary>A left button press at the control's middle, through its window procedure as a user's press comes.</summary>
+		static void Press(Control c)
+		{
+			Call(c, "WndProc", Message.Create(c.Handle, 0x0201, (IntPtr)1, (IntPtr)(c.Height / 2 << 16 | c.Width / 2)));
+		}
+
 		[Fact]
 		public void FieldPickedFromTheSearchResultsPaints()
 		{
@@ -33,6 +46,39 @@ namespace Omega.Tests.Part003
 				using (Bitmap bmp = new Bitmap(picker.Width, picker.Height))
 				using (Graphics g = Graphics.FromImage(bmp))
 					Call(picker, "OnPaint", new PaintEventArgs(g, picker.ClientRectangle));
+			}
+		}
+
+		[Fact]
+		public void CategoryPickedAlertsOnceThenANominalCodeCanBePicked()
+		{
+			LedgersImportFile chart = LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")));
+			typeof(LedgersImportFile).GetMethod("CreateLedgers", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(chart, null);
+			Managers.ModuleManager.RefreshData("ledgerlist");
+			using (Form form = new Form())
+			{
+				// Options > Default Nominals: Cash and Cheque, then Direct Payment below it.
+				LedgerChoiceComboTree cash = new LedgerChoiceComboTree(), direct = new LedgerChoiceComboTree();
+				cash.LedgerTypes = direct.LedgerTypes = LedgerChoiceComboTree.LedgerChoiceTypes.Income;
+				direct.Top = 40;
+				form.Controls.AddRange(new Control[] { cash, direct });
+				form.Show();
+				cash.Select();
+				TreeNode income = cash.TreeView.Nodes.Cast<TreeNode>().Single(n => n.Text == "Income");
+				cash.SelectedNode = income;
+
+				var alerts = Answering(DialogResult.OK, delegate
+				{
+					Press(direct);
+					// The X server gives the next press to the window holding the mouse.
+					Press(direct.Capture ? direct : cash);
+					cash.SelectedNode = income.Nodes.Cast<TreeNode>().First(n => n.Text.StartsWith("4100"));
+					Press(direct);
+				});
+				cash.Capture = direct.Capture = false;
+
+				Assert.Equal(new[] { "Category Not Allowed" }, alerts);
+				Assert.Same(direct, form.ActiveControl);
 			}
 		}
 	}
