@@ -34,6 +34,9 @@ namespace Renlabex.Omega.Accounts.Reports
             lstAnswers.SetBounds(5, y, screenPanel1.Width - 10, screenPanel1.Height - y - 5);
             lstAnswers.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             lstAnswers.DataSource = answers;
+            // Under Mono a button clicked while a cell is edited leaves no control with the keyboard, and a
+            // click on the grid does not take it back: the answers typed next would go nowhere.
+            lstAnswers.MouseDown += delegate { lstAnswers.Focus(); };
             screenPanel1.Controls.Add(lstAnswers);
             DialogLayout.Button(pnlButtonBar, "Close", DialogResult.Cancel, null);
             DialogLayout.Button(pnlButtonBar, "Save && Print", DialogResult.None, cmdPrint_Click);
