@@ -20,6 +20,8 @@ namespace Renlabex.Omega.Accounts.BankAccounts
             AddButton("New Account", delegate { if (new NewBankWizard().ShowDialog() == DialogResult.OK) LoadBanks(); });
             AddButton("Edit Account", cmdEdit_Click);
             AddButton("Record Payment", cmdPayment_Click);
+            AddButton("Cheque Request", delegate { new RecordPaymentWizard(true, "0").ShowDialog(); LoadBanks(); });
+            AddButton("Post Requests", delegate { IncomeExpense.Funds.PostRequests(); LoadBanks(); });
             AddButton("Record Income", delegate { new IncomeExpense.RecordIncome().ShowDialog(); LoadBanks(); });
             AddButton("Reconcile", delegate { new frmReconcileBankAccount().ShowDialog(); LoadBanks(); });
             if (Connected) ModuleManager.RegisterRefreshLinkage("banks", new SimpleEventHandler(LoadBanks));

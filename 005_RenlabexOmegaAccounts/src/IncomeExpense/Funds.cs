@@ -23,6 +23,8 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
             AddButton("Transactions", cmdTransactions_Click);
             AddButton("Record Income", delegate { new RecordIncome().ShowDialog(); LoadFunds(); });
             AddButton("Transfer", delegate { new TransferWizard().ShowDialog(); LoadFunds(); });
+            AddButton("Transfer Request", delegate { new TransferWizard(true).ShowDialog(); LoadFunds(); });
+            AddButton("Post Requests", delegate { PostRequests(); LoadFunds(); });
             list.DoubleClick += cmdTransactions_Click;
             if (Connected) ModuleManager.RegisterRefreshLinkage("funds", new SimpleEventHandler(LoadFunds));
         }
@@ -42,6 +44,43 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
                 row["fund_balance"] = carried + credits - debits;
             }
             list.DataSource = funds;
+        }
+
+        /// <summary>
+        /// Lists the cheque and transfer requests not yet posted; Post (or a double click) opens the
+        /// chosen request's Post dialog.
+        /// </summary>
+        public static void PostRequests()
+        {
+            Form dialog = new Form();
+            dialog.Text = "Post Requests";
+            dialog.Size = new System.Drawing.Size(640, 320);
+            DataGridView requests = DialogLayout.Grid();
+            DialogLayout.Columns(requests, "request", "Request", "raised", "Raised", "amount", "Amount", "notes", "Payee / Notes");
+            SimpleEventHandler load = delegate
+            {
+                requests.DataSource = DataManager.Query("SELECT 'Cheque' AS request, payment_id AS id, payment_date_raised AS raised, payment_amount AS amount, payment_payee AS notes " +
+                    "FROM tblBankPayment WHERE cheque_request = 1 AND payment_posted = 0 UNION ALL " +
+                    "SELECT 'Transfer', transfer_id, transfer_date_raised, transfer_amount, transfer_notes FROM tblTransfer WHERE transfer_posted = 0 ORDER BY raised");
+            };
+            EventHandler post = delegate
+            {
+                string id = DialogLayout.Selected(requests, "id");
+                if (id == "") return;
+                if (DialogLayout.Selected(requests, "request") == "Cheque") new PostChequeRequest(id).ShowDialog();
+                else new PostTransferRequest(id).ShowDialog();
+                load();
+            };
+            Panel bar = new Panel();
+            bar.Dock = DockStyle.Bottom;
+            bar.Height = 30;
+            DialogLayout.Button(bar, "Close", DialogResult.Cancel, null);
+            DialogLayout.Button(bar, "Post", DialogResult.None, post);
+            requests.DoubleClick += post;
+            dialog.Controls.Add(requests);
+            dialog.Controls.Add(bar);
+            load();
+            dialog.ShowDialog();
         }
 
         private void cmdEdit_Click(object sender, EventArgs e)
