@@ -15,6 +15,7 @@ namespace Renlabex.Omega.Accounts.Controls
         {
             Label heading = new Label();
             heading.Text = title;
+            heading.UseMnemonic = false;
             heading.Dock = DockStyle.Top;
             heading.Height = 28;
             heading.Font = new System.Drawing.Font(Font.FontFamily, 14f);
