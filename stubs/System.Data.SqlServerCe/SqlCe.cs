@@ -191,15 +191,7 @@ namespace System.Data.SqlServerCe
 			}
 			items.Add(item);
 			Match sum = items.Count == FieldCount ? Regex.Match(items[i], @"\bSUM\s*\(\s*(?:\w+\.)?(\w+)\s*\)", RegexOptions.IgnoreCase) : Match.Empty;
-			if (!sum.Success) return null;
-			foreach (Match table in Regex.Matches(sql, @"\b(?:FROM|JOIN)\s+\(*\s*(\w+)", RegexOptions.IgnoreCase))
-				using (var info = new SqliteCommand("SELECT type FROM pragma_table_info(@table) WHERE name = @column COLLATE NOCASE", command.Connection))
-				{
-					info.Parameters.AddWithValue("@table", table.Groups[1].Value);
-					info.Parameters.AddWithValue("@column", sum.Groups[1].Value);
-					if (info.ExecuteScalar() is string type) return type;
-				}
-			return null;
+			return sum.Success ? Dialect.DeclaredType(sql, sum.Groups[1].Value, command.Connection) : null;
 		}
 
 		public override DataTable GetSchemaTable()
@@ -472,13 +464,19 @@ namespace System.Data.SqlServerCe
 		{
 			Match column = Regex.Match(before, @"(\w+)\s*(?:=|<>|!=)\s*$");
 			if (!column.Success || !Regex.IsMatch(literal, "^'(true|false)'$", RegexOptions.IgnoreCase)) return null;
+			if (!string.Equals(DeclaredType(sql, column.Groups[1].Value, connection.Inner), "bit", StringComparison.OrdinalIgnoreCase)) return null;
+			return literal.Equals("'true'", StringComparison.OrdinalIgnoreCase) ? "1" : "0";
+		}
+
+		/// <summary>The declared type of the column in the first table of the statement (FROM, JOIN or UPDATE) that has it; else null.</summary>
+		internal static string DeclaredType(string sql, string column, SqliteConnection c)
+		{
 			foreach (Match table in Regex.Matches(sql, @"\b(?:FROM|JOIN|UPDATE)\s+\(*\s*(\w+)", I))
-				using (var info = new SqliteCommand("SELECT type FROM pragma_table_info(@table) WHERE name = @column COLLATE NOCASE", connection.Inner))
+				using (var info = new SqliteCommand("SELECT type FROM pragma_table_info(@table) WHERE name = @column COLLATE NOCASE", c))
 				{
 					info.Parameters.AddWithValue("@table", table.Groups[1].Value);
-					info.Parameters.AddWithValue("@column", column.Groups[1].Value);
-					if (string.Equals(info.ExecuteScalar() as string, "bit", StringComparison.OrdinalIgnoreCase))
-						return literal.Equals("'true'", StringComparison.OrdinalIgnoreCase) ? "1" : "0";
+					info.Parameters.AddWithValue("@column", column);
+					if (info.ExecuteScalar() is string type) return type;
 				}
 			return null;
 		}

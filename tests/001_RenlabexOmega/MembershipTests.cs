@@ -51,31 +51,6 @@ namespace Omega.Tests.Part001
 		}
 
 		/// <summary>
-		/// Runs the action while a timer hands each modal window it opens to the handler once; a
-		/// window the handler leaves (a prompt) is answered Yes. Returns the windows' titles.
-		/// </summary>
-		static List<string> Handling(Func<Form, bool> handler, Action action)
-		{
-			List<string> seen = new List<string>();
-			HashSet<Form> handled = new HashSet<Form>();
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-					if (f.Modal && f.Visible && handled.Add(f))
-					{
-						seen.Add(f.Text);
-						// Handled once the tick is over, so that the windows it opens are handled too.
-						f.BeginInvoke((Action)(() => { if (!handler(f)) f.DialogResult = DialogResult.Yes; }));
-					}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
-			return seen;
-		}
-
-		/// <summary>
 		/// The member wizard as frmEditMember's constructors build it, with only the tabs given
 		/// (it builds every InfoTab, and GiftAidTab's constructor reads the licence): a new person
 		/// (in the family familyID, or a family of their own) or, with editID, that record.

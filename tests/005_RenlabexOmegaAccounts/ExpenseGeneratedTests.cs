@@ -71,18 +71,12 @@ namespace Omega.Tests.Part005
 				Field<DateTimePicker>(report, "dateFrom").Value = new DateTime(2026, 12, 10);
 				Field<DateTimePicker>(report, "dateTo").Value = new DateTime(2026, 12, 13);
 				// The preview (or the "no data" alert) is modal: read what the preview prints, then close it.
-				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-				timer.Tick += delegate
+				Handling(f =>
 				{
-					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-					{
-						if (f is Renlabex.Reports.Layout.PrintPreviewDialog) listed = ((Renlabex.Reports.Layout.PrintPreviewDialog)f).Document.ReportPages[0].ReportData.Tables["Expense"];
-						f.DialogResult = DialogResult.OK;
-					}
-				};
-				timer.Start();
-				try { Click(report, "cmdRun_Click"); }
-				finally { timer.Dispose(); }
+					if (f is Renlabex.Reports.Layout.PrintPreviewDialog) listed = ((Renlabex.Reports.Layout.PrintPreviewDialog)f).Document.ReportPages[0].ReportData.Tables["Expense"];
+					f.DialogResult = DialogResult.OK;
+					return true;
+				}, () => Click(report, "cmdRun_Click"));
 			}
 			DataRow row = Assert.Single(Assert.IsType<DataTable>(listed).Rows.Cast<DataRow>());
 			Assert.Equal("Trade Creditors / Roof Fund / 60.5", row["ledger_title"] + " / " + row["fund_name"] + " / " + Math.Abs(Convert.ToDouble(row["journal_amount"])));

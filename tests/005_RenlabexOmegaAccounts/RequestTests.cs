@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -84,30 +83,16 @@ namespace Omega.Tests.Part005
 		{
 			IControlManager controls = Managers.ControlManager;
 			Managers.ControlManager = new ControlManager();
-			try { Driving(handle, () => FindButton(screen, text).PerformClick(), new HashSet<Form>()); }
-			finally { Managers.ControlManager = controls; }
-		}
-
-		/// <summary>
-		/// Runs the action with a timer that hands each new modal window to the handler; a timer
-		/// does not tick again while its own tick runs, so each handler gets a timer of its own.
-		/// </summary>
-		static void Driving(Action<Form> handle, Action action, HashSet<Form> seen)
-		{
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
+			try
 			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-					if (f.Modal && f.Visible && seen.Add(f))
-					{
-						if (f is Renlabex.Controls.Prompt || f.GetType().Name == "MessageBoxForm") f.DialogResult = DialogResult.Yes;
-						else Driving(handle, () => handle(f), seen);
-					}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
+				Handling(f =>
+				{
+					if (f is Renlabex.Controls.Prompt || f.GetType().Name == "MessageBoxForm") return false;
+					handle(f);
+					return true;
+				}, () => FindButton(screen, text).PerformClick());
+			}
+			finally { Managers.ControlManager = controls; }
 		}
 
 		/// <summary>Posts the one request listed by Post Requests through its own Post dialog.</summary>
