@@ -294,6 +294,7 @@ namespace Renlabex.Controls {
       // TestBounds is read after ShowPopup.
       popup.SetBounds(new Rectangle(testBounds.Left, testBounds.Top - this.Height, testBounds.Width, testBounds.Height + Height));
 
+      this.txtSearch.Visible = true;
       this.txtSearch.Focus();
     }
 

@@ -50,6 +50,27 @@ namespace Omega.Tests.Part003
 		}
 
 		[Fact]
+		public void PickerHoldingAFieldCanBeSearched()
+		{
+			using (Form form = new Form())
+			{
+				ComboTree picker = new ComboTree();
+				picker.TreeView.Nodes.Add(new TreeNode("Person", new[] { new TreeNode("Surname") { Tag = "surname" }, new TreeNode("Town") { Tag = "town" } }));
+				// Hosted in a UserControl, as the report wizard's FilterItem holds it.
+				UserControl filter = new UserControl();
+				filter.Controls.Add(picker);
+				form.Controls.Add(filter);
+				form.Show();
+				picker.SelectedValue = "surname";
+				Call(picker, "OnClick", EventArgs.Empty);
+				Application.DoEvents();
+
+				TextBox search = Field<TextBox>(picker, "txtSearch");
+				Assert.True(search.Visible && search.Focused);
+			}
+		}
+
+		[Fact]
 		public void CategoryPickedAlertsOnceThenANominalCodeCanBePicked()
 		{
 			LedgersImportFile chart = LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")));
