@@ -172,6 +172,14 @@ namespace Renlabex.Omega
                             TableRecord.CurrentRow[RecordMapping[dc.ColumnName]] = dr[dc.ColumnName];
                         }
 
+                        // The person tab shows and saves the first line as number, flat and street.
+                        if (dc.ColumnName == "Address1")
+                        {
+                            TableRecord.CurrentRow["record_address_no"] = "";
+                            TableRecord.CurrentRow["record_address_flat"] = "";
+                            TableRecord.CurrentRow["record_address_street"] = dr[dc.ColumnName];
+                        }
+
                         if (PersonMapping.ContainsKey(dc.ColumnName))
                         {
                             TablePerson.CurrentRow[PersonMapping[dc.ColumnName]] = dr[dc.ColumnName];

@@ -7,6 +7,7 @@ using Omega.Tests.Modules;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
+using Renlabex.Omega.InfoTabs;
 using Xunit;
 
 namespace Omega.Tests.Part002
@@ -46,6 +47,36 @@ namespace Omega.Tests.Part002
 			}
 			finally
 			{
+				foreach (string table in new[] { "tblName", "tblPerson", "tblRecord" })
+					Db.Execute("DELETE FROM " + table + " WHERE record_id > " + before);
+			}
+		}
+
+		[Fact]
+		public void AnImportedPersonsFirstLineShowsInThePersonTabAndSurvivesASave()
+		{
+			IControlManager controls = Managers.ControlManager;
+			int before = Convert.ToInt32(Db.ReturnValue("SELECT COALESCE(MAX(record_id), 0) FROM tblRecord"));
+			try
+			{
+				using (frmImports form = new frmImports())
+				{
+					Field<TextBox>(form, "txtFilename").Text = ModulesFixture.RepoFile(Path.Combine("tests", "Data", "ImportContacts.xls"));
+					Answering(DialogResult.OK, () => Click(form, "cmdImport_Click"));
+				}
+				string owen = Db.ReturnValue("SELECT record_id FROM tblRecord WHERE record_name = 'Owen Farrell' AND record_id > " + before).ToString();
+				// The edit wizard loads the person tab with the record and saves it on Finish; the tab
+				// fills its boxes through the control manager frmMain sets.
+				Managers.ControlManager = new Renlabex.Omega.Controls.ControlManager();
+				MemberTab tab = new MemberTab();
+				tab.LoadRecord(owen);
+				Assert.Equal("12 Bridge Street", Field<TextBox>(tab, "record_address_street").Text);
+				tab.Save();
+				Assert.Equal("12 Bridge Street", Db.ReturnValue("SELECT record_address_1 FROM tblRecord WHERE record_id = " + owen).ToString());
+			}
+			finally
+			{
+				Managers.ControlManager = controls;
 				foreach (string table in new[] { "tblName", "tblPerson", "tblRecord" })
 					Db.Execute("DELETE FROM " + table + " WHERE record_id > " + before);
 			}
