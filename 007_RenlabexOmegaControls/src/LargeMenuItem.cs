@@ -112,7 +112,7 @@ namespace Renlabex.Omega.Controls
 			using (Font titleFont = new Font("Tahoma", 12f, FontStyle.Bold))
 			using (Font textFont = new Font("Tahoma", 8.25f))
 			{
-				TextRenderer.DrawText(g, title, titleFont, new Point(left, 8), hover ? Color.DarkRed : Color.MidnightBlue);
+				TextRenderer.DrawText(g, title, titleFont, new Point(left, 8), hover ? Color.DarkRed : Color.MidnightBlue, TextFormatFlags.NoPrefix);
 				TextRenderer.DrawText(g, description, textFont, new Rectangle(left, 32, Math.Max(0, this.Width - left - 8), Math.Max(0, this.Height - 36)),
 					Color.Black, TextFormatFlags.WordBreak);
 			}
