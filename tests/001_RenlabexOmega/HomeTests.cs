@@ -12,7 +12,7 @@ namespace Omega.Tests.Part001
 
 	/// <summary>
 	/// The Home button, where module Core is installed, opens the home screen that holds the Tasks
-	/// and Search blocks; the search block's Return lists the person on the Membership screen.
+	/// and Search blocks; the search block's find button lists the person on the Membership screen.
 	/// </summary>
 	[Collection("Modules")]
 	public class HomeTests : AdminSession
@@ -31,7 +31,7 @@ namespace Omega.Tests.Part001
 
 				TextBox s = Field<TextBox>(search, "s");
 				s.Text = "Home (H1)";
-				Call(search, "s_KeyUp", s, new KeyEventArgs(Keys.Return));
+				Call(Field<ImageButton>(search, "imageButton1"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 4, 4, 0));
 				DataTable found = (DataTable)Field<RenlabexGrid>(Managers.ModuleManager.LaunchScreen("Membership"), "lstRecords").DataSource;
 				Assert.Equal(ann.ToString(), Assert.Single(found.Rows.Cast<DataRow>()).ItemArray[0].ToString());
 			}

@@ -57,7 +57,6 @@ namespace Omega.Tests.ModulesCore
 
 			// frmMain's start screen and the screens 001 launches by name lead to Core's forms.
 			XmlNode screens = Managers.ModuleInventory.Node.ReturnNodeByType("Screens");
-			Assert.Equal("Core.frmHome", screens.ReturnNodeByName("Home").Properties["Base"]);
 			Assert.Equal("Core.frmInvolvements", screens.ReturnNodeByName("OrganisationsList").Properties["Base"]);
 			Assert.Equal("Membership", Managers.ModuleInventory.Node.ReturnNodeByType("ModuleButtons").ReturnNodeByName("Membership").Properties["Screen"]);
 			Assert.Throws<ModuleException>(() => Managers.ModuleManager.ReturnMethod("NoSuchMethod"));

@@ -23,6 +23,7 @@ namespace Renlabex.Omega.BlockControls
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 			s.KeyUp += new KeyEventHandler(s_KeyUp);
+			imageButton1.Click += new EventHandler(cmdGo_Click);
 		}
 
 		/// <summary> 
