@@ -710,6 +710,7 @@ namespace Renlabex.Omega
 				Core.Managers.DataManager.Execute( "UPDATE tblBatch SET lodgement_id = " + t.CurrentRow[ "lodgement_id" ].ToString() + ", batch_lodgement = " + Core.Managers.DataManager.ReturnValueAsString( this.lodgement_number.Text, Core.SqlType.FieldString ) + " WHERE batch_number = " + Core.Managers.DataManager.ReturnValueAsString( dr[ "batch_number" ].ToString(), Core.SqlType.FieldString ) );
 				// this is a fudge because some transactions are invisible
 				Core.Managers.DataManager.Execute("UPDATE tblTransaction SET trans_lodged = 1 WHERE trans_batch = " + dr[ "batch_number" ].ToString() );
+				Core.Managers.DataManager.Execute( "UPDATE tblTransaction SET bank_id = " + long.Parse( this.bank_id.SelectedValue.ToString() ) + " WHERE trans_batch = " + long.Parse( dr[ "batch_number" ].ToString() ) );
 			}
 
 			// update lodgement info

@@ -133,6 +133,7 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
                         // This links the donation to the journal just committed, so it must follow
                         // je.CommitEntry().
                         tblTransaction.CurrentRow["journal_summary_id"] = je.JournalSummaryID;
+                        tblTransaction.CurrentRow["bank_id"] = LodgementBank.SelectedValue;
                         tblTransaction.Save();
                         
                         // Now write the batch
@@ -207,6 +208,7 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
 	                        tblTransaction.CurrentRow["name_id"] = sl.RecordID;
 	                        tblTransaction.CurrentRow["gift_id"] = sl.RecordID;
 	                        tblTransaction.CurrentRow["journal_summary_id"] = cr.JournalSummaryID;
+	                        tblTransaction.CurrentRow["bank_id"] = LodgementBank.SelectedValue;
 	                        tblTransaction.Save();
 	                        transactions++;
 	                        batchValue += sl.Amount;
