@@ -259,7 +259,9 @@ namespace Renlabex.Omega.Controls
 		private void ctlRecordSearch_Enter(object sender, System.EventArgs e)
 		{
 			if(!b_allowPopout) return;
-			ShowPopout();
+			// Shown once this event is over: a dialog whose first control this is enters it before
+			// Mono disables the other windows for its modal loop, and a popup made then is disabled too.
+			BeginInvoke(new MethodInvoker(ShowPopout));
 			this.SelectionStart = 0;
 			this.SelectionLength = this.Text.Length;
 		}
@@ -344,9 +346,10 @@ namespace Renlabex.Omega.Controls
 			if(e.KeyData==Keys.Down) 
 			{
 				grid.Focus();
-				if(grid.Rows.Count > 0) 
+				// The grid's Rows hold only rows added by hand; the found records are its data control's.
+				if(grid.DataControl.RowCount > 0) 
 				{
-					grid.Rows[0].Selected = true;
+					grid.SelectedIndex = 0;
 				}
 			}
 		}
@@ -357,7 +360,8 @@ namespace Renlabex.Omega.Controls
 			{
 				HidePopout();	
 				// After a choice is made with Return, focus moves to the next control in tab
-				// order.
+				// order; under Mono only from a control of this form, so it comes back first.
+				this.Focus();
 				this.Parent.SelectNextControl(this,true,true,false,true);
 			}
 		}

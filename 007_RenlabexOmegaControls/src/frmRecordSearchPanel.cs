@@ -47,6 +47,8 @@ namespace Renlabex.Omega.Controls
 
 		public void ShowPopup(Form parent)
 		{
+			// Mono leaves an owned window on screen when its owner closes.
+			if (parent != null && this.Owner != parent) parent.FormClosed += delegate { HidePopup(); };
 			if (parent != null && this.Owner != parent) this.Owner = parent;
 			if (!this.Visible) this.Show();
 			this.BringToFront();
