@@ -34,6 +34,15 @@ namespace Omega.Tests.Part005
 				}
 		}
 
+		/// <summary>A key pressed on the focused control, offered first to its dialog-key handling as the message loop does.</summary>
+		static void Press(Control form, Keys key)
+		{
+			Control focused = Focused(form);
+			Message m = Message.Create(focused.Handle, 0x0100, (IntPtr)key, IntPtr.Zero);
+			if (!focused.PreProcessMessage(ref m)) Call(focused, "WndProc", m);
+			Application.DoEvents();
+		}
+
 		static Control Focused(Control c)
 		{
 			return c.Focused ? c : c.Controls.Cast<Control>().Select(Focused).FirstOrDefault(f => f != null);
@@ -58,6 +67,31 @@ namespace Omega.Tests.Part005
 			}
 			Assert.Equal("120", Convert.ToString(Managers.DataManager.ReturnValue("SELECT question_answer FROM tblStatisticsQuestions WHERE question_code = 'G01'")));
 			Assert.Equal("45", Convert.ToString(Managers.DataManager.ReturnValue("SELECT question_answer FROM tblStatisticsQuestions WHERE question_code = 'G02'")));
+		}
+
+		[Fact]
+		public void AnswersConfirmedWithReturnTabOrAClickAreSaved()
+		{
+			var answers = new[] { new { Code = "G03", Text = "45", Key = Keys.Return }, new { Code = "G05", Text = "46", Key = Keys.Tab }, new { Code = "G07", Text = "47", Key = Keys.None } };
+			using (frmPCIStatistics form = new frmPCIStatistics())
+			{
+				form.Show();
+				Application.DoEvents();
+				DataGridView grid = Field<DataGridView>(form, "lstAnswers");
+				Button save = Field<Panel>(form, "pnlButtonBar").Controls.OfType<Button>().Single(b => b.Text == "Save");
+				foreach (var answer in answers)
+				{
+					System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(1, int.Parse(answer.Code.Substring(1)) - 1, false);
+					ClickAt(grid, cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+					Type(form, answer.Text);
+					if (answer.Key != Keys.None) Press(form, answer.Key);
+				}
+				System.Drawing.Rectangle other = grid.GetCellDisplayRectangle(1, 8, false);
+				ClickAt(grid, other.X + other.Width / 2, other.Y + other.Height / 2);
+				ClickAt(save, save.Width / 2, save.Height / 2);
+			}
+			foreach (var answer in answers)
+				Assert.Equal(answer.Text, Convert.ToString(Managers.DataManager.ReturnValue("SELECT question_answer FROM tblStatisticsQuestions WHERE question_code = '" + answer.Code + "'")));
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
                 double.TryParse(row["fund_carried_forward"].ToString(), out carried);
                 double.TryParse(row["fund_credits"].ToString(), out credits);
                 double.TryParse(row["fund_debits"].ToString(), out debits);
-                row["fund_balance"] = carried + credits - debits;
+                row["fund_balance"] = Math.Round(carried + credits - debits, 2);
             }
             list.DataSource = funds;
         }

@@ -23,7 +23,9 @@ namespace Renlabex.Omega.Accounts.Reports
             ClientSize = new System.Drawing.Size(360, 520);
             int y = 40;
             DialogLayout.Row(screenPanel1, "Year", year, ref y);
-            year.Leave += delegate { LoadAnswers(); };
+            // Under Mono an answer confirmed with Return or Tab sends the focus through Year and back to the grid:
+            // reload only a year the user has typed, or the answer is wiped before it is saved.
+            year.Leave += delegate { if (year.Modified) LoadAnswers(); year.Modified = false; };
             answers.Columns.Add("question_code", typeof(string));
             answers.Columns.Add("question_answer", typeof(string));
             for (int i = 1; i <= 31; i++) answers.Rows.Add("G" + i.ToString("00"), "");
