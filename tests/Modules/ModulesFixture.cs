@@ -67,6 +67,8 @@ namespace Omega.Tests.Modules
 			Managers.ModuleInventory.ReadInventory();
 			Managers.ModuleInventory.MergeModulesXML();
 			Managers.RelationshipManager = null;
+			// The record search reads record types once per process: read them from this database.
+			typeof(Renlabex.Omega.Controls.ControlManager).GetField("recordTypes", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			Managers.InitializeClient();
 		}
 
