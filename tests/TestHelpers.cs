@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Omega.Tests.Modules;
+using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
 
@@ -22,6 +25,27 @@ namespace Omega.Tests
 			Db.Execute(sql);
 			string table = sql.Split(' ')[2];
 			return Convert.ToInt32(Db.ReturnValue("SELECT MAX(" + Managers.RelationshipManager.Tables[table].PrimaryKey + ") FROM " + table));
+		}
+
+		/// <summary>
+		/// Imports the standard ledgers the build places in "Standard Ledgers" beside the run folder,
+		/// as the Ledger Import Wizard's Save does; with a year, Accounts is set up on that financial year.
+		/// </summary>
+		public static void StandardLedgers(string year = null)
+		{
+			LedgersImportFile chart = LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")));
+			typeof(LedgersImportFile).GetMethod("CreateLedgers", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(chart, null);
+			if (year == null) return;
+			SettingManager.SetDbSetting("FinancialYear", year);
+			SettingManager.SetDbSetting("BasisPeriod", "1");
+			SettingManager.SetDbSetting("accountsSetupComplete", "True");
+		}
+
+		/// <summary>A bank account with its own bank ledger under that code; returns its bank_id.</summary>
+		public static int Bank(string name, int code)
+		{
+			int ledger = Insert("INSERT INTO tblLedger (ledger_code, ledger_title, ledger_type, ledger_balance) VALUES ('" + code + "', '" + name + "', 3, 0)");
+			return Insert("INSERT INTO tblBank (account_name, bank_name, ledger_id, bank_hide) VALUES ('" + name + "', '" + name + "', " + ledger + ", 0)");
 		}
 
 		/// <summary>An active person record with its tblPerson row; returns its record_id.</summary>

@@ -1,13 +1,10 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Omega.Tests.Modules;
 using Renlabex.Controls;
 using Renlabex.Omega.Accounts.Controls;
-using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Core;
 using Xunit;
 
@@ -73,8 +70,7 @@ namespace Omega.Tests.Part003
 		[Fact]
 		public void CategoryPickedAlertsOnceThenANominalCodeCanBePicked()
 		{
-			LedgersImportFile chart = LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")));
-			typeof(LedgersImportFile).GetMethod("CreateLedgers", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(chart, null);
+			StandardLedgers();
 			Managers.ModuleManager.RefreshData("ledgerlist");
 			using (Form form = new Form())
 			{

@@ -28,16 +28,6 @@ namespace Omega.Tests.Part005
 	{
 		static IDataManager Db { get { return Managers.DataManager; } }
 
-		/// <summary>
-		/// Imports the standard ledgers the build places in "Standard Ledgers" beside the run folder,
-		/// as the Ledger Import Wizard's Save does.
-		/// </summary>
-		static void ImportStandardLedgers()
-		{
-			LedgersImportFile chart = LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")));
-			typeof(LedgersImportFile).GetMethod("CreateLedgers", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(chart, null);
-		}
-
 		[Fact]
 		public void AccountsButtonOpensTheShellOnItsChecklistAndTheMenuItemsOpen()
 		{
@@ -68,7 +58,7 @@ namespace Omega.Tests.Part005
 		public void StandardLedgersHoldEveryPredefinedLedgerTheCodeLooksUp()
 		{
 			Assert.Equal("Church", LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")), true).ToString());
-			ImportStandardLedgers();
+			StandardLedgers();
 			foreach (PredefinedLedger ledger in Enum.GetValues(typeof(PredefinedLedger)))
 				Assert.NotEqual("", Ledger.GetCategoryInfo(ledger).LedgerID);
 			CategoryInfo banks = Ledger.GetCategoryInfo(PredefinedLedger.BankAccounts);
@@ -80,7 +70,7 @@ namespace Omega.Tests.Part005
 		[Fact]
 		public void NominalAddedByManageNominalsLoadsOnTheLedgersScreen()
 		{
-			ImportStandardLedgers();
+			StandardLedgers();
 			using (ManageNominals manage = new ManageNominals())
 			{
 				manage.Show();
@@ -103,7 +93,7 @@ namespace Omega.Tests.Part005
 		[Fact]
 		public void NewBankWizardOpensInPoundsAndMakesTheBankLedger()
 		{
-			ImportStandardLedgers();
+			StandardLedgers();
 			// frmMain's constructor sets the control manager that gathers a form's fields.
 			IControlManager controls = Managers.ControlManager;
 			Managers.ControlManager = new ControlManager();

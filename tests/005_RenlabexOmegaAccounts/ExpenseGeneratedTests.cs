@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Omega.Tests.Modules;
@@ -36,11 +34,7 @@ namespace Omega.Tests.Part005
 
 		static void PayABillAndRunTheReport()
 		{
-			LedgersImportFile chart = LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")));
-			typeof(LedgersImportFile).GetMethod("CreateLedgers", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(chart, null);
-			SettingManager.SetDbSetting("FinancialYear", "2026");
-			SettingManager.SetDbSetting("BasisPeriod", "1");
-			SettingManager.SetDbSetting("accountsSetupComplete", "True");
+			StandardLedgers("2026");
 			string bank = Ledger.CreateLedger("AIB", 3, "1201", Ledger.GetCategoryInfo(PredefinedLedger.BankAccounts).LedgerID);
 			Insert("INSERT INTO tblBank (bank_name, account_name, bank_hide, ledger_id) VALUES ('AIB', 'Current', 0, " + bank + ")");
 			int fund = Insert("INSERT INTO tblFund (fund_name) VALUES ('Roof Fund')");

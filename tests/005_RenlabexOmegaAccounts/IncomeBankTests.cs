@@ -1,15 +1,12 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Omega.Tests.Modules;
 using Renlabex.Controls;
 using Renlabex.Omega;
 using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.IncomeExpense;
-using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
 using Xunit;
@@ -28,13 +25,8 @@ namespace Omega.Tests.Part005
 		[Fact]
 		public void RecordedAndLodgedIncomeListsUnderItsBank()
 		{
-			LedgersImportFile chart = LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")));
-			typeof(LedgersImportFile).GetMethod("CreateLedgers", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(chart, null);
-			SettingManager.SetDbSetting("FinancialYear", DateTime.Today.Year.ToString());
-			SettingManager.SetDbSetting("BasisPeriod", "1");
-			SettingManager.SetDbSetting("accountsSetupComplete", "True");
-			int ledger = Insert("INSERT INTO tblLedger (ledger_code, ledger_title, ledger_type, ledger_balance) VALUES ('1201', 'AIB', 3, 0)");
-			int bank = Insert("INSERT INTO tblBank (account_name, bank_name, ledger_id, bank_hide) VALUES ('AIB', 'AIB', " + ledger + ", 0)");
+			StandardLedgers(DateTime.Today.Year.ToString());
+			int bank = Bank("AIB", 1201);
 			int fund = Insert("INSERT INTO tblFund (fund_name, fund_hide) VALUES ('General Fund', 0)");
 			int ann = Person("Ann", "Lee");
 

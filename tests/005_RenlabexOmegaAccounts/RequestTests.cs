@@ -1,13 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Omega.Tests.Modules;
 using Renlabex.Omega.Accounts.BankAccounts;
 using Renlabex.Omega.Accounts.Controls;
 using Renlabex.Omega.Accounts.IncomeExpense;
-using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
@@ -39,21 +36,12 @@ namespace Omega.Tests.Part005
 		/// <summary>The standard ledgers, a financial year holding today, two banks and a fund.</summary>
 		static void SetUp()
 		{
-			LedgersImportFile chart = LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")));
-			typeof(LedgersImportFile).GetMethod("CreateLedgers", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(chart, null);
-			SettingManager.SetDbSetting("FinancialYear", DateTime.Today.Year.ToString());
-			SettingManager.SetDbSetting("BasisPeriod", "1");
-			SettingManager.SetDbSetting("accountsSetupComplete", "True");
+			StandardLedgers(DateTime.Today.Year.ToString());
 			Bank("AIB", 1201);
 			Bank("Savings", 1202);
 			Insert("INSERT INTO tblFund (fund_name, fund_hide) VALUES ('General Fund', 0)");
 		}
 
-		static void Bank(string name, int code)
-		{
-			int ledger = Insert("INSERT INTO tblLedger (ledger_code, ledger_title, ledger_type, ledger_balance) VALUES ('" + code + "', '" + name + "', 3, 0)");
-			Insert("INSERT INTO tblBank (account_name, bank_name, ledger_id, bank_hide) VALUES ('" + name + "', '" + name + "', " + ledger + ", 0)");
-		}
 
 		static object BankId(string ledger)
 		{
