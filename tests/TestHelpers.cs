@@ -17,7 +17,7 @@ namespace Omega.Tests
 	/// </summary>
 	public static class TestHelpers
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
+		public static IDataManager Db { get { return Managers.DataManager; } }
 
 		/// <summary>Runs an INSERT and returns the new row's key (the table's highest).</summary>
 		public static int Insert(string sql)

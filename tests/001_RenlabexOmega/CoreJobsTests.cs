@@ -10,7 +10,6 @@ using Omega.Tests.Modules;
 using Renlabex.Controls;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Omega.IncomeRecording.Controls;
 using Renlabex.Reports.Generation;
 using Xunit;
@@ -27,8 +26,6 @@ namespace Omega.Tests.Part001
 	[Collection("Modules")]
 	public class CoreJobsTests
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-
 		static void Remove(int record)
 		{
 			foreach (string table in new[] { "tblRecord", "tblPerson", "tblRecordDistricts", "tblPastoralNotes" })

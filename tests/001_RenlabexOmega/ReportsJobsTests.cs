@@ -9,7 +9,6 @@ using Renlabex.Omega;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Controls.Core.Configuration;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Reports;
 using Renlabex.Reports.Controls;
 using Renlabex.Reports.Layout;
@@ -31,8 +30,6 @@ namespace Omega.Tests.Part001
 	[Collection("Modules")]
 	public class ReportsJobsTests
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-
 		/// <summary>A family record, its household name, and its members linked to it (relationship 3).</summary>
 		static int[] Family(string household, params string[] forenames)
 		{

@@ -5,7 +5,6 @@ using System.Globalization;
 using Omega.Tests.Modules;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Omega.GiftAid;
 using Xunit;
 
@@ -21,8 +20,6 @@ namespace Omega.Tests.Part002
 	[Collection("Modules")]
 	public class CommonTests
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-
 		static string Date(DateTime date)
 		{
 			return Db.ReturnValueAsString(date, SqlType.Date);

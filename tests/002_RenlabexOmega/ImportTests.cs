@@ -21,8 +21,6 @@ namespace Omega.Tests.Part002
 	[Collection("Modules")]
 	public class ImportTests
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-
 		[Fact]
 		public void Sheet1WithoutRecordNumbersIsImportedAsNewPeople()
 		{

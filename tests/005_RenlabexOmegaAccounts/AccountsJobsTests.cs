@@ -26,8 +26,6 @@ namespace Omega.Tests.Part005
 	/// </summary>
 	public class AccountsJobsTests : IClassFixture<ModulesFixture>
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-
 		[Fact]
 		public void AccountsButtonOpensTheShellOnItsChecklistAndTheMenuItemsOpen()
 		{

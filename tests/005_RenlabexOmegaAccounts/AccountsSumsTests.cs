@@ -4,7 +4,6 @@ using Omega.Tests.Modules;
 using Renlabex.Omega.Accounts.Tools;
 using Renlabex.Omega.Accounts.Transactions;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Interfaces;
 using Xunit;
 
 namespace Omega.Tests.Part005
@@ -17,8 +16,6 @@ namespace Omega.Tests.Part005
 	/// </summary>
 	public class AccountsSumsTests : IClassFixture<ModulesFixture>
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-
 		public AccountsSumsTests()
 		{
 			SettingManager.SetDbSetting("FinancialYear", "2026");

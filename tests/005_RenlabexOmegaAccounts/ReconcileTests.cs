@@ -6,7 +6,6 @@ using Omega.Tests.Modules;
 using Renlabex.Controls;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
-using Renlabex.Omega.Core.Interfaces;
 using Xunit;
 
 namespace Omega.Tests.Part005
@@ -19,8 +18,6 @@ namespace Omega.Tests.Part005
 	/// </summary>
 	public class ReconcileTests : IClassFixture<ModulesFixture>
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-
 		static string Date(DateTime date)
 		{
 			return Db.ReturnValueAsString(date, SqlType.Date);

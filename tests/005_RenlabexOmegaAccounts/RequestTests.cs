@@ -21,8 +21,6 @@ namespace Omega.Tests.Part005
 	/// </summary>
 	public class RequestTests : IClassFixture<ModulesFixture>
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-
 		readonly string aib, savings, repairs;
 
 		public RequestTests()

@@ -26,8 +26,6 @@ namespace Omega.Tests.Part006
 	[Collection("Modules")]
 	public class ShellTests
 	{
-		static IDataManager Db { get { return Managers.DataManager; } }
-
 		[Fact]
 		public void OptionsListsItsToolsAndOpensEach()
 		{
