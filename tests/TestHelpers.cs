@@ -35,6 +35,8 @@ namespace Omega.Tests
 		{
 			LedgersImportFile chart = LedgersImportFile.ReadFile(ModulesFixture.RepoFile(Path.Combine("Standard Ledgers", "Church.xml")));
 			typeof(LedgersImportFile).GetMethod("CreateLedgers", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(chart, null);
+			// Ledger pickers cache their trees per process: read them from the ledgers just made.
+			typeof(Renlabex.Omega.Accounts.Controls.LedgerChoiceComboTree).GetMethod("ClearCache", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			if (year == null) return;
 			SettingManager.SetDbSetting("FinancialYear", year);
 			SettingManager.SetDbSetting("BasisPeriod", "1");
