@@ -205,11 +205,12 @@ namespace Renlabex.Omega.IncomeRecording
 				"WHERE lodgement_id = " + lodgementID);
 
 			// Transactions are linked to a lodgement only through their batch, so each batch
-			// number is used to clear trans_lodged; a lodgement with no batches skips this loop.
+			// number is used to clear trans_lodged and the bank_id the lodgement set; a lodgement
+			// with no batches skips this loop.
 			foreach (DataRow iBatch in dtBatches.Rows)
 			{
 				string batchId = iBatch[0].ToString();
-				Core.Managers.DataManager.Execute("UPDATE tblTransaction SET trans_lodged = 0 WHERE trans_batch = " + batchId);
+				Core.Managers.DataManager.Execute("UPDATE tblTransaction SET trans_lodged = 0, bank_id = NULL WHERE trans_batch = " + batchId);
 			}
 
 			// Delete the lodgement

@@ -245,6 +245,9 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
 	                lm.Notes = description;
 	                lm.JournalDate = receipt_date.Value;
 	                lm.CommitEntry();
+	                // The batch is tied to its lodgement, through which Review Lodgements reverses it.
+	                if (firstRecord)
+	                    Renlabex.Omega.Core.Managers.DataManager.Execute("UPDATE tblBatch SET lodgement_id = " + Renlabex.Omega.Core.Managers.RelationshipManager.Tables["tblLodgement"].CurrentRow["lodgement_id"] + " WHERE batch_number = " + batch.BatchNumber);
 	            }
 	
 	            Renlabex.Controls.Prompt.Information("Income recorded successfully.", "Income Recorded");

@@ -41,6 +41,8 @@ namespace Renlabex.Omega.Accounts.Transactions
             JournalReference = lodgementNumber;
             JournalType = "LDG";
             base.CommitEntry();
+            lodgement.CurrentRow["journal_summary_id"] = JournalSummaryID;
+            lodgement.Save();
         }
     }
 }
