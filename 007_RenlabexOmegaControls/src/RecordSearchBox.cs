@@ -268,6 +268,9 @@ namespace Renlabex.Omega.Controls
 
 		private void ctlRecordSearch_Leave(object sender, System.EventArgs e)
 		{
+			// The list is shown without activation, so its Deactivate never hides it: it hides when the
+			// focus leaves the box for another control, or the box's screen is replaced.
+			if(ifrmRecordSearchPanel!=null) LeavePopout();
 		}
 
 		private void SearchFinished(IAsyncResult ar) 
