@@ -98,6 +98,18 @@ namespace Omega.Tests.Part005
 		}
 
 		[Fact]
+		public void PaymentRecordedFromTheSecondBankShowsAndMovesThatBank()
+		{
+			double before = Balance(savings);
+			RecordPaymentWizard wizard = new RecordPaymentWizard(BankId(savings).ToString());
+			Assert.Equal("Savings", Field<BanksDropDown>(wizard, "BankID").Text);
+			Field<Renlabex.Controls.NumericTextBox>(wizard, "JournalAmount").Text = "12.00";
+			Field<LedgerChoiceComboTree>(wizard, "DebitLedgerID").LedgerID = repairs;
+			Answering(DialogResult.OK, () => wizard.Save());
+			Assert.Equal(before - 12, Balance(savings));
+		}
+
+		[Fact]
 		public void ChequeRequestMovesTheBankAndNominalOnlyWhenPosted()
 		{
 			double bank = Balance(aib), nominal = Balance(repairs);

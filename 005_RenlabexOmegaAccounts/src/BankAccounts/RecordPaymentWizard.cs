@@ -85,7 +85,7 @@ namespace Renlabex.Omega.Accounts.BankAccounts
 			this.bankID = bankID;
 			InitializeComponent();
 			if (bankID != "")
-				BankID.SelectedValue = bankID;
+				Renlabex.Controls.Toolkit.SelectItemInCombo(BankID, bankID);
 			this.Setup();
 		}
 
