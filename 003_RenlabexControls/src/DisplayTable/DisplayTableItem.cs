@@ -41,7 +41,7 @@ namespace Renlabex.Controls.DisplayTable
 	}
 
 	/// <summary>
-	/// Row showing a fixed label and text
+	/// Row showing a fixed label and text; with blank text the label alone takes the whole width of the row
 	/// </summary>
 	public class DisplayTableItemTextPair : DisplayTableItemFieldValue
 	{
@@ -54,6 +54,12 @@ namespace Renlabex.Controls.DisplayTable
 		protected override string GetData()
 		{
 			return text;
+		}
+		public override int Draw(Graphics g, Rectangle bounds)
+		{
+			if (text.Trim() != "") return base.Draw(g, bounds);
+			g.DrawString(label, CheckFont(), Brushes.Black, bounds);
+			return (int)g.MeasureString(label, CheckFont(), bounds.Width).Height;
 		}
 	}
 
