@@ -44,15 +44,7 @@ namespace Omega.Tests.Part005
 			// A batch of 20.00 given in cash, lodged to the bank.
 			Insert("INSERT INTO tblBatch (batch_number, batch_date, batch_type, batch_total) VALUES (501, " + Managers.DataManager.ReturnValueAsString(DateTime.Today, SqlType.Date) + ", 0, 20)");
 			Insert("INSERT INTO tblTransaction (record_id, trans_fund, trans_batch, trans_amount, trans_type, trans_date) VALUES (" + ann + ", " + fund + ", 501, 20, 1, " + Managers.DataManager.ReturnValueAsString(DateTime.Today, SqlType.Date) + ")");
-			using (MakeCashLodgement lodgement = new MakeCashLodgement())
-			{
-				lodgement.Show();
-				Field<TextBox>(lodgement, "lodgement_number").Text = "L1";
-				Field<BanksDropDown>(lodgement, "bank_id").SelectedValue = bank;
-				Field<RenlabexGrid>(lodgement, "lstAvailable").SelectedIndex = 0;
-				Click(lodgement, "cmdInclude_Click");
-				lodgement.Save();
-			}
+			CashLodgementReverseTests.Lodge(bank, "L1");
 
 			using (frmBankReconcile reconcile = new frmBankReconcile())
 			{

@@ -28,17 +28,23 @@ namespace Omega.Tests.Part005
 			string today = Managers.DataManager.ReturnValueAsString(DateTime.Today, SqlType.Date);
 			Insert("INSERT INTO tblBatch (batch_number, batch_date, batch_type, batch_total) VALUES (601, " + today + ", 0, 12.5)");
 			Insert("INSERT INTO tblTransaction (trans_batch, trans_amount, trans_type, trans_date) VALUES (601, 12.5, 1, " + today + ")");
+			Lodge(bank, "L002");
+			Reverse();
+			Assert.Equal("0", Db.ReturnValue("SELECT COUNT(*) FROM tblTransaction WHERE bank_id = " + bank).ToString());
+		}
+
+		/// <summary>Lodges the first available batch to the bank through Make Cash Lodgement.</summary>
+		public static void Lodge(int bank, string number)
+		{
 			using (MakeCashLodgement lodgement = new MakeCashLodgement())
 			{
 				lodgement.Show();
-				Field<TextBox>(lodgement, "lodgement_number").Text = "L002";
+				Field<TextBox>(lodgement, "lodgement_number").Text = number;
 				Field<BanksDropDown>(lodgement, "bank_id").SelectedValue = bank;
 				Field<RenlabexGrid>(lodgement, "lstAvailable").SelectedIndex = 0;
 				Click(lodgement, "cmdInclude_Click");
 				lodgement.Save();
 			}
-			Reverse();
-			Assert.Equal("0", Db.ReturnValue("SELECT COUNT(*) FROM tblTransaction WHERE bank_id = " + bank).ToString());
 		}
 
 		/// <summary>Reverses the one lodgement in Review Lodgements, answering its prompts.</summary>
