@@ -1,5 +1,5 @@
 // Stand-in for SQL Server Management Objects (Microsoft.SqlServer.Management.Smo / .Common):
-// only the members that 008 DataManagerMSSQL calls for backup and restore. The SMO served by NuGet
+// only the members that Renlabex.Omega.Core's DataManagerMSSQL calls for backup and restore. The SMO served by NuGet
 // takes another connection type than the code's System.Data.SqlClient one; this one runs the
 // BACKUP / RESTORE statements itself on the given SqlConnection.
 using System;

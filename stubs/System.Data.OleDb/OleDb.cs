@@ -1,6 +1,6 @@
 // Stand-in for System.Data.OleDb's OleDbDataAdapter over the Jet provider's Excel driver, which is
 // Windows code that can't be had here (Mono's System.Data.OleDb is not implemented): only the members
-// that 002 frmImports calls. It reads the workbook named by the connection string's Data Source
+// that Common's frmImports calls. It reads the workbook named by the connection string's Data Source
 // (.xls or .xlsx, through the NuGet package ExcelDataReader), the worksheet named in the SELECT
 // ("SELECT * FROM [Sheet1$]"), with the first row as column names when Extended Properties say HDR=Yes
 // (otherwise the columns are F1, F2...) and every value as text when they say IMEX=1.

@@ -20,9 +20,9 @@ namespace Omega.Tests.Modules
 
 		/// <summary>Module name, the part folder holding its manifest, the DLL it ships.</summary>
 		static readonly string[,] modules = {
-			{ "Common", "002_RenlabexOmega", "Common.dll" },
-			{ "OmegaAccounts", "005_RenlabexOmegaAccounts", "OmegaAccountsLibrary.dll" },
-			{ "Core", "001_RenlabexOmega", "Core.dll" } };
+			{ "Common", "Common", "Common.dll" },
+			{ "OmegaAccounts", "Renlabex.Omega.Accounts", "OmegaAccountsLibrary.dll" },
+			{ "Core", "Core", "Core.dll" } };
 
 		public static string RepoFile(string path)
 		{

@@ -5,13 +5,13 @@ using System.Reflection;
 using Renlabex.Omega;
 using Renlabex.Omega.Core;
 using Renlabex.Omega.Core.Interfaces;
-using Omega.Tests.Part008;
+using Omega.Tests.OmegaCore;
 using Xunit;
 
 namespace Omega.Tests.ModulesCore
 {
 	/// <summary>
-	/// The 008 test modules plus module Core (Core.dll and 001_RenlabexOmega/Core.xml) in one modules
+	/// ManifestFixture's test modules plus module Core (Core.dll and Core/Core.xml) in one modules
 	/// folder; the client is started on it and the structure built from the merged manifests.
 	/// </summary>
 	public class CoreModuleFixture : ManifestFixture
@@ -21,9 +21,9 @@ namespace Omega.Tests.ModulesCore
 		public CoreModuleFixture()
 		{
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(dir, "001_RenlabexOmega", "Core.xml")))
+			while (!File.Exists(Path.Combine(dir, "Core", "Core.xml")))
 				dir = Path.GetDirectoryName(dir);
-			CoreXml = Path.Combine(dir, "001_RenlabexOmega", "Core.xml");
+			CoreXml = Path.Combine(dir, "Core", "Core.xml");
 			Directory.CreateDirectory(Path.Combine(ModulesDir, "Core"));
 			File.Copy(typeof(CoreModule).Assembly.Location, ModuleFile("Core", ".dll"));
 			File.Copy(CoreXml, ModuleFile("Core", ".xml"));
@@ -55,7 +55,7 @@ namespace Omega.Tests.ModulesCore
 			Assert.StartsWith("Church membership", info.Description);
 			Assert.Same(Managers.ModuleInventory.Node.ReturnNode("Module", "Core"), info.Node);
 
-			// frmMain's start screen and the screens 001 launches by name lead to Core's forms.
+			// frmMain's start screen and the screens Core launches by name lead to Core's forms.
 			XmlNode screens = Managers.ModuleInventory.Node.ReturnNodeByType("Screens");
 			Assert.Equal("Core.frmInvolvements", screens.ReturnNodeByName("OrganisationsList").Properties["Base"]);
 			Assert.Equal("Membership", Managers.ModuleInventory.Node.ReturnNodeByType("ModuleButtons").ReturnNodeByName("Membership").Properties["Screen"]);

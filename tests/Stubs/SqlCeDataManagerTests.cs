@@ -5,7 +5,7 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using Renlabex.Omega.Core;
-using Omega.Tests.Part008;
+using Omega.Tests.OmegaCore;
 using Xunit;
 
 namespace Omega.Tests.Stubs

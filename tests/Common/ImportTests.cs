@@ -1,0 +1,83 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Omega.Tests.Modules;
+using Renlabex.Omega;
+using Renlabex.Omega.Core;
+using Renlabex.Omega.Core.Interfaces;
+using Renlabex.Omega.InfoTabs;
+using Xunit;
+
+namespace Omega.Tests.Common
+{
+	using static Omega.Tests.TestHelpers;
+
+	/// <summary>
+	/// Tools > Import Contacts (frmImports) on the shipped manifests' database, reading a workbook of
+	/// tests/Data. Each test removes the rows it adds.
+	/// </summary>
+	[Collection("Modules")]
+	public class ImportTests
+	{
+		[Fact]
+		public void Sheet1WithoutRecordNumbersIsImportedAsNewPeople()
+		{
+			int before = Convert.ToInt32(Db.ReturnValue("SELECT COALESCE(MAX(record_id), 0) FROM tblRecord"));
+			try
+			{
+				using (frmImports form = new frmImports())
+				{
+					// ImportContacts.xls: Sheet1 with Title, FirstName, Surname, Address1, Town, Postcode; two rows.
+					Field<TextBox>(form, "txtFilename").Text = ModulesFixture.RepoFile(Path.Combine("tests", "Data", "ImportContacts.xls"));
+					Assert.Equal(new[] { "Import Successful" }, Answering(DialogResult.OK, () => Click(form, "cmdImport_Click")));
+				}
+				// Each row makes a person record (type 1) and its person, each pointing at the other,
+				// and the record's names.
+				DataTable people = Db.Query("SELECT r.record_type, p.person_title, p.person_forename, p.person_surname, r.record_address_1, r.record_address_town, r.record_address_postcode, r.id - p.person_id, (SELECT COUNT(*) FROM tblName n WHERE n.record_id = r.record_id) FROM tblRecord r JOIN tblPerson p ON p.record_id = r.record_id WHERE r.record_id > " + before + " ORDER BY r.record_id");
+				Assert.Equal(new[] { "1/Mrs/Ruth/Quigley/3 Mill Lane/Newry/BT34 1AA/0/1", "1/Mr/Owen/Farrell/12 Bridge Street/Armagh/BT61 7DR/0/1" },
+					people.Rows.Cast<DataRow>().Select(r => string.Join("/", r.ItemArray)));
+				// They list by name in the Membership search, sorted by surname as the screens sort.
+				DataTable names = Db.Query("SELECT record_name, record_sort, record_id FROM tblRecord WHERE record_id > " + before + " ORDER BY record_id");
+				Assert.Equal(new[] { "Ruth Quigley/Quigley Ruth-", "Owen Farrell/Farrell Owen-" },
+					names.Rows.Cast<DataRow>().Select(r => r[0] + "/" + r[1].ToString().Replace(r[2].ToString(), "")));
+			}
+			finally
+			{
+				foreach (string table in new[] { "tblName", "tblPerson", "tblRecord" })
+					Db.Execute("DELETE FROM " + table + " WHERE record_id > " + before);
+			}
+		}
+
+		[Fact]
+		public void AnImportedPersonsFirstLineShowsInThePersonTabAndSurvivesASave()
+		{
+			IControlManager controls = Managers.ControlManager;
+			int before = Convert.ToInt32(Db.ReturnValue("SELECT COALESCE(MAX(record_id), 0) FROM tblRecord"));
+			try
+			{
+				using (frmImports form = new frmImports())
+				{
+					Field<TextBox>(form, "txtFilename").Text = ModulesFixture.RepoFile(Path.Combine("tests", "Data", "ImportContacts.xls"));
+					Answering(DialogResult.OK, () => Click(form, "cmdImport_Click"));
+				}
+				string owen = Db.ReturnValue("SELECT record_id FROM tblRecord WHERE record_name = 'Owen Farrell' AND record_id > " + before).ToString();
+				// The edit wizard loads the person tab with the record and saves it on Finish; the tab
+				// fills its boxes through the control manager frmMain sets.
+				Managers.ControlManager = new Renlabex.Omega.Controls.ControlManager();
+				MemberTab tab = new MemberTab();
+				tab.LoadRecord(owen);
+				Assert.Equal("12 Bridge Street", Field<TextBox>(tab, "record_address_street").Text);
+				tab.Save();
+				Assert.Equal("12 Bridge Street", Db.ReturnValue("SELECT record_address_1 FROM tblRecord WHERE record_id = " + owen).ToString());
+			}
+			finally
+			{
+				Managers.ControlManager = controls;
+				foreach (string table in new[] { "tblName", "tblPerson", "tblRecord" })
+					Db.Execute("DELETE FROM " + table + " WHERE record_id > " + before);
+			}
+		}
+	}
+}

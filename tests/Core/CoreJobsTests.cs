@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using Thread = System.Threading.Thread;
+using System.Windows.Forms;
+using Omega.Tests.Modules;
+using Renlabex.Controls;
+using Renlabex.Omega;
+using Renlabex.Omega.Core;
+using Renlabex.Omega.IncomeRecording.Controls;
+using Renlabex.Reports.Generation;
+using Xunit;
+
+namespace Omega.Tests.Core
+{
+	using static Omega.Tests.TestHelpers;
+
+	/// <summary>
+	/// Module Core's own classes on the shipped manifests' database: the Members data selection with
+	/// its district number field, an envelope allocated, a pastoral visit recorded. Each test removes
+	/// the rows it adds.
+	/// </summary>
+	[Collection("Modules")]
+	public class CoreJobsTests
+	{
+		static void Remove(int record)
+		{
+			foreach (string table in new[] { "tblRecord", "tblPerson", "tblRecordDistricts", "tblPastoralNotes" })
+				Db.Execute("DELETE FROM " + table + " WHERE record_id = " + record);
+			Db.Execute("DELETE FROM tblRelData WHERE rel_data_a = " + record);
+		}
+
+		[Fact]
+		public void MembersSelectionFillsTheDistrictNumber()
+		{
+			int ann = Person("Ann", "Lee (001)"), bob = Person("Bob", "Lee (001)");
+			int district = Insert("INSERT INTO tblDistricts (district_name, district_no) VALUES ('North (001)', 1)");
+			int area = Insert("INSERT INTO tblDistrictAreas (district_id, district_code) VALUES (" + district + ", 17)");
+			Db.Execute("INSERT INTO tblRecordDistricts (record_id, district_area_id) VALUES (" + ann + ", " + area + ")");
+			try
+			{
+				// As the report wizard finds it: the data selections of the loaded assemblies.
+				DataSelection members = Reflection.DataSelections.Single(s => s.GetType().FullName == "Renlabex.Omega.DataSelections.Members");
+				DataTable data = members.QueryData(members.PreviewFields).Tables[0];
+				DataRow[] rows = data.Select("Surname = 'Lee (001)'", "Forename");
+				Assert.Equal("Ann/Lee (001)/17", rows[0]["Forename"] + "/" + rows[0]["Surname"] + "/" + rows[0]["D1"]);
+				Assert.Equal("Bob/", rows[1]["Forename"] + "/" + rows[1]["D1"]);
+			}
+			finally
+			{
+				Remove(ann); Remove(bob);
+				Db.Execute("DELETE FROM tblDistrictAreas WHERE district_id = " + district);
+				Db.Execute("DELETE FROM tblDistricts WHERE district_id = " + district);
+			}
+		}
+
+		[Fact]
+		public void AllocatingAnEnvelopeMovesThePersonToIt()
+		{
+			int ann = Person("Ann", "Crn (001)");
+			Db.Execute("INSERT INTO tblCRN (crn, crn_in_use, record_id, gift_id) VALUES (99001, 1, " + ann + ", " + ann + ")");
+			Db.Execute("INSERT INTO tblCRN (crn, crn_in_use) VALUES (99002, 0)");
+			try
+			{
+				using (AllocateEnvelope allocate = new AllocateEnvelope())
+				{
+					allocate.LoadInfo(ann.ToString(), false, "", "");
+					RenlabexGrid grid = Field<RenlabexGrid>(allocate, "lstEnvelopes");
+					grid.SelectedIndex = ((DataTable)grid.DataSource).Rows.IndexOf(((DataTable)grid.DataSource).Select("crn = 99002")[0]);
+					bool saved = false;
+					// "Make this change immediately?" Yes, then the confirmation.
+					List<string> seen = Answering(DialogResult.Yes, () => saved = allocate.Save(), true);
+					Assert.True(saved);
+					Assert.Equal(2, seen.Count);
+				}
+				Assert.Equal("99002", Db.ReturnValue("SELECT record_crn FROM tblRecord WHERE record_id = " + ann).ToString());
+				DataTable crn = Db.Query("SELECT crn, crn_in_use, record_id, gift_id FROM tblCRN WHERE crn IN (99001, 99002) ORDER BY crn");
+				Assert.Equal(new[] { "99001/False//", "99002/True/" + ann + "/" + ann },
+					crn.Rows.Cast<DataRow>().Select(r => r[0] + "/" + Convert.ToBoolean(r[1]) + "/" + r[2] + "/" + r[3]).ToArray());
+			}
+			finally
+			{
+				Db.Execute("DELETE FROM tblCRN WHERE crn IN (99001, 99002)");
+				Remove(ann);
+			}
+		}
+
+		[Fact]
+		public void RecordingAPastoralVisitSavesTheNote()
+		{
+			int ann = Person("Ann", "Visit (001)");
+			int family = Insert("INSERT INTO tblRecord (record_name, record_type) VALUES ('Visit family (001)', 2)");
+			Db.Execute("INSERT INTO tblRelData (rel_id, rel_data_a, rel_data_b, rel_active) VALUES (1, " + ann + ", " + family + ", 1)");
+			int staff = Insert("INSERT INTO tblPastoralStaff (pastoral_staff_name, pastoral_staff_initials, pastoral_staff_hide) VALUES ('Rev Kay (001)', 'RK', 0)");
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			// The program writes dates in the user's culture and reads them as British (see DataManager.Execute).
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+			// The record search reads record types once per process: read them from this database.
+			FieldInfo types = typeof(Renlabex.Omega.Controls.ControlManager).GetField("recordTypes", BindingFlags.NonPublic | BindingFlags.Static);
+			object oldTypes = types.GetValue(null);
+			types.SetValue(null, null);
+			try
+			{
+				using (RecordPastoralVisitWizard wizard = new RecordPastoralVisitWizard(ann.ToString()))
+				{
+					wizard.Show();
+					ComboBox staffList = Field<ComboBox>(wizard, "Staff");
+					staffList.SelectedIndex = ((DataTable)staffList.DataSource).Rows.Cast<DataRow>().ToList().FindIndex(r => r["pastoral_staff_id"].ToString() == staff.ToString());
+					Field<DateTimePicker>(wizard, "VisitDate").Value = new DateTime(2026, 4, 2);
+					Click(wizard, "cmdNext_Click");
+					Click(wizard, "cmdNext_Click");
+					List<string> seen = Answering(DialogResult.OK, () => Click(wizard, "cmdFinish_Click"), true);
+					Assert.Contains("Pastoral Visit: Pastoral visit recorded successfully!", seen);
+					Assert.Equal(DialogResult.OK, wizard.DialogResult);
+				}
+				DataRow note = Db.Query("SELECT pastoral_staff_id, pastoral_staff_initials, pastoral_visited_date FROM tblPastoralNotes WHERE record_id = " + ann).Rows.Cast<DataRow>().Single();
+				Assert.Equal(staff + "/RK/" + new DateTime(2026, 4, 2).ToShortDateString(), note[0] + "/" + note[1] + "/" + Convert.ToDateTime(note[2]).ToShortDateString());
+				Assert.Equal(new DateTime(2026, 4, 2), Convert.ToDateTime(Db.ReturnValue("SELECT record_dolv FROM tblRecord WHERE record_id = " + ann)).Date);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+				types.SetValue(null, oldTypes);
+				Remove(ann); Remove(family);
+				Db.Execute("DELETE FROM tblPastoralStaff WHERE pastoral_staff_id = " + staff);
+			}
+		}
+	}
+}
