@@ -12,7 +12,7 @@ namespace Omega.Tests.Accounts
 	using static Omega.Tests.TestHelpers;
 
 	/// <summary>
-	/// The Income &amp; Expense screen's list of funds (J40), on a database made from the shipped
+	/// The Income &amp; Expense screen's list of funds, on a database made from the shipped
 	/// manifests with the standard ledgers.
 	/// </summary>
 	public class FundsListTests : IClassFixture<ModulesFixture>

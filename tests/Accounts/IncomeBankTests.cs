@@ -17,7 +17,7 @@ namespace Omega.Tests.Accounts
 
 	/// <summary>
 	/// Income recorded through Record Income and a batch lodged through Make Cash Lodgement list
-	/// under their bank in Bank Reconciliation (J28), on a database made from the shipped
+	/// under their bank in Bank Reconciliation, on a database made from the shipped
 	/// manifests with the standard ledgers.
 	/// </summary>
 	public class IncomeBankTests : IClassFixture<ModulesFixture>

@@ -15,7 +15,7 @@ namespace Omega.Tests.Accounts
 	using static Omega.Tests.TestHelpers;
 
 	/// <summary>
-	/// A lodgement reversed in Review Lodgements leaves nothing of itself in the bank (J26, J28);
+	/// A lodgement reversed in Review Lodgements leaves nothing of itself in the bank;
 	/// each class has its own database made from the shipped manifests, holding one lodgement.
 	/// </summary>
 	public class CashLodgementReverseTests : IClassFixture<ModulesFixture>

@@ -15,7 +15,7 @@ namespace Omega.Tests.Accounts
 	using static Omega.Tests.TestHelpers;
 
 	/// <summary>
-	/// Cheque and transfer requests (J40), raised from the Bank Accounts and Income &amp; Expense
+	/// Cheque and transfer requests, raised from the Bank Accounts and Income &amp; Expense
 	/// screens' buttons and posted from their Post Requests list, on a database made from the
 	/// shipped manifests with the standard ledgers.
 	/// </summary>

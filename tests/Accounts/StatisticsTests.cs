@@ -11,7 +11,7 @@ namespace Omega.Tests.Accounts
 	using static Omega.Tests.TestHelpers;
 
 	/// <summary>
-	/// Financial Reports > Statistical Return (J43).
+	/// Financial Reports > Statistical Return.
 	/// </summary>
 	public class StatisticsTests : IClassFixture<ModulesFixture>
 	{
