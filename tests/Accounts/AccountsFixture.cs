@@ -13,7 +13,7 @@ namespace Omega.Tests.Accounts
 	/// </summary>
 	public class AccountsFixture : IDisposable
 	{
-		public readonly string Dir = Path.Combine(Path.GetTempPath(), "omega005-" + Guid.NewGuid().ToString("N"));
+		public readonly string Dir = Path.Combine(Path.GetTempPath(), "omegaaccounts-" + Guid.NewGuid().ToString("N"));
 
 		const string Manifest = @"<xml>
   <Module Name=""OmegaAccounts"" ReleaseDate=""2026-01-15"" LoadOrder=""1""><Description>Accounts</Description></Module>

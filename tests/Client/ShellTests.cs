@@ -98,7 +98,7 @@ namespace Omega.Tests.Client
 		[Fact]
 		public void ConnectionsAddedEditedDeletedAndChosenReadBackFromTheConfig()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "omega006-" + Guid.NewGuid().ToString("N"));
+			string dir = Path.Combine(Path.GetTempPath(), "omegaclient-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			string config = Path.Combine(dir, "omega.config");
 			File.WriteAllText(config, @"<?xml version=""1.0"" encoding=""utf-8""?>

@@ -17,7 +17,7 @@ namespace Omega.Tests.OmegaCore
 	/// </summary>
 	public class ManifestFixture
 	{
-		public readonly string Dir = Path.Combine(Path.GetTempPath(), "omega008-" + Guid.NewGuid().ToString("N"));
+		public readonly string Dir = Path.Combine(Path.GetTempPath(), "omegacore-" + Guid.NewGuid().ToString("N"));
 		public string ModulesDir { get { return Path.Combine(Dir, "Modules"); } }
 		public string ConfigFile { get { return Path.Combine(Dir, "omega.config"); } }
 
