@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace Renlabex.Omega
 {
 	/// <summary>
-	/// Lays out this part's plain dialogs: one labelled control a row, top to bottom, with OK and
+	/// Lays out this module's plain dialogs: one labelled control a row, top to bottom, with OK and
 	/// Cancel at the foot. A null label lets the control span the row.
 	/// </summary>
 	internal static class DialogRows

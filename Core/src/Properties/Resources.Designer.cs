@@ -1,5 +1,5 @@
 namespace Renlabex.Omega.Properties {
-    // Strongly typed access to the part's images (Resources.resx: blank placeholders under the names the code reads).
+    // Strongly typed access to the module's images (Resources.resx: blank placeholders under the names the code reads).
     internal class Resources {
         private static global::System.Resources.ResourceManager resourceMan;
         internal static global::System.Resources.ResourceManager ResourceManager {
