@@ -294,16 +294,16 @@ namespace Renlabex.Omega
             OmegaReportTemplate ort
                 = new OmegaReportTemplate("Voters List", "Records", reportText);
 
-            ort.AddColumn("Records", "Surname", "Surname", (float)100, new Font("Arial", 9.25f));
-            ort.AddColumn("Records", "Address1", "Address", (float)175, new Font("Arial", 9.25f));
-            ort.AddColumn("Records", "Title", "Title", (float)35, new Font("Arial", 9.25f));
-            ort.AddColumn("Records", "Forename", "Forename", (float)90, new Font("Arial", 9.25f));
-            ort.AddColumn("Records", "PhoneNumber", "Phone", (float)100, new Font("Arial", 9.25f));
-            ort.AddColumn("Records", "D" + district, "District", (float)60, new Font("Arial", 9.25f));
+            ort.AddColumn("Records", "Surname", "Surname", 100, new Font("Arial", 9.25f));
+            ort.AddColumn("Records", "Address1", "Address", 175, new Font("Arial", 9.25f));
+            ort.AddColumn("Records", "Title", "Title", 35, new Font("Arial", 9.25f));
+            ort.AddColumn("Records", "Forename", "Forename", 90, new Font("Arial", 9.25f));
+            ort.AddColumn("Records", "PhoneNumber", "Phone", 100, new Font("Arial", 9.25f));
+            ort.AddColumn("Records", "D" + district, "District", 60, new Font("Arial", 9.25f));
 
             foreach (Field field in chkCustomFields.CheckedItems)
             {
-                ort.AddColumn("Records", field.FieldName, field.FieldName, (float)100, new Font("Arial", 9.25f));
+                ort.AddColumn("Records", field.FieldName, field.FieldName, 100, new Font("Arial", 9.25f));
             }
 
             // Landscape is used only when two or more custom columns are added, since one extra

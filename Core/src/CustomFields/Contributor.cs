@@ -77,7 +77,7 @@ namespace Renlabex.Omega.CustomFields
             memberIDs = new ArrayList();
             foreach (DataRow row in contributors.Rows)
             {
-                contributor = (DataRow) row;
+                contributor = row;
 
                 // A type-4 contributor is not itself marked; each rel_data_a linked to it is added
                 // instead.
@@ -96,7 +96,7 @@ namespace Renlabex.Omega.CustomFields
 
             foreach (DataRow row in reportData.Rows)
             {
-                contributor = (DataRow)row;
+                contributor = row;
                 memberID = contributor["record_id"].ToString();
                 isContrib = true;
 

@@ -308,7 +308,7 @@ namespace Renlabex.Omega.DataSelections
 
                 foreach (DataRow rw in rows)
                 {
-                    row = (DataRow)rw;
+                    row = rw;
                     foreach (DataColumn col in tblEnvelopes.Columns)
                     {
                         // EnvelopeNumber is the match key, so it is never overwritten.

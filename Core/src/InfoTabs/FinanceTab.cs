@@ -303,7 +303,7 @@ namespace Renlabex.Omega.InfoTabs
             if(newRecord)
                 recordId = Managers.ApplicationData["recordID"].ToString();
             
-            string pledge =((string)txtPledge.Text.Trim());
+            string pledge =txtPledge.Text.Trim();
 
             if( pledge.Length == 0)
                 pledge ="0";

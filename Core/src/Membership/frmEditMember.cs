@@ -292,7 +292,7 @@ namespace Renlabex.Omega.Membership
             {
                 Managers.LogManager.LogMessage("1009", recordID);
             }
-            Managers.ModuleManager.Signal("RefreshRecord", (string)Managers.ApplicationData["recordID"].ToString());
+            Managers.ModuleManager.Signal("RefreshRecord", Managers.ApplicationData["recordID"].ToString());
 
             return true;
         }

@@ -161,13 +161,13 @@ namespace Renlabex.Omega.IncomeRecording.Reports
                     // trimmed box text. Dietary, medical and extra notes stay per person.
                     foreach (System.Data.DataRow drRow in dt.Rows)
                     Managers.DataManager.Execute("UPDATE tblPerson SET person_guardian = "
-                        + Managers.DataManager.ReturnValueAsString((object)person_guardian.Text.Trim(), SqlType.String)
+                        + Managers.DataManager.ReturnValueAsString(person_guardian.Text.Trim(), SqlType.String)
                         + ", person_guardian2 = "
-                        + Managers.DataManager.ReturnValueAsString((object)person_guardian2.Text.Trim(), SqlType.String)
+                        + Managers.DataManager.ReturnValueAsString(person_guardian2.Text.Trim(), SqlType.String)
                         + ", person_gp = "
-                        + Managers.DataManager.ReturnValueAsString((object)person_gp.Text.Trim(), SqlType.String)
+                        + Managers.DataManager.ReturnValueAsString(person_gp.Text.Trim(), SqlType.String)
                         + ", person_emergency_phone = "
-                        + Managers.DataManager.ReturnValueAsString((object)person_emergency_phone.Text.Trim(), SqlType.String)
+                        + Managers.DataManager.ReturnValueAsString(person_emergency_phone.Text.Trim(), SqlType.String)
                         + " WHERE record_id = " + drRow["record_id"].ToString()
                         );
 
