@@ -241,8 +241,8 @@ namespace Renlabex.Omega
 
         private void envelope_no_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Character 13 is Enter. It runs the same lookup as the Find button.
-            if (e.KeyChar == Convert.ToChar(13))
+            // Enter runs the same lookup as the Find button.
+            if (e.KeyChar == (char)Keys.Enter)
             { FindHolder(); }
         }
         #endregion

@@ -427,7 +427,7 @@ namespace Renlabex.Omega
 
     private void txtAge_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
     {
-      if (e.KeyChar == 13) 
+      if (e.KeyChar == (char)Keys.Enter) 
       {
         loadRecords();
       }
