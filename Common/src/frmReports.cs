@@ -142,9 +142,7 @@ namespace Renlabex.Omega
 			
 			if (reportItem is OmegaCustomReportItem)
 			{
-				// The double cast through object is needed because the compiler rejects a direct
-				// cast between these two types.
-				OmegaCustomReportItem ocri = (OmegaCustomReportItem)(object)reportItem;
+				OmegaCustomReportItem ocri = (OmegaCustomReportItem)reportItem;
 
 				ResolveEventHandler rev;
 				rev = new ResolveEventHandler(CurrentDomain_AssemblyResolve);

@@ -137,7 +137,7 @@ namespace Renlabex.Omega
 				// Looks up the selected fund's own bank account to preselect bank_id. Any failure
 				// here, such as no fund being selected yet or the fund having no bank row, is
 				// swallowed and leaves bank_id unchanged.
-				string the_bank = ((object)Renlabex.Omega.Core.Managers.DataManager.ReturnValue( "SELECT bank_id FROM tblFund WHERE fund_id = "+fund_id.SelectedValue.ToString() )).ToString();
+				string the_bank = Renlabex.Omega.Core.Managers.DataManager.ReturnValue( "SELECT bank_id FROM tblFund WHERE fund_id = "+fund_id.SelectedValue.ToString() ).ToString();
 				Service.SelectItemInCombo( bank_id, the_bank );
 			}
 			catch(Exception)
