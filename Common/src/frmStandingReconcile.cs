@@ -676,7 +676,7 @@ namespace Renlabex.Omega
             pd.ProgressText = "Processing Standing Orders";
             pd.Max = dt.Rows.Count;
 
-            int batch = Income.ReturnNewBatch(2);
+            int batch = Income.ReturnNewBatch((int)Accounts.Transactions.TransactionType.StandingOrder);
 
             int done = 0;
 
