@@ -771,8 +771,8 @@ namespace Renlabex.Omega
 
             DateTime date = DateTime.Parse(lstIncome.SelectedRow[0].Value.ToString());
 
-            StandingOrderRenewed event2raiser = new StandingOrderRenewed();
-            event2raiser.Invoke(new object[] { standing, date });
+            StandingOrderRenewed renewal = new StandingOrderRenewed();
+            renewal.Invoke(new object[] { standing, date });
 
             DataManager.Execute("DELETE FROM tblReconcileResults WHERE trans_expected_id = " + lstIncome.SelectedRow.Value.ToString());
 
