@@ -10,7 +10,7 @@ namespace Renlabex.Omega.CustomFields
 	public class AddressString : CustomField
 	{
 		//
-		// #12	-	Custom report field giving the address in the format:
+		// Custom report field giving the address in the format:
 		//				Address1, Address2, Town, County, Postcode
 		//			Missing out any blank fields
 		//
