@@ -676,7 +676,7 @@ namespace Renlabex.Omega
             pd.ProgressText = "Processing Standing Orders";
             pd.Max = dt.Rows.Count;
 
-            int batch = Income.ReturnNewBatch(2);
+            int batch = Income.ReturnNewBatch((int)Accounts.Transactions.TransactionType.StandingOrder);
 
             int done = 0;
 
@@ -771,8 +771,8 @@ namespace Renlabex.Omega
 
             DateTime date = DateTime.Parse(lstIncome.SelectedRow[0].Value.ToString());
 
-            StandingOrderRenewed event2raiser = new StandingOrderRenewed();
-            event2raiser.Invoke(new object[] { standing, date });
+            StandingOrderRenewed renewal = new StandingOrderRenewed();
+            renewal.Invoke(new object[] { standing, date });
 
             DataManager.Execute("DELETE FROM tblReconcileResults WHERE trans_expected_id = " + lstIncome.SelectedRow.Value.ToString());
 
