@@ -71,7 +71,7 @@ namespace Renlabex.Omega.Accounts.BankAccounts
         {
             get
             {
-                List<SplitInfo> nulate = new List<SplitInfo>();
+                List<SplitInfo> result = new List<SplitInfo>();
 
                 // Every control in pnlSplits is cast to SplitInput, so the panel must hold only
                 // SplitInput lines.
@@ -82,10 +82,10 @@ namespace Renlabex.Omega.Accounts.BankAccounts
                     if (input.SplitInfo.Amount != 0 && 
                         (!String.IsNullOrEmpty(input.SplitInfo.FundID) || !input.FundApplicable) &&
                         !string.IsNullOrEmpty(input.SplitInfo.LedgerID))
-                       nulate.Add(input.SplitInfo);
+                       result.Add(input.SplitInfo);
                 }
 
-                return nulate;
+                return result;
             }
             set
             {

@@ -136,15 +136,15 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
 		#region methods
 		private void Setup()
 		{
-			NumberFormatInfo nnfo = new NumberFormatInfo();
-			nnfo.NumberDecimalDigits = 2;
-			nnfo.NumberGroupSeparator = ",";
+			NumberFormatInfo nfi = new NumberFormatInfo();
+			nfi.NumberDecimalDigits = 2;
+			nfi.NumberGroupSeparator = ",";
 
 			this.lstFund.Columns.NewColumn( "fund_journal_date" , "Date",RenlabexGridCellBehaviourType.Date );
 			this.lstFund.Columns.NewColumn( "summary_reference" , "Reference" );
 			this.lstFund.Columns.NewColumn( "summary_notes" , "Notes" );
-			RenlabexGridColumn ggc = this.lstFund.Columns.NewColumn( "fund_journal_amount" , "Amount",RenlabexGridCellBehaviourType.Decimal );
-			(ggc.ColumnBehaviour as RenlabexGridCellBehaviourDecimal).NumberFormat = nnfo;
+			RenlabexGridColumn amountColumn = this.lstFund.Columns.NewColumn( "fund_journal_amount" , "Amount",RenlabexGridCellBehaviourType.Decimal );
+			(amountColumn.ColumnBehaviour as RenlabexGridCellBehaviourDecimal).NumberFormat = nfi;
 			this.lstFund.Columns.NewColumn( "movement" , "Direction" );
 			
 			// Widths follow column order: Date, Reference, Notes taking the remaining width,

@@ -231,12 +231,12 @@ namespace Renlabex.Omega.Accounts.Reports
                     // column must already have a subtotal, or the dictionary indexer throws.
                     if (thisRow["ledger_title"].ToString().ToLower().Contains("represented by funds"))
                     {
-                        Text teq = new Text();
-                        teq.Bounds = new RectangleF(X, LayoutRectangle.Top, columns[0].width, 100);
-                        teq.Font = new Font(Font.FontFamily, 10, FontStyle.Bold);
-                        teq.TextToPrint = "Total Equity";
-                        teq.HorizontalAlignment = StringAlignment.Far;
-                        page.ReportPrinter.PrintPrimitive(teq);
+                        Text totalEquity = new Text();
+                        totalEquity.Bounds = new RectangleF(X, LayoutRectangle.Top, columns[0].width, 100);
+                        totalEquity.Font = new Font(Font.FontFamily, 10, FontStyle.Bold);
+                        totalEquity.TextToPrint = "Total Equity";
+                        totalEquity.HorizontalAlignment = StringAlignment.Far;
+                        page.ReportPrinter.PrintPrimitive(totalEquity);
 
                         float col2 = X;
 

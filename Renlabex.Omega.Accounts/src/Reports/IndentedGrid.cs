@@ -451,8 +451,8 @@ namespace Renlabex.Omega.Accounts.Reports
 						
 						
 
-							string sss = Managers.DataManager.ReturnValue(sql).ToString();
-							double.TryParse(sss, out value1);
+							string sumText = Managers.DataManager.ReturnValue(sql).ToString();
+							double.TryParse(sumText, out value1);
 						}
 						else
 						{
@@ -480,8 +480,8 @@ namespace Renlabex.Omega.Accounts.Reports
 							string d = "SELECT SUM( fund_journal_amount ) FROM tblFundJournal INNER JOIN tblFund ON tblFundJournal.fund_id = tblFund.fund_id WHERE " + fundstring + " " + datestring + " AND fund_journal_posted = 1 AND fund_journal_amount > 0 AND journal_summary_id = 0";
 						
 
-							string sss = Managers.DataManager.ReturnValue(d).ToString();
-							double.TryParse(sss, out value1);
+							string sumText = Managers.DataManager.ReturnValue(d).ToString();
+							double.TryParse(sumText, out value1);
 						
 						}
 					
@@ -546,13 +546,13 @@ namespace Renlabex.Omega.Accounts.Reports
 						// This sum has no date or posted filter, unlike the transfers-in query.
 						string d = "SELECT SUM( fund_journal_amount ) FROM tblFundJournal INNER JOIN tblFund ON tblFundJournal.fund_id = tblFund.fund_id WHERE " + fundstring + " fund_journal_amount < 0 AND journal_summary_id = 0";
 					
-						string sss = Managers.DataManager.ReturnValue(d).ToString();
+						string sumText = Managers.DataManager.ReturnValue(d).ToString();
 
 						double value1 = 0;
 						// For the "prior" column, value1 stays 0, so it prints (0.00) and leaves
 						// that running figure unchanged.
 						if (cs.field != "prior")
-						double.TryParse(sss, out value1);
+						double.TryParse(sumText, out value1);
 					
 						// The out sums are negative, so subtracting them adds their size back to
 						// the running figure. For example, -500 turns 1,000 into 1,500.
