@@ -45,7 +45,7 @@ namespace Renlabex.Omega.Accounts.BankAccounts
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
-            if (((Control)screenPanel1.Controls["account_name"]).Text.Trim() == "")
+            if (screenPanel1.Controls["account_name"].Text.Trim() == "")
             {
                 Renlabex.Controls.Prompt.Alert("Sorry, you must give the account a name.", "Account Name");
                 return;

@@ -298,9 +298,7 @@ namespace Renlabex.Omega.Accounts.Reports
 							}
 							else
 							{
-								double tempord = totals[cs.field];
-								tempord = tempord + value1;
-								totals[cs.field] = tempord;
+								totals[cs.field] += value1;
 							}
 
 							// Rows with item_type "2" are subtracted from the running figures.
@@ -314,9 +312,7 @@ namespace Renlabex.Omega.Accounts.Reports
 							}
 							else
 							{
-								double tempord = trendFigures[cs.field];
-								tempord += value1;
-								trendFigures[cs.field] = tempord;
+								trendFigures[cs.field] += value1;
 							}
 						}
 

@@ -562,7 +562,7 @@ namespace Renlabex.Omega.Accounts.Reports
             col.ColumnWidth = 75; // Set the width of the column
             list.AddColumn(col); // Add the Column object to the list
 
-            ((col.LinkedObject as FieldObject) as FieldObject).Formatter = nformat;
+            (col.LinkedObject as FieldObject).Formatter = nformat;
             (col.LinkedObject as FieldObject).HorizontalAlignment = StringAlignment.Far;
 
             SumTrigger triggerSUM1 = new SumTrigger();
