@@ -104,9 +104,7 @@ namespace Renlabex.Omega.Client
             
             if (ModuleManager.ModuleAssemblies.ContainsKey(name))
             {
-                Assembly moduleAssembly = ModuleManager.ModuleAssemblies[name]
-                    as Assembly;
-                return moduleAssembly;
+                return ModuleManager.ModuleAssemblies[name] as Assembly;
             }
             // Returning null hands the failure back to the runtime, which raises its usual load
             // error.
@@ -116,12 +114,12 @@ namespace Renlabex.Omega.Client
         private void Ledger_AccountingPeriodChanged(object sender, EventArgs e)
         {
             this.lblAccountingPeriod.Text = Ledger.AccountingPeriodString;
-            string t = SettingManager.ReturnDbSetting("accountsSetupComplete", Boolean.FalseString);
+            string accountsSetupComplete = SettingManager.ReturnDbSetting("accountsSetupComplete", Boolean.FalseString);
 
             // This only ever enables the Accounts menu, and only when accountsSetupComplete is
             // exactly "True". The check compares against the period text itself.
             if (this.lblAccountingPeriod.Text != "Accounts Not Enabled" &&
-                t == Boolean.TrueString)
+                accountsSetupComplete == Boolean.TrueString)
             {
                 ToolStripMenuItem mnu = FindTopLevelMenu("Accounts");
                 mnu.Enabled = true;
@@ -220,11 +218,11 @@ namespace Renlabex.Omega.Client
         }
         public static void DbgExceptionHandler(object sender, UnhandledExceptionEventArgs args)
         {
-            Exception o = (Exception)args.ExceptionObject;
-            System.Diagnostics.Trace.WriteLine("Exception: " + o.Message 
-				+ "\n" + o.GetType() + "\nStack Trace:\n" + o.StackTrace);
-			frmError fo = new frmError(o);
-			fo.ShowDialog();
+            Exception ex = (Exception)args.ExceptionObject;
+            System.Diagnostics.Trace.WriteLine("Exception: " + ex.Message 
+				+ "\n" + ex.GetType() + "\nStack Trace:\n" + ex.StackTrace);
+			frmError errorForm = new frmError(ex);
+			errorForm.ShowDialog();
             System.Diagnostics.Trace.Close();
             // Kill ends the process at once, with no further finally blocks, form closing or
             // log-off.
@@ -409,8 +407,8 @@ namespace Renlabex.Omega.Client
                     ". Please contact Omega Support", "Omega.NET", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            frmError e1 = new frmError(e.ExceptionObject as Exception);
-            e1.ShowDialog();
+            frmError errorForm = new frmError(e.ExceptionObject as Exception);
+            errorForm.ShowDialog();
         }
         
         #region Windows Form Designer generated code
@@ -725,7 +723,7 @@ namespace Renlabex.Omega.Client
 
         private System.ComponentModel.IContainer components;
         private Panel pnlButtonBar;
-        int mbIdx = 0;
+        int moduleButtonCount = 0;
         private bool shouldClose = false;
         public Panel pnlScreen;
         private int lastLeft;
@@ -745,7 +743,7 @@ namespace Renlabex.Omega.Client
         private ToolStripMenuItem mnuLicense;
         private ToolStripMenuItem mnuDataConsistancyCheck;
         private ctlModuleSelectButton getHelpButton;
-        private string s_currentModuleName;
+        private string currentModuleName;
         private List<ctlModuleSelectButton> navigationButtons = new List<ctlModuleSelectButton>();
         private bool systemClosing = false;
         private ctlModuleSelectButton cmdReminders;
@@ -822,27 +820,26 @@ namespace Renlabex.Omega.Client
             // The module assembly is named by the part of the screen's Base before the first dot.
             string[] parts = moduleName.Split('.');
             Assembly moduleAssembly = ModuleManager.GetModuleAssembly(parts[0]);
-            string enabledImagePath = "Renlabex.Omega.nav.gif";
+            string iconPath = "Renlabex.Omega.nav.gif";
             if (moduleNode.Properties.ContainsKey("Icon"))
             {
                 // Slashes become dots because manifest resource names use dots. An Icon of
                 // "images/x.gif" gives "Renlabex.Omega.images.x.gif".
-                enabledImagePath = "Renlabex.Omega." + moduleNode.Properties["Icon"].ToString().Replace("/", ".");
+                iconPath = "Renlabex.Omega." + moduleNode.Properties["Icon"].ToString().Replace("/", ".");
             }
-            string greyedOutPath = "Renlabex.Omega.nav_over.gif";
+            string iconOverPath = "Renlabex.Omega.nav_over.gif";
             if (moduleNode.Properties.ContainsKey("IconOver"))
             {
-                greyedOutPath = "Renlabex.Omega." + moduleNode.Properties["IconOver"].ToString().Replace("/", ".");
+                iconOverPath = "Renlabex.Omega." + moduleNode.Properties["IconOver"].ToString().Replace("/", ".");
             }
 
-            // The Icon resource becomes ImageOff and the IconOver resource becomes ImageOn,
-            // whatever the local names say. GetManifestResourceStream returns null for a missing
-            // name and Image.FromStream then throws, so every named icon must be embedded in the
-            // module assembly.
-            Image greyedOutImage = Image.FromStream(moduleAssembly.GetManifestResourceStream(enabledImagePath));
-            Image enabledImage = Image.FromStream(moduleAssembly.GetManifestResourceStream(greyedOutPath));
-            item.ImageOn = enabledImage;
-            item.ImageOff = greyedOutImage;
+            // The Icon resource becomes ImageOff and the IconOver resource becomes ImageOn.
+            // GetManifestResourceStream returns null for a missing name and Image.FromStream then
+            // throws, so every named icon must be embedded in the module assembly.
+            Image imageOff = Image.FromStream(moduleAssembly.GetManifestResourceStream(iconPath));
+            Image imageOn = Image.FromStream(moduleAssembly.GetManifestResourceStream(iconOverPath));
+            item.ImageOn = imageOn;
+            item.ImageOff = imageOff;
             item.LabelText = moduleText;
             item.Left = lastLeft;
             item.Top = 0;
@@ -856,7 +853,7 @@ namespace Renlabex.Omega.Client
             pnlButtonBar.Controls.Add(item);
             lastLeft = lastLeft + item.Width;
             navigationButtons.Add(item);
-            this.mbIdx += 1;
+            this.moduleButtonCount += 1;
             this.moduleButtons.Add(item);
             return item;
         }
@@ -867,7 +864,7 @@ namespace Renlabex.Omega.Client
 
         private void ModuleButtonSelect(object sender, string moduleName)
         {
-            s_currentModuleName = moduleName;
+            currentModuleName = moduleName;
             ModuleManager.LaunchScreen(moduleName);
         }
 
