@@ -63,9 +63,9 @@ namespace Renlabex.Omega
             // Sorting before adding makes the list order come from the comparer rather than
             // discovery order.
             list.Sort(new ConfigurationToolComparer());
-            foreach (ConfigurationTool tool2 in list)
+            foreach (ConfigurationTool tool in list)
             {
-                this.lstTools.Items.Add(tool2.SmallIconListItem);
+                this.lstTools.Items.Add(tool.SmallIconListItem);
             }
         }
 
