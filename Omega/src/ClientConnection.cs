@@ -294,7 +294,6 @@ namespace Renlabex.Omega
             logFile.Flush();
             Directory.CreateDirectory(Path.Combine("..", "Update"));
             foreach (SerialFile sFile in serialFiles) {
-                sFile.FilePath = sFile.FilePath;
                 string targetPath = Path.Combine("..", "Update") + sFile.FilePath;
                 if (!IsInsideFolder(Path.Combine("..", "Update"), targetPath))
                 {
