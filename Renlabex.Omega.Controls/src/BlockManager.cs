@@ -198,7 +198,7 @@ namespace Renlabex.Omega.Controls {
         private void getColumnCount() {
             // Whole columns only, never fewer than one, e.g. a width of 500 with 220 per column
             // gives 2.
-            int i_newColumnCount = Convert.ToInt32(Math.Floor((double)this.Width / (double)i_columnWidth));
+            int i_newColumnCount = Convert.ToInt32(Math.Floor((double)this.Width / i_columnWidth));
             if (i_newColumnCount < 1) i_newColumnCount = 1;
             // Going through the ColumnCount setter also rehomes and re-lays out the blocks.
             if (i_newColumnCount != ColumnCount) ColumnCount = i_newColumnCount;

@@ -182,7 +182,7 @@ namespace Renlabex.Omega.Controls
 						float thisQStart = (float)diffMonth / 3;
 						thisQStart = (float)Math.Floor(thisQStart);
 						int thisIntQStart = (int)thisQStart;
-						int intCurrentQStart = (int)thisIntQStart *3; 
+						int intCurrentQStart = thisIntQStart *3; 
 						DateTime dtQuatarStart =  dtBasis.AddMonths(intCurrentQStart);
 						return dtQuatarStart;
 					case "Current Calendar Year":
@@ -210,7 +210,7 @@ namespace Renlabex.Omega.Controls
 						int thisIntQStart2 = (int)thisQStart2;
 						// One quarter earlier than the Current Quarter result, using the same
 						// floored three-month offset.
-						int intLastQStart2 = (int)(thisIntQStart2 *3) - 3; 
+						int intLastQStart2 = thisIntQStart2 *3 - 3; 
 						DateTime dtQuatarStart2 =  dtBasis.AddMonths(intLastQStart2);
 						return dtQuatarStart2;
 					case "Last Calendar Year":

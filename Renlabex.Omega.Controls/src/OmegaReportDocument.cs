@@ -66,7 +66,7 @@ namespace Renlabex.Omega.Controls
                 filterInfoObject.X = value;
 
                 line1.X = value;
-                line1.Width = ReportPages[0].PageSize.Width - (float)value - 60;                
+                line1.Width = ReportPages[0].PageSize.Width - value - 60;                
             }
         }
         

@@ -116,7 +116,7 @@ namespace Renlabex.Omega.Controls
             public RecordSearchRecordType(XmlNode Node)
             {
                 XMLData = Node;
-                RecordType = (string)ControlManager.RecordTypes[Node.Properties["Value"].ToString()];
+                RecordType = ControlManager.RecordTypes[Node.Properties["Value"].ToString()];
                 foreach (XmlNode child in Node.Nodes)
                 {
                     if (child.Type == "Field")
