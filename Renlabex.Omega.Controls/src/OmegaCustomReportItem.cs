@@ -191,8 +191,7 @@ namespace Renlabex.Omega.Controls
 			}
 			else if (Renlabex.Omega.Core.ModuleManager.ModuleAssemblies.ContainsKey(assemblyName))
 			{
-				Assembly result = Renlabex.Omega.Core.ModuleManager.ModuleAssemblies[assemblyName] as Assembly;
-				return result;
+				return Renlabex.Omega.Core.ModuleManager.ModuleAssemblies[assemblyName] as Assembly;
 			}
 			return null;
 		}

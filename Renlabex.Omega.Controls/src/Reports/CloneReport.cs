@@ -167,16 +167,15 @@ namespace Renlabex.Omega.Controls.Reports
 
 			// The name looks like "Renlabex.Reports, Version=..., Culture=...". Only the simple
 			// name before the first comma is matched, so any version binds.
-			string fullAssemblyName = ((args.Name.Split(new char[] { ',' }))[0]).ToString();
+			string assemblyName = args.Name.Split(new char[] { ',' })[0];
 			
-			if (fullAssemblyName == "Renlabex.Reports")
+			if (assemblyName == "Renlabex.Reports")
 			{
 				return System.Reflection.Assembly.GetAssembly(typeof(Renlabex.Reports.RenlabexReport));
 			}
-			else if (Renlabex.Omega.Core.ModuleManager.ModuleAssemblies.ContainsKey(fullAssemblyName))
+			else if (Renlabex.Omega.Core.ModuleManager.ModuleAssemblies.ContainsKey(assemblyName))
 			{
-				System.Reflection.Assembly moduleAssembly = Renlabex.Omega.Core.ModuleManager.ModuleAssemblies[fullAssemblyName] as System.Reflection.Assembly;
-				return moduleAssembly;
+				return Renlabex.Omega.Core.ModuleManager.ModuleAssemblies[assemblyName] as System.Reflection.Assembly;
 			}
 			
 
