@@ -22,8 +22,8 @@ namespace Renlabex.Omega.Controls
 		private bool b_allowPopout = true;
 		private string recordID;
 		private string recordName;
-		private RecordDisplay RD;
-		private RecordSearch RS;
+		private RecordDisplay recordDisplay;
+		private RecordSearch recordSearch;
 
 		private frmRecordSearchPanel ifrmRecordSearchPanel;
 		private RenlabexGrid grid;
@@ -53,22 +53,22 @@ namespace Renlabex.Omega.Controls
 		{
 			get 
 			{
-				return RD;
+				return recordDisplay;
 			}
 			set 
 			{
-				RD = value;
+				recordDisplay = value;
 			}
 		}
 		public RecordSearch RecordSearch 
 		{
 			get 
 			{
-				return RS;
+				return recordSearch;
 			}
 			set 
 			{
-				RS = value;
+				recordSearch = value;
 			}
 		}
 
@@ -293,7 +293,7 @@ namespace Renlabex.Omega.Controls
 
 		private void performSearch() 
 		{
-			if(RS == null) return;
+			if(recordSearch == null) return;
 			// An empty box never triggers a query.
 			if(this.Text=="") return;
 
