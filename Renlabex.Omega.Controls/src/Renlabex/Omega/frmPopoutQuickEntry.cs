@@ -205,8 +205,8 @@ namespace Renlabex.Omega
 			// Hidden first so only the record form is shown while it runs modally.
 			this.Hide();
 			XmlNode quickEntryModules = ModuleInventory.Node.ReturnNodeByType("QuickEntries");
-			XmlNode quickType2 = quickEntryModules.ReturnNodeByName(quickType);
-			Form formToPop = (Form)Renlabex.Omega.Core.Managers.ModuleManager.CreateModuleObject(quickType2.Properties["Base"].ToString(), "Omega.RecordTypes");
+			XmlNode quickTypeNode = quickEntryModules.ReturnNodeByName(quickType);
+			Form formToPop = (Form)Renlabex.Omega.Core.Managers.ModuleManager.CreateModuleObject(quickTypeNode.Properties["Base"].ToString(), "Omega.RecordTypes");
 			if (formToPop.ShowDialog() == DialogResult.OK)
 			{
 				// Any form opened here must expose a public RecordID property with a non-null
