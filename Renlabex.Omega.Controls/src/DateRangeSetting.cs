@@ -183,8 +183,7 @@ namespace Renlabex.Omega.Controls
 						thisQStart = (float)Math.Floor(thisQStart);
 						int thisIntQStart = (int)thisQStart;
 						int intCurrentQStart = thisIntQStart *3; 
-						DateTime dtQuatarStart =  dtBasis.AddMonths(intCurrentQStart);
-						return dtQuatarStart;
+						return dtBasis.AddMonths(intCurrentQStart);
 					case "Current Calendar Year":
 						return DateTime.Parse("01/01/" + dtToday.Year);
 					case "Current Financial Year":
@@ -211,8 +210,7 @@ namespace Renlabex.Omega.Controls
 						// One quarter earlier than the Current Quarter result, using the same
 						// floored three-month offset.
 						int intLastQStart2 = thisIntQStart2 *3 - 3; 
-						DateTime dtQuatarStart2 =  dtBasis.AddMonths(intLastQStart2);
-						return dtQuatarStart2;
+						return dtBasis.AddMonths(intLastQStart2);
 					case "Last Calendar Year":
 						return DateTime.Parse("01/01/" + dtToday.AddYears(-1).Year);
 					case "Last Fiscal Year":

@@ -134,9 +134,8 @@ namespace Renlabex.Omega.Controls
 				}
 			}
 
-			foreach(var item in panels.Values)
+			foreach(InfoPanel activePanel in panels.Values)
 			{
-				InfoPanel activePanel = item;
 				activePanel.Top = top;
 				top += activePanel.Height + 10;
 			}

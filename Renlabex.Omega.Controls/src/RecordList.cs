@@ -72,16 +72,15 @@ namespace Renlabex.Omega.Controls
 			{
 				// Replaces the whole list; each id costs two queries and raises ListChanged once
 				// per added row.
-				ArrayList n = value;
 				lstRecords.Rows.Clear();
-				for(int i=0;i<n.Count;i++)
+				for(int i=0;i<value.Count;i++)
 				{
-                    string rowName = DataManager.ReturnValue("SELECT record_name FROM tblRecord WHERE record_id = " + SqlId(n[i])).ToString();
-                    string rowAddress = DataManager.ReturnValue("SELECT record_address_1 FROM tblRecord WHERE record_id = " + SqlId(n[i])).ToString();
+                    string rowName = DataManager.ReturnValue("SELECT record_name FROM tblRecord WHERE record_id = " + SqlId(value[i])).ToString();
+                    string rowAddress = DataManager.ReturnValue("SELECT record_address_1 FROM tblRecord WHERE record_id = " + SqlId(value[i])).ToString();
 					Renlabex.Controls.RenlabexGridRow row = this.lstRecords.Rows.NewRow();
 					// Display text is "name, address", e.g. "Smith, 1 High St".
 					row[0].Value = rowName+", "+rowAddress;
-					row.Value = n[i].ToString();
+					row.Value = value[i].ToString();
 					this.lstRecords.Invalidate();
 					if(ListChanged != null)
 						ListChanged(this,new EventArgs());
