@@ -182,9 +182,8 @@ namespace Renlabex.Omega.Controls
 						float thisQStart = (float)diffMonth / 3;
 						thisQStart = (float)Math.Floor(thisQStart);
 						int thisIntQStart = (int)thisQStart;
-						int intCurrentQStart = (int)thisIntQStart *3; 
-						DateTime dtQuatarStart =  dtBasis.AddMonths(intCurrentQStart);
-						return dtQuatarStart;
+						int intCurrentQStart = thisIntQStart *3; 
+						return dtBasis.AddMonths(intCurrentQStart);
 					case "Current Calendar Year":
 						return DateTime.Parse("01/01/" + dtToday.Year);
 					case "Current Financial Year":
@@ -210,9 +209,8 @@ namespace Renlabex.Omega.Controls
 						int thisIntQStart2 = (int)thisQStart2;
 						// One quarter earlier than the Current Quarter result, using the same
 						// floored three-month offset.
-						int intLastQStart2 = (int)(thisIntQStart2 *3) - 3; 
-						DateTime dtQuatarStart2 =  dtBasis.AddMonths(intLastQStart2);
-						return dtQuatarStart2;
+						int intLastQStart2 = thisIntQStart2 *3 - 3; 
+						return dtBasis.AddMonths(intLastQStart2);
 					case "Last Calendar Year":
 						return DateTime.Parse("01/01/" + dtToday.AddYears(-1).Year);
 					case "Last Fiscal Year":
