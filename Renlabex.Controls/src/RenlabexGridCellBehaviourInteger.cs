@@ -151,7 +151,7 @@ namespace Renlabex.Controls
             if (EditFinished != null)
                 EditFinished(this, new EventArgs());
 
-            if (OldData == null || OldData == (object) DBNull.Value)
+            if (OldData == null || OldData == DBNull.Value)
             {
                 if (Value == null)
                 {

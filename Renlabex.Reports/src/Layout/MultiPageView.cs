@@ -592,7 +592,7 @@ namespace Renlabex.Reports.Layout
             {
                 // One wheel notch up (delta 120) multiplies the zoom by 1.5 and one notch down by
                 // 0.5; larger deltas can reach zero, which ZoomLevel ignores.
-                ZoomLevel *= (((float)e.Delta / 120F) + 2) / 2;
+                ZoomLevel *= ((e.Delta / 120F) + 2) / 2;
             }
 
 		}
@@ -664,7 +664,7 @@ namespace Renlabex.Reports.Layout
             }
             else
             {
-                ObjectBase obj = GetObjectAtPosition(new PointF((float)e.X, (float)e.Y));
+                ObjectBase obj = GetObjectAtPosition(new PointF(e.X, e.Y));
                 if (obj != null)
                 {
                     // Notify the designer that an object was clicked...

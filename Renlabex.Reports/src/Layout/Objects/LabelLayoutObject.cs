@@ -41,7 +41,7 @@ namespace Renlabex.Reports.Layout.Objects {
                     }
                     reportObject.Parent = this;
                     reportObject.Page = page;
-                    reportObject.Width = ((float)labelItem.Width / (float)totalWidth) * this.Width;
+                    reportObject.Width = (labelItem.Width / totalWidth) * this.Width;
                     reportObject.DataProvider = this.DataProvider;
                     // Do the final assembles - but only accept the measured height if output was generated...
                     float labelHeight = reportObject.Print(true);

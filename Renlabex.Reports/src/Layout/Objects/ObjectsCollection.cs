@@ -82,7 +82,7 @@ namespace Renlabex.Reports.Layout.Objects
             // Parent is always overwritten. It becomes null when the collection has no parent.
             reportObject.Parent = parent;
 
-            objects.Add((object)reportObject);
+            objects.Add(reportObject);
         }
 
         /// <summary>
@@ -92,8 +92,8 @@ namespace Renlabex.Reports.Layout.Objects
         public void Remove(ObjectBase reportObject)
         {
             // Removing an object that is not in the list does nothing.
-            if (objects.Contains((object)reportObject))
-                objects.Remove((object)reportObject);
+            if (objects.Contains(reportObject))
+                objects.Remove(reportObject);
         }
 
         /// <summary>

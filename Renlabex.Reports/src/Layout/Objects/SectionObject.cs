@@ -214,7 +214,7 @@ namespace Renlabex.Reports.Layout.Objects
                 {
                     ObjectBase objAfter = obj2;
 
-                    if (objAfter == (ObjectBase)obj) // Skip self
+                    if (objAfter == obj) // Skip self
                         continue;
 
                     // A child is pushed when its top lies within this child's vertical span and

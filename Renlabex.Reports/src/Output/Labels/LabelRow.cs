@@ -82,7 +82,7 @@ namespace Renlabex.Reports.Output.Labels
 
             }
 
-            rowSectionObject.Height = (float)(lineHeight);
+            rowSectionObject.Height = lineHeight;
             layoutObject.Objects.Add(rowSectionObject);
             return lineHeight;
         }
