@@ -211,8 +211,7 @@ namespace Renlabex.Controls
 		//RowHeight
 		public int CalculateRowHeight(int Row, int RowHeight, RenlabexGridRowStyle Style)
 		{
-			int testHeight=Owner.Columns.RecommendedHeight(Row,RowHeight,Style);
-			return testHeight;
+			return Owner.Columns.RecommendedHeight(Row,RowHeight,Style);
 		}
 
 		//ScrollBars

@@ -370,8 +370,7 @@ namespace Renlabex.Controls{
 		/// <returns></returns>
 		public int CalculateRowHeight(int Row, int RowHeight, RenlabexGridRowStyle Style)
 		{
-			int rowHeight=(int)Owner.Columns.RecommendedHeight(Row,RowHeight, Style);
-			return rowHeight;
+			return Owner.Columns.RecommendedHeight(Row,RowHeight, Style);
 		}
 		/// <summary>
 		/// Horizontal Scroll bar has changed
@@ -806,8 +805,7 @@ namespace Renlabex.Controls{
 			// shown caller passes the active column, so the two agree there.
 			int controlWidth=Owner.Columns[i_activeColumn].Width;
 			int controlHeight=row.MaxHeight;
-			RectangleF FinalDisplayRect=new RectangleF(controlX,controlY,controlWidth,controlHeight);
-			return FinalDisplayRect;
+			return new RectangleF(controlX,controlY,controlWidth,controlHeight);
 		}
 		#endregion
 		/// <summary>
@@ -1004,8 +1002,7 @@ namespace Renlabex.Controls{
 			// one.
 			RenlabexGridRowStyle alternateApplied=Row.Index%2==0?alternate:regular;
 			// A selected row always uses the highlight style, whatever its position.
-			RenlabexGridRowStyle finalStyle=selection.ContainsKey(Row.Index)?highlight:alternateApplied;
-			return finalStyle;
+			return selection.ContainsKey(Row.Index)?highlight:alternateApplied;
 		}
 		/// <summary>
 		/// Return the style of the row, taking account of alternating color, and highlighting
@@ -1023,8 +1020,7 @@ namespace Renlabex.Controls{
 			} else {
 			row=new RenlabexGridRow(Owner,RowIndex);
 			}
-			RenlabexGridRowStyle final=ReturnRowStyle(row);
-			return final;
+			return ReturnRowStyle(row);
 
 		}
 		#endregion

@@ -85,8 +85,7 @@ namespace Renlabex.Controls {
 				for(int i = startIdx - 1; i >= RowIndex; i--) {
 					//Get Row style for this row index
 					RenlabexGridRowStyle tmpStyle = this.Owner.Behaviour.ReturnRowStyle(i);
-					int calcted = Owner.Behaviour.CalculateRowHeight(i, Owner.DefaultRowHeight, tmpStyle);
-					iTop -= calcted;
+					iTop -= Owner.Behaviour.CalculateRowHeight(i, Owner.DefaultRowHeight, tmpStyle);
 				}
 			} else {
 				for(int i = startIdx; i < RowIndex; i++) {

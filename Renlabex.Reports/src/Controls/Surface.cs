@@ -32,8 +32,7 @@ namespace Renlabex.Reports.Controls
 		/// </summary>
 		public Graphics ReturnGraphics()
 		{
-			Graphics g = Graphics.FromHwnd(this.Handle);
-			return g;
+			return Graphics.FromHwnd(this.Handle);
 		}
 
 		/// <summary>

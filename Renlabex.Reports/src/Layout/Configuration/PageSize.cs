@@ -62,8 +62,7 @@ namespace Renlabex.Reports.Layout.Configuration
     	{
     		get
     		{
-				System.Drawing.Printing.PaperSize retVal = new System.Drawing.Printing.PaperSize(name, (int)width, (int)height);
-    			return retVal;
+				return new System.Drawing.Printing.PaperSize(name, (int)width, (int)height);
     		}
     	}
     }
