@@ -275,17 +275,17 @@ namespace Renlabex.Reports.Generation {
             if (bytes == null) throw new ReportLoadException();
             if (bytes.Length < 0) throw new ReportLoadException();
             RenlabexReport report = new RenlabexReport();
-            MemoryStream mereportMemStream = new MemoryStream(bytes);
+            MemoryStream reportMemStream = new MemoryStream(bytes);
             GenerationSettings gens;
             try {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                gens = (GenerationSettings)bf.Deserialize(mereportMemStream);
+                gens = (GenerationSettings)bf.Deserialize(reportMemStream);
             } catch (System.Runtime.Serialization.SerializationException) {
                 throw new ReportLoadException();
             } catch (InvalidCastException) {
                 throw new ReportLoadException();
             } finally {
-                mereportMemStream.Close();
+                reportMemStream.Close();
             }
             gens.AfterDeserialize();
             return gens;
