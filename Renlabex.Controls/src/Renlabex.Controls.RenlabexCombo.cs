@@ -221,9 +221,9 @@ namespace Renlabex.Controls
 		private void lstItems_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			allowAutoShow = false;
-			// 13 is Enter and 9 is Tab. Committing a row behaves like a mouse pick: the list
+			// Enter or Tab commits a row as a mouse pick does: the list
 			// hides, ItemSelected is raised and the text is copied into the edit box.
-			if ((e.KeyValue == 13 || e.KeyValue == 9) && allowKeyUp)
+			if ((e.KeyCode == Keys.Enter || e.KeyCode == Keys.Tab) && allowKeyUp)
 			{
 				HideList();
 				if (lstItems.SelectedIndex != -1)
@@ -237,9 +237,9 @@ namespace Renlabex.Controls
 				if (TabReturnPressed != null)
 					TabReturnPressed(this, new EventArgs());
 			}
-			// 38 and 40 are Up and Down. The handler runs again with allowListSelect false, so
+			// On Up and Down the handler runs again with allowListSelect false, so
 			// only the value and text are tracked and the list is not closed.
-			if (e.KeyValue == 38 || e.KeyValue == 40)
+			if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
 			{
 				lstItems_SelectedIndexChanged(sender, e);
 			}
@@ -298,15 +298,15 @@ namespace Renlabex.Controls
 		private void txtText_KeyDown(object sender, KeyEventArgs e)
 		{			
 			allowKeyUp = true;
-			// 8 is Backspace. Auto-complete is turned off for it, or else deleting a character
+			// Auto-complete is turned off for Backspace, or else deleting a character
 			// would at once refill the full match.
-			if (e.KeyValue == 8)
+			if (e.KeyCode == Keys.Back)
 				allowAutoSelect = false;
 			else allowAutoSelect = true;
 
-			// 40 is Down. It opens the list if needed, moves focus into it and highlights the
+			// Down opens the list if needed, moves focus into it and highlights the
 			// first row. Handled stops the caret from moving.
-			if (e.KeyValue == 40)
+			if (e.KeyCode == Keys.Down)
 			{
 				if (!lstForm.Visible)
 				{

@@ -302,7 +302,7 @@ namespace Renlabex.Controls
 		private void RenlabexCalendarTextBox_KeyDown(object sender, KeyEventArgs e)
 		{
 			int p =SelectionStart;
-			if(e.KeyValue==38)	// Process date up
+			if(e.KeyCode==Keys.Up)	// Process date up
 			{
 
 					// The date before stepping is passed to DateUp handlers.
@@ -330,7 +330,7 @@ namespace Renlabex.Controls
 				// Handled so the caret does not move within the text.
 				e.Handled = true;
 			}
-			else if (e.KeyValue==40)   // Process date down
+			else if (e.KeyCode==Keys.Down)   // Process date down
 			{
 					DateTime oldDate=date;
 					try

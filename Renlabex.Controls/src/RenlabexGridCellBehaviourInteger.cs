@@ -193,7 +193,7 @@ namespace Renlabex.Controls
         {
             if (!Column.FixedHeight)
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     Graphics G = System.Drawing.Graphics.FromHwnd(Owner.Handle);
                     SizeF NewSize = G.MeasureString(txtEdit.Text, txtEdit.Font, txtEdit.Width, StringFormat.GenericDefault);

@@ -189,7 +189,7 @@ namespace Renlabex.Controls
         {
             if (!Column.FixedHeight)
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     Graphics G = System.Drawing.Graphics.FromHwnd(Owner.Handle);
                     SizeF NewSize = G.MeasureString(txtEdit.Text + "\r\n", txtEdit.Font, txtEdit.Width, StringFormat.GenericDefault);
