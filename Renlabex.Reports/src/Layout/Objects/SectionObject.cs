@@ -171,9 +171,8 @@ namespace Renlabex.Reports.Layout.Objects
                         obj.Y = page.ReportPrinter.GetPageAfter(obj.LayoutRectangle.Top).StartY - this.LayoutRectangle.Top + page.PageHeader.Height;
 
                         // Shift down objects that the move has impinged upon:
-                        foreach(ObjectBase o in this.ObjectsByY)
+                        foreach(ObjectBase objAfter in this.ObjectsByY)
                         {
-                            ObjectBase objAfter = o;
                             // Only children that started below the moved child's old top and
                             // overlap it horizontally are shifted, by the same distance, so their
                             // gap to it is preserved.
@@ -210,10 +209,8 @@ namespace Renlabex.Reports.Layout.Objects
                 // Search for any other objects in the vicinity that may be impacted by this one's embiggening
                 // and shift them down by the amount this object has grown...
                 List<ObjectBase> objectsByY = this.ObjectsByY;
-                foreach(ObjectBase obj2 in objectsByY)
+                foreach(ObjectBase objAfter in objectsByY)
                 {
-                    ObjectBase objAfter = obj2;
-
                     if (objAfter == obj) // Skip self
                         continue;
 

@@ -201,9 +201,8 @@ namespace Renlabex.Reports.Output.Layout
 
                         if (settings.GroupHeadingListedFields != null)
                         {
-                            foreach (ListedField listingField in settings.GroupHeadingListedFields)
+                            foreach (ListedField listedField in settings.GroupHeadingListedFields)
                             {
-                                ListedField listedField = listingField;
                                 Field tempField = report.GenerationSettings.DataSelection.FieldByName(listedField.FieldName);
                                 FieldObject fieldObj = new FieldObject();
                                 fieldObj.X = rightPushX;
@@ -278,9 +277,8 @@ namespace Renlabex.Reports.Output.Layout
                 int visibleFields = 0;
                 if (settings.ListedFields != null)
                 {
-                    foreach (ListedField identifier in settings.ListedFields)
+                    foreach (ListedField listedField in settings.ListedFields)
                     {
-                        ListedField listedField = identifier;
                         visibleFields ++;
                         Field tempField = report.GenerationSettings.DataSelection.FieldByName(listedField.FieldName);
                         if (colsTableName == "") colsTableName = tempField.TableName;
