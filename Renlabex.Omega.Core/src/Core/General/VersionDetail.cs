@@ -12,11 +12,6 @@ namespace Renlabex.Omega.Core.General
         public int build;
         public int revision;
         public string assemblyName = "";
-        // The names VersionList uses for the four parts.
-        public int a { get { return major; } set { major = value; } }
-        public int b { get { return minor; } set { minor = value; } }
-        public int c { get { return build; } set { build = value; } }
-        public int d { get { return revision; } set { revision = value; } }
 
         public VersionDetail() { }
         public static VersionDetail FromFile(string filePath)

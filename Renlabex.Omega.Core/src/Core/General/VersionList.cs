@@ -140,10 +140,10 @@ namespace Renlabex.Omega.Core.General
 				FileVersionInfo		theInfo			= FileVersionInfo.GetVersionInfo( thisFile );
 				VersionDetail detail = new VersionDetail();
 				detail.assemblyName		= Path.GetFileName( theInfo.FileName );
-				detail.a				= theInfo.FileMajorPart;
-				detail.b				= theInfo.FileMinorPart;
-				detail.c				= theInfo.FileBuildPart;
-				detail.d				= theInfo.FilePrivatePart;
+				detail.major			= theInfo.FileMajorPart;
+				detail.minor			= theInfo.FileMinorPart;
+				detail.build			= theInfo.FileBuildPart;
+				detail.revision			= theInfo.FilePrivatePart;
 				ret.Versions.Add( detail );
 			}
 
@@ -160,19 +160,19 @@ namespace Renlabex.Omega.Core.General
 				FileVersionInfo		theInfo			= FileVersionInfo.GetVersionInfo( thisModule.ModuleDLLPath );
 				VersionDetail detail = new VersionDetail();
 				detail.assemblyName		= Path.GetFileName( theInfo.FileName );
-				detail.a				= theInfo.FileMajorPart;
-				detail.b				= theInfo.FileMinorPart;
-				detail.c				= theInfo.FileBuildPart;
-				detail.d				= theInfo.FilePrivatePart;
+				detail.major			= theInfo.FileMajorPart;
+				detail.minor			= theInfo.FileMinorPart;
+				detail.build			= theInfo.FileBuildPart;
+				detail.revision			= theInfo.FilePrivatePart;
 				ret.Versions.Add( detail );
 
 				theInfo				= FileVersionInfo.GetVersionInfo( thisModule.ModuleXMLPath );
 				detail = new VersionDetail();
 				detail.assemblyName		= Path.GetFileName( theInfo.FileName );
-				detail.a				= theInfo.FileMajorPart;
-				detail.b				= theInfo.FileMinorPart;
-				detail.c				= theInfo.FileBuildPart;
-				detail.d				= theInfo.FilePrivatePart;
+				detail.major			= theInfo.FileMajorPart;
+				detail.minor			= theInfo.FileMinorPart;
+				detail.build			= theInfo.FileBuildPart;
+				detail.revision			= theInfo.FilePrivatePart;
 				ret.Versions.Add( detail );
 			}
 
