@@ -20,10 +20,10 @@ namespace Renlabex.Omega.Server
         {
 
             string s_sqlcommand = "SELECT backup_id FROM tblBackup";
-            DataTable dt_dataset = DataManager.Query(s_sqlcommand);
+            DataTable backups = DataManager.Query(s_sqlcommand);
             BackupScheduler bs_sched;
 
-            foreach (DataRow dr_row in dt_dataset.Rows)
+            foreach (DataRow dr_row in backups.Rows)
             {
                 // A backup_id that is not integer text throws here, before any scheduler has
                 // started.
@@ -51,10 +51,10 @@ namespace Renlabex.Omega.Server
 
         private void BackupSchedulerNotification(IAsyncResult res)
         {
-            BackupCommunicator bmsgsend = (BackupCommunicator)res.AsyncState;
+            BackupCommunicator communicator = (BackupCommunicator)res.AsyncState;
 
             // EndInvoke rethrows any exception from Initiate; the result is discarded.
-            int i = bmsgsend.EndInvoke(res);
+            communicator.EndInvoke(res);
         }
 
 
