@@ -440,7 +440,7 @@ namespace Renlabex.Omega.Core
 						}
 					}
 				}
-				return serverCommunication as Renlabex.Omega.Core.Interfaces.IServerCommunication;
+				return serverCommunication;
 			}
 		}
 		private static IRelationshipManager relationshipManager = null;

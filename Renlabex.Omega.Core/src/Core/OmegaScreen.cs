@@ -75,7 +75,7 @@ namespace Renlabex.Omega.Core
 		/// <param name="ControlName"></param>
 		public Control ReturnControlByName(string ControlName)
 		{
-			return ReturnControlByName((Control)this.ScreenPanel, ControlName);
+			return ReturnControlByName(this.ScreenPanel, ControlName);
 		}
 
 		private static Control ReturnControlByName(Control Container, string ControlName)

@@ -203,10 +203,10 @@ namespace Renlabex.Omega.Server
                     clientProvider,
                     serverProvider);
                 ChannelServices.RegisterChannel(channel, false);
-                refs.Add(RemotingServices.Marshal((MarshalByRefObject)this.SettingManager, "ISettingManager"));
-                refs.Add(RemotingServices.Marshal((MarshalByRefObject)this.RelationshipManager, "IRelationshipManager"));
-                refs.Add(RemotingServices.Marshal((MarshalByRefObject)this.LogManager, "ILogManager"));
-                refs.Add(RemotingServices.Marshal((MarshalByRefObject)this.ServerCommunication, "IServerCommunication"));
+                refs.Add(RemotingServices.Marshal(this.SettingManager, "ISettingManager"));
+                refs.Add(RemotingServices.Marshal(this.RelationshipManager, "IRelationshipManager"));
+                refs.Add(RemotingServices.Marshal(this.LogManager, "ILogManager"));
+                refs.Add(RemotingServices.Marshal(this.ServerCommunication, "IServerCommunication"));
 			}
             replThread = new Thread(new ThreadStart(StartReplication));
             replThread.Start();

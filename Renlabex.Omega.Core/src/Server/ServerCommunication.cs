@@ -276,7 +276,7 @@ namespace Renlabex.Omega.Server
                 {
                     Array.Copy(chunk, 0, buffer, num, bytesRead);
                     num += bytesRead;
-                    updateStatus.percentComplete = (int)(((double)num / (double)buffer.Length) * 100f);
+                    updateStatus.percentComplete = (int)(((double)num / buffer.Length) * 100f);
                     bytesRead = resStream.Read(chunk, 0, 256);
                 }
 

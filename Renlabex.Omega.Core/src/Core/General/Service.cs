@@ -164,7 +164,7 @@ namespace Renlabex.Omega.Core.General
 			Hashtable table = new Hashtable();
 			for(int x=0;x<arr.Length;x++)
 			{
-				string s = (string)arr[x];
+				string s = arr[x];
 				string[] sr = s.Split('=');
 				if(sr.Length==2)
 				{
