@@ -40,7 +40,7 @@ namespace Renlabex.Omega.Core
             return ret;
         }
 
-        private static char[] S_tableau = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', 'a', 'b', 'c', 'd', 'e', 'f' };
+        private static char[] hexDigits = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', 'a', 'b', 'c', 'd', 'e', 'f' };
 
         /// <summary>
         /// Returns an already connected manager for the configured DbSource. Any value other than
