@@ -293,9 +293,9 @@ public class ModuleManager
 		}
 
 		Assembly theAssembly = GetModuleAssembly( theModule );
-		Form theForm2 = GetModuleForm( theModule, theForm );
+		Form form = GetModuleForm( theModule, theForm );
 
-		CallMethod( theForm2, theMethod );
+		CallMethod( form, theMethod );
 	}
 
 	public object  CreateObjectByType( Type	type )
@@ -592,7 +592,7 @@ public class ModuleManager
 		return theForm;
 	}
 
-	#region Outdated theForm
+	#region Outdated LaunchScreen
 
 	/// <summary>
 	/// Looks up the named screen in the module inventory and launches its pnlScreen panel,
@@ -898,7 +898,7 @@ public class ModuleManager
 	}
 
 	/// <summary>
-	/// Goes back to the previous theScreen.
+	/// Goes back to the previous screen.
 	/// </summary>
 	public void GoBack()
 	{
