@@ -732,15 +732,15 @@ namespace Renlabex.Omega.Core
 
 			if (fieldMappings == null) return 0;
 			
-			SqlCommand command1 = new SqlCommand();
+			SqlCommand command = new SqlCommand();
 			foreach(DataColumn col in table.Columns)
 			{
 				if (fieldMappings.Contains(col.ColumnName))
 				{
-					string parameterName = "@p" + command1.Parameters.Count;
+					string parameterName = "@p" + command.Parameters.Count;
 					fieldList += col.ColumnName + ",";
 					valueList += parameterName + ",";
-					command1.Parameters.AddWithValue(parameterName, row[col].ToString());
+					command.Parameters.AddWithValue(parameterName, row[col].ToString());
 				}
 			}
 
@@ -751,14 +751,14 @@ namespace Renlabex.Omega.Core
 			
 			String sql = "INSERT INTO "+table.TableName+" ("+fieldList+") VALUES ("+valueList+")";
 			Console.WriteLine(sql);
-			command1.CommandText = sql;
-			command1.Connection = DataConnection;
-			command1.ExecuteNonQuery();
+			command.CommandText = sql;
+			command.Connection = DataConnection;
+			command.ExecuteNonQuery();
 
             sql = "SELECT @@IDENTITY";
-            command1.CommandText = sql;
-            command1.Parameters.Clear();
-            return Convert.ToInt32(command1.ExecuteScalar());
+            command.CommandText = sql;
+            command.Parameters.Clear();
+            return Convert.ToInt32(command.ExecuteScalar());
 		}
 
         public void Insert(DataTable dataSet)

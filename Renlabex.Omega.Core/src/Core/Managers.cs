@@ -213,8 +213,8 @@ namespace Renlabex.Omega.Core
 				props["name"] = uniqueChannelName;
 				props["typeFilterLevel"] = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
 
-				System.Runtime.Remoting.Channels.Tcp.TcpChannel channel2 = new System.Runtime.Remoting.Channels.Tcp.TcpChannel(props, clientProvider, serverProvider);
-				ChannelServices.RegisterChannel(channel2, false);
+				System.Runtime.Remoting.Channels.Tcp.TcpChannel channel = new System.Runtime.Remoting.Channels.Tcp.TcpChannel(props, clientProvider, serverProvider);
+				ChannelServices.RegisterChannel(channel, false);
 				
 				omegaServer = Renlabex.Omega.Core.SettingManager.CurrentSettings.OmegaServer; 			
 				serverPort = Renlabex.Omega.Core.SettingManager.CurrentSettings.ServerPort;

@@ -51,10 +51,10 @@ namespace Renlabex.Omega.Core
 				string oldPath = Directory.GetCurrentDirectory();
 				
 				// Strip off the filename of the Modules.xml path
-				string modulesPath2 = modulesPath.Substring(0, modulesPath.LastIndexOfAny(new char[] { '\\', '/' }));
+				string modulesFolder = modulesPath.Substring(0, modulesPath.LastIndexOfAny(new char[] { '\\', '/' }));
 				
 				// Set the application directory to wherever Modules.xml is
-				Directory.SetCurrentDirectory(modulesPath2);
+				Directory.SetCurrentDirectory(modulesFolder);
 				
 				// Get the Modules XML node
 				mxml = mxml.ReturnNodeByType("xml").ReturnNodeByType("Modules");
@@ -112,17 +112,17 @@ namespace Renlabex.Omega.Core
 			else
 			{
 				// Get the modules path
-				string modulesPath2 = SettingManager.CurrentSettings.ModulePath;
+				string modulePath = SettingManager.CurrentSettings.ModulePath;
 				
 				// These checks apply only when no manifest path is set.
-				if (modulesPath2 == "")
+				if (modulePath == "")
 					throw new ModuleException("Module Path Setting Invalid");
 				
-				if (!Directory.Exists(modulesPath2))
+				if (!Directory.Exists(modulePath))
 					throw new ModuleException("Module Path not found");
 				
 				// Get the individual module directories
-				foreach (string moduleDir in Directory.GetDirectories(modulesPath2))
+				foreach (string moduleDir in Directory.GetDirectories(modulePath))
 				{
 					string[] pathSplit = moduleDir.Split(new char[] { '\\', '/' } );
 					// The folder name is the module name, so a folder ending in \Sales must hold

@@ -61,8 +61,8 @@ namespace Renlabex.Omega.Core.General
 				}
 				if (targetKey == "")
 					return "";
-				RegistryKey regSubKey1 = regSubKey.OpenSubKey(targetKey + "\\Common\\InstallRoot");
-				string path = regSubKey1.GetValue("Path").ToString();
+				RegistryKey installRootKey = regSubKey.OpenSubKey(targetKey + "\\Common\\InstallRoot");
+				string path = installRootKey.GetValue("Path").ToString();
 
 				return path;
 			}
@@ -208,9 +208,9 @@ namespace Renlabex.Omega.Core.General
 		{
 			foreach(object c in ControlCollection)
 			{
-				Control c1 = c as Control;
-				if(c1.Name==ControlName)
-					return c1;
+				Control control = c as Control;
+				if(control.Name==ControlName)
+					return control;
 				else
 				{
 					if(c.GetType().Name=="TabControl")
@@ -219,19 +219,19 @@ namespace Renlabex.Omega.Core.General
 						for(int x=0;x<tb.TabPages.Count;x++)
 						{
 							TabPage t = tb.TabPages[x];
-							Control c2 = ReturnControl(t.Controls,ControlName,Descend);
-							if(c2!=null)
-								return c2;
+							Control found = ReturnControl(t.Controls,ControlName,Descend);
+							if(found!=null)
+								return found;
 						}
 					}
 					else
 					{
 						if(Descend)
 						{
-							Control c3 = ReturnControl(c1.Controls,ControlName,true);
-							if(c3!=null)
+							Control found = ReturnControl(control.Controls,ControlName,true);
+							if(found!=null)
 							{
-								return c3;
+								return found;
 							}
 						}
 					}

@@ -30,24 +30,24 @@ namespace Renlabex.Omega.Core.SecurityManagement
 
             foreach (XmlNode relationship in node.Nodes)
             {
-                ReportSecurityItem item2  = new ReportSecurityItem();
-                item2.name = relationship.Name;
+                ReportSecurityItem selectionItem  = new ReportSecurityItem();
+                selectionItem.name = relationship.Name;
                 // The backslash-separated category places each item in a path-like grouping, e.g.
                 // "Reports\Selection Types".
-                item2.category = "Reports\\Selection Types";
-                arr.Add(item2);
+                selectionItem.category = "Reports\\Selection Types";
+                arr.Add(selectionItem);
 
                 // Each selection type is expected to carry a Fields child node; the loop below
                 // reads its Nodes directly.
                 XmlNode fields = relationship.ReturnNodeByType("Fields");
                 foreach (XmlNode field in fields.Nodes)
                 {
-                    ReportSecurityItem item3  = new ReportSecurityItem();
-                    item3.name = field.Name;
+                    ReportSecurityItem fieldItem  = new ReportSecurityItem();
+                    fieldItem.name = field.Name;
                     // Field items are grouped under their selection type, e.g. "Reports\Fields\"
                     // followed by the selection type's node name.
-                    item3.category = "Reports\\Fields\\" + relationship.Name;
-                    arr.Add(item3);
+                    fieldItem.category = "Reports\\Fields\\" + relationship.Name;
+                    arr.Add(fieldItem);
                 }
             }
             return arr;

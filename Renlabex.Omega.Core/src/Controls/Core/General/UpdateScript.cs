@@ -60,14 +60,14 @@ namespace Renlabex.Omega.Controls.Core.General
 
         public int Compare(object x, object y)
         {
-            UpdateScript x1 = x as UpdateScript;
-            UpdateScript y1 = y as UpdateScript;
-            if (x1.ToVersion > y1.ToVersion)
+            UpdateScript xScript = x as UpdateScript;
+            UpdateScript yScript = y as UpdateScript;
+            if (xScript.ToVersion > yScript.ToVersion)
             {
                 return 1;
             }
             else
-                if (x1.ToVersion < y1.ToVersion)
+                if (xScript.ToVersion < yScript.ToVersion)
                 {
                     return -1;
                 }
