@@ -121,9 +121,9 @@ namespace Renlabex.Omega.Core
             {
                 FileStream fs = File.OpenWrite(FilePath);
                 fs.SetLength(0);
-                BinaryWriter br = new BinaryWriter(fs);
-                br.Write(a_data);
-                br.Close();
+                BinaryWriter writer = new BinaryWriter(fs);
+                writer.Write(a_data);
+                writer.Close();
                 fs.Close();
             }
             catch (IOException e)
