@@ -145,6 +145,8 @@ namespace Omega.Tests.OmegaCore
 			SettingManager.LastInstance = "Other";
 			SettingManager.SaveSettings();
 			Assert.Contains("key=\"lastInstance\" value=\"Other\"", File.ReadAllText(f.ConfigFile));
+			// the next fixture puts back the instance it finds, and "Other" names a server that isn't there
+			SettingManager.InstanceName = "Main";
 		}
 	
 		[Fact]
