@@ -58,6 +58,10 @@ namespace Omega.Tests.Modules
 			Use(config, "Local");
 			DataManager.ConsolidateStructure();
 			DataManager.SanityCheck();
+			// As ClientConnection.ConnectServer does: each module's class, so that its assembly is loaded
+			// for the screens that find their tools and reports among the loaded types.
+			foreach (ModuleInfo module in Managers.ModuleInventory.Modules)
+				Managers.ModuleManager.GetModuleClass(module.Name);
 		}
 
 		static void Use(string config, string instance)
