@@ -243,9 +243,9 @@ namespace Renlabex.Omega
             labelTotals.Width = 400;
             labelTotals.FontStyle = FontStyle.Bold;
             labelTotals.FontSize = 10;
-            // This count comes from all rows left after the attendance pass and ignores the
+            // This count comes from the rows left after the attendance pass that also pass the
             // district filter set on the view.
-            labelTotals.Text = "Total No. Communicant Attendees: " + records.Rows.Count;
+            labelTotals.Text = "Total No. Communicant Attendees: " + records.DefaultView.Count;
             report.ReportPages[0].Detail.Objects.Add(labelTotals);
 
 			// Set Report Data
