@@ -260,6 +260,10 @@ namespace Renlabex.Omega.Configurations
         private void cmdSaveContribCriteria_Click(object sender, System.EventArgs e)
         {
             ProcessControls(this);
+            if (!AttendComm.Checked)
+                DataManager.Execute("UPDATE tblCriteria SET criteria_value = 0 WHERE criteria_name = 'AttendComm' OR criteria_name = 'AttendCommPeriod'");
+            if (!Contributor.Checked)
+                DataManager.Execute("UPDATE tblCriteria SET criteria_value = 0 WHERE criteria_name = 'Contributor' OR criteria_name = 'VoterContribPeriod'");
             MessageBox.Show("Save Successful", "Omega.NET", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
