@@ -249,6 +249,10 @@ namespace Renlabex.Omega.Configurations
 
             tblDistrictAreas.PopulateControlData(groupBoxArea1);
 
+            object currentRecordID = tblDistrictAreas.CurrentRow["record_id"];
+            if (currentRecordID != null && currentRecordID != DBNull.Value)
+                recordID = currentRecordID.ToString();
+
             this.districtID = districtID;
             this.districtAreaID = districtAreaID;
         }
