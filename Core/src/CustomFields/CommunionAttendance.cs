@@ -39,10 +39,11 @@ namespace Renlabex.Omega.CustomFields
             // service.
             DataTable commDates = DataManager.Query("SELECT comm_date FROM tblCommunion GROUP BY comm_date ORDER BY comm_date DESC");
 
+            commDatesList.Clear();
             foreach (DataRow dr in commDates.Rows)
             {
-                // The date list is built on every Populate and never cleared, so it keeps growing
-                // on reuse and older entries shift the indexes.
+                // The date list is cleared and rebuilt on every Populate, so reuse does not leave
+                // older entries that shift the indexes.
                 commDatesList.Add(dr["comm_date"]);
             }
 
