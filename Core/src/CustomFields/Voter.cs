@@ -58,7 +58,7 @@ namespace Renlabex.Omega.CustomFields
             foreach (DataRow row in tblCriteria.Rows)
             {
                 if (row["criteria_name"].ToString() == "Communicant") requireCommunicant = row["criteria_value"].ToString();
-                if (row["criteria_name"].ToString() == "AttendCommPeriod") attendanceCommunicantPeriod = row["criteria_value"].ToString();
+                if (row["criteria_name"].ToString() == "AttendCommPeriod" && !string.IsNullOrEmpty(row["criteria_value"].ToString())) attendanceCommunicantPeriod = row["criteria_value"].ToString();
                 if (row["criteria_name"].ToString() == "VoterContribPeriod")
                 {
                     // A blank contribution period keeps the default of "0", which turns the
