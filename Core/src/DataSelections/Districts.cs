@@ -177,9 +177,13 @@ namespace Renlabex.Omega.DataSelections
                     SystemWhereClause += " AND district_code <= " + NumericLiteral(this.districtAreaTo);
                 }
             }
-            // SystemWhereClause must be set before ReturnSql builds the statement. It is only
-            // assigned when a district is given, so an earlier value on this instance stays in
-            // place when the district is empty.
+            else
+            {
+                SystemWhereClause = "";
+            }
+            // SystemWhereClause must be set before ReturnSql builds the statement. It is cleared
+            // when no district is given, so an earlier value on this instance does not carry
+            // over to a later run.
             string sql = ReturnSql(fields);
             DataTable dt = Omega.Core.Managers.DataManager.Query(sql);
             dt.TableName = "Districts";
