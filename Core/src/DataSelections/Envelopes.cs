@@ -37,8 +37,8 @@ namespace Renlabex.Omega.DataSelections
         private string districtTo = null;
         private bool excludeNoDistrict = false;
         /// <summary>
-        /// "0" means no district filtering; an empty string skips the range check but not the "D"
-        /// column lookup when excludeNoDistrict is set.
+        /// "0" means no district filtering; an empty string skips the range check and the "D"
+        /// column lookup.
         /// </summary>
         private string districtNumber = "";
         private bool showUnallocated = false;
@@ -360,6 +360,20 @@ namespace Renlabex.Omega.DataSelections
                 }
             }
 
+            if (showUnallocated)
+            {
+                foreach (DataRow rw in tblEnvelopes.Rows)
+                {
+                    if (rw["crn_in_use"].ToString() == "True")
+                    {
+                        if (!removeRows.Contains(rw))
+                        {
+                            removeRows.Add(rw);
+                        }
+                    }
+                }
+            }
+
             // Runs before the district filters because those read the "D" columns that PostQuery
             // fills in.
             PostQuery(tblEnvelopes, fields);
@@ -368,7 +382,7 @@ namespace Renlabex.Omega.DataSelections
             {
                 if (excludeNoDistrict)
                 {
-                    if (districtNumber != "0")
+                    if (!String.IsNullOrEmpty(districtNumber) && districtNumber != "0")
                     {
 
                         // With excludeNoDistrict set, rows with no area code for the chosen
@@ -503,7 +517,7 @@ namespace Renlabex.Omega.DataSelections
             get
             {
                 // An empty selected value is reported as "0".
-                if (cmbFrom.SelectedValue.ToString() == "")
+                if (cmbFrom.SelectedValue == null || cmbFrom.SelectedValue.ToString() == "")
                     return "0";
                 else
                     return cmbFrom.SelectedValue.ToString();
@@ -519,7 +533,7 @@ namespace Renlabex.Omega.DataSelections
         {
             get
             {
-                if (cmbTo.SelectedValue.ToString() == "")
+                if (cmbTo.SelectedValue == null || cmbTo.SelectedValue.ToString() == "")
                     return "0";
                 else
                     return cmbTo.SelectedValue.ToString();
