@@ -239,7 +239,8 @@ namespace Renlabex.Omega.DataSelections
             {
                 // The district number is quoted with its single quotes doubled. The district_id
                 // that comes back goes unquoted into the next two queries.
-                string districtId=Managers.DataManager.ReturnValue("SELECT district_id FROM tblDistricts WHERE district_no = '" + (DistrictNumber ?? "").Replace("'", "''") + "'").ToString();
+                object districtValue = Managers.DataManager.ReturnValue("SELECT district_id FROM tblDistricts WHERE district_no = '" + (DistrictNumber ?? "").Replace("'", "''") + "'");
+                string districtId = (districtValue == null || districtValue == DBNull.Value) ? "NULL" : districtValue.ToString();
                 string sql3 = "SELECT tblRecord.record_id \r\n                    FROM tblRecordDistricts \r\n                    LEFT JOIN tblRecord ON tblRecordDistricts.record_id = tblRecord.record_id\r\n                    LEFT JOIN tblDistrictAreas ON tblRecordDistricts.district_area_id = tblDistrictAreas.district_area_id\r\n                    WHERE district_code >= " + codeFrom.ToString(CultureInfo.InvariantCulture) + " \r\n                    AND district_code <= " + codeTo.ToString(CultureInfo.InvariantCulture) + " \r\n                    AND tblDistrictAreas.district_id = " + districtId + " \r\n                    AND record_type = 3 ORDER BY tblRecord.record_id";
 
                 DataTable results2 = Managers.DataManager.Query(sql3);
