@@ -168,7 +168,7 @@ namespace Renlabex.Omega.DataSelections
             DataSet donations = new DataSet();
 
             // System Where Clause
-            SystemWhereClause = SystemWhereClause + " tblTransaction.trans_date >= " +
+            SystemWhereClause = " tblTransaction.trans_date >= " +
                 DataManager.ReturnValueAsString(startDate, SqlType.DateAndTime);
             // The end date is excluded. With the default 23:59:59 end, rows in the day's last
             // second are left out.
