@@ -65,7 +65,7 @@ namespace Renlabex.Omega
         {
             // A SelectedValue of "0" counts as no staff member chosen. The screen then prompts and
             // returns before any query runs.
-            if (cmbStaff.SelectedValue.ToString() == "0")
+            if (cmbStaff.SelectedValue == null || cmbStaff.SelectedValue.ToString() == "0")
             {
                 Renlabex.Controls.Prompt.Alert("Please select a staff member from the drop down", "Pastoral Reports");
                 return;
