@@ -191,6 +191,11 @@ namespace Renlabex.Omega.Home.BlockControls
 		{
 			// Add message to database
 			Renlabex.Omega.Core.Table message = (Renlabex.Omega.Core.Table)Managers.RelationshipManager.Tables["tblMessage"];
+			if (this.message_type.SelectedValue == null || this.user_code.SelectedValue == null)
+			{
+				this.DialogResult = DialogResult.None;
+				return;
+			}
 			message.NewRecord();
 			// SelectedValue is null when the table is empty or nothing is chosen, and ToString
 			// would then throw.
