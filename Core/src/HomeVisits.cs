@@ -69,7 +69,7 @@ namespace Renlabex.Omega
 
             // The staff filter is added only while the box is ticked, because the picker stays
             // disabled otherwise and its selection is not used.
-            if (chkStaffFilter.Checked == true)
+            if (chkStaffFilter.Checked == true && cmbStaff.SelectedValue != null)
                 query = query + " AND pastoral_staff_id = " + cmbStaff.SelectedValue.ToString();
 
             // Rows are grouped by record before date, so the suppression rules below see one
