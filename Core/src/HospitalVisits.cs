@@ -77,7 +77,7 @@ namespace Renlabex.Omega
 
             // Only applied when the box is ticked; the combo is enabled only then, so an unticked
             // filter ignores whatever it still shows.
-            if (chkStaffFilter.Checked)
+            if (chkStaffFilter.Checked && cmbStaff.SelectedValue != null)
                 strSQL = strSQL + " AND pastoral_staff_id = " + cmbStaff.SelectedValue.ToString();
 
             // Sorting by record_sort first keeps each person's visits adjacent, which the
