@@ -204,7 +204,7 @@ namespace Renlabex.Omega.IncomeRecording.Controls
                 this.spouseID = spouseID;
                 this.marriageID = marriageID;
                 // Without a marriage id the taxpayer list is never filled. The panel is still
-                // shown, and Save will then store an empty marriage id.
+                // shown, and Save then refuses the joint envelope as no taxpayer can be chosen.
                 if (marriageID != "")
                 {
                     DataTable taxPayerTable = Managers.DataManager.Query("SELECT record_id, record_name FROM tblRecord WHERE record_id = " + SqlNumber(recordID) + " OR record_id = " + SqlNumber(spouseID));
@@ -264,16 +264,22 @@ namespace Renlabex.Omega.IncomeRecording.Controls
             if (response == DialogResult.Yes)
             {
               
+                if (jointEnv && (cmbTaxPayer.SelectedValue == null || cmbTaxPayer.Text.ToString() == " - Please Select - "))
+                {
+                    MessageBox.Show("Please select the principal taxpayer for this joint envelope", "Principal Taxpayer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return false;
+                }
+
                 // release any envelope this record already has
                  Managers.DataManager.Execute("UPDATE tblCRN " +
                     "SET record_id = null, gift_id = null, crn_in_use = 0, record_id_display = null " +
                     "WHERE record_id = " + SqlNumber(recordID));
-                // The previous envelopes are released before the taxpayer check below. Returning
-                // there leaves this record's old envelope already freed with nothing allocated.
+                // The previous envelopes are released only after the taxpayer check above has
+                // passed.
                 if (jointEnv)
                     Managers.DataManager.Execute("UPDATE tblCRN " +
                        "SET record_id = null, gift_id = null, crn_in_use = 0, record_id_display = null " +
-                       "WHERE record_id = " + SqlNumber(spouseID));
+                       "WHERE record_id = " + SqlNumber(spouseID) + " OR record_id = " + SqlNumber(marriageID));
                 
                 // now allocate the envelope they select to the record on screen
                 // - update the db field itself
@@ -286,11 +292,6 @@ namespace Renlabex.Omega.IncomeRecording.Controls
                 //decide which table and which records will match with it
                 if (jointEnv)
                     {
-                        if (cmbTaxPayer.Text.ToString() == " - Please Select - ")
-                        {
-                            MessageBox.Show("Please select the principal taxpayer for this joint envelope", "Principal Taxpayer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                            return false;
-                        }
                         // A joint envelope is keyed on the marriage id, while the gift id holds
                         // the chosen taxpayer, who may be either partner.
                         table.CurrentRow["record_id"] = this.marriageID; 
@@ -333,7 +334,7 @@ namespace Renlabex.Omega.IncomeRecording.Controls
                 table.Query("crn = " + SqlNumber(lstEnvelopes.SelectedRow[0].Value));
                 if (jointEnv)
                 {
-                    if (cmbTaxPayer.Text.ToString() == " - Please Select - ")
+                    if (cmbTaxPayer.SelectedValue == null || cmbTaxPayer.Text.ToString() == " - Please Select - ")
                     {
                         MessageBox.Show("Please select the principal taxpayer for this joint envelope", "Allocate Envelope", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return false;
