@@ -20,7 +20,7 @@ namespace Renlabex.Omega.IncomeRecording.Reports
             // are read without checks.
             criteria.SelectedIncomeCriteria = selectedIncomeCriteria; //we assume this to be there
             string fromDate = selectedIncomeCriteria.DateValues.fromDate.ToShortDateString();
-            string toDate = selectedIncomeCriteria.DateValues.fromDate.ToShortDateString();
+            string toDate = selectedIncomeCriteria.DateValues.toDate.ToShortDateString();
             string theDate = "";
             if ( fromDate == toDate )
             {
