@@ -75,13 +75,13 @@ namespace Renlabex.Omega.InfoPanels
             {
                 foreach (DataRow row in data.Rows)
                 {
-                    // Rows missing either date are skipped in both modes. A non-empty date that
-                    // doesn't parse makes DateTime.Parse throw out of Draw.
-                    if (!string.IsNullOrEmpty(row["involvement_end"].ToString()) && !string.IsNullOrEmpty(row["involvement_start"].ToString()))
+                    // Rows missing a start date are skipped; an empty end date means ongoing. A
+                    // non-empty date that doesn't parse makes DateTime.Parse throw out of Draw.
+                    if (!string.IsNullOrEmpty(row["involvement_start"].ToString()))
                     {
                         // Both comparisons are strict, so a row starting or ending today is not
                         // current.
-                        if (DateTime.Parse(row["involvement_end"].ToString()).CompareTo(DateTime.Today) > 0 && DateTime.Parse(row["involvement_start"].ToString()).CompareTo(DateTime.Today) < 0)
+                        if ((string.IsNullOrEmpty(row["involvement_end"].ToString()) || DateTime.Parse(row["involvement_end"].ToString()).CompareTo(DateTime.Today) > 0) && DateTime.Parse(row["involvement_start"].ToString()).CompareTo(DateTime.Today) < 0)
                         {
                             totalCurrent++;
                             // The heading is drawn once, above the first matching row; with no
@@ -132,6 +132,7 @@ namespace Renlabex.Omega.InfoPanels
                 myRect = new RectangleF(myX, bounds.Top + offset, 5, 5);
                 g.DrawString("", myFont, new System.Drawing.SolidBrush(Color.Black), myRect);
                 offset += 5;
+                invString = "";
 
                 foreach (DataRow row in data.Rows)
                 {
@@ -141,10 +142,9 @@ namespace Renlabex.Omega.InfoPanels
                         if (DateTime.Parse(row["involvement_end"].ToString()).CompareTo(DateTime.Today) < 0)
                         {
 
-                            // invString persists across Draw calls. A repeated name is drawn
+                            // invString is cleared at the start of each draw. A repeated name is drawn
                             // blank, then the next repeat shows again: A, A, A draws "A", "", "A".
-                            // The first row of a redraw is compared with the last name from the
-                            // previous draw.
+                            // The first row of a redraw is compared with an empty name.
                             if (row["involvement_name"].ToString() == invString)
                                 invString = "";
                             else
