@@ -189,8 +189,8 @@ namespace Renlabex.Omega.InfoPanels
 			
 			try
 			{
-				// MAX picks the latest follow-up dated today or later.
-				string DateSql = "SELECT MAX(follow_up_date) AS NextVisit FROM tblPastoralFollowUps" + " WHERE record_id = " + SqlNumber(recordID) + " AND follow_up_date >= '" + System.DateTime.Today + "'";
+				// MIN picks the earliest follow-up dated today or later.
+				string DateSql = "SELECT MIN(follow_up_date) AS NextVisit FROM tblPastoralFollowUps" + " WHERE record_id = " + SqlNumber(recordID) + " AND follow_up_date >= '" + System.DateTime.Today + "'";
 				nextVisit = DataManager.ReturnValue(DateSql).ToString();
 			}
 			catch (Exception ex)
