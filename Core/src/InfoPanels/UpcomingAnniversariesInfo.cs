@@ -146,7 +146,8 @@ namespace Renlabex.Omega.InfoPanels
             
         }
         /// <summary>
-        /// Adds a line only when the date's day and month, moved into the current year, fall
+        /// Adds a line only when the date's day and month, moved into the current year (or the next
+        /// year once more than 14 days past), fall
         /// between 14 days ago and 28 days ahead, both ends included. On 10 March, for example, the
         /// window runs from 25 February to 7 April.
         /// </summary>
@@ -157,11 +158,13 @@ namespace Renlabex.Omega.InfoPanels
                 DateTime dtOrig = DateTime.Parse( TheDate.ToString() );
                 int TheYear = DateTime.Today.Year;
                 // The date is rebuilt as a day/month/year string and parsed back, so this relies
-                // on a day-first culture. Because only the current year is used, early-January
-                // anniversaries are not found in late December.
+                // on a day-first culture. A date more than 14 days past is moved into next year,
+                // so early-January anniversaries are found in late December.
                 DateTime dtThisYear = DateTime.Parse( dtOrig.Day + "/" + dtOrig.Month + "/" + TheYear );
                 DateTime MinusTwoWeeks = DateTime.Today.AddDays( -14 );
                 DateTime Plus4Weeks = DateTime.Today.AddDays( 28 );
+                if ( dtThisYear.CompareTo( MinusTwoWeeks ) < 0 )
+                    dtThisYear = DateTime.Parse( dtOrig.Day + "/" + dtOrig.Month + "/" + ( TheYear + 1 ) );
                 
                 if ( MinusTwoWeeks.CompareTo( dtThisYear ) <= 0
                     && dtThisYear.CompareTo( Plus4Weeks ) <= 0 )
