@@ -229,6 +229,7 @@ namespace Renlabex.Omega.InfoTabs
 
         private void cmdAddDistict_Click(object sender, EventArgs e)
         {
+            if (this.DistrictAreaID.SelectedValue == null) return;
             string districtId = this.DistrictAreaID.SelectedValue.ToString();
 
             // Compares area ids as strings, so the selected value must match the grid's Value text
@@ -253,13 +254,14 @@ namespace Renlabex.Omega.InfoTabs
             if(showRegion) districtArea = tblDistrictArea.Rows[0]["district_region"].ToString() + "-" + districtArea;
             
             // Check for a blank row!
-            for(int i = 0; i < lstDistricts.Rows.Count; i++)
+            for(int i = lstDistricts.Rows.Count - 1; i >= 0; i--)
             {
                 RenlabexGridRow row = lstDistricts.Rows[i];
                 
                 if(row.Data1.ToString() == tblDistrictArea.Rows[0]["district_id"].ToString())
                 {
                     lstDistricts.Rows.Remove(row);
+                    continue;
                 }
 
                 if(row.Data1.ToString() == tblDistrictArea.Rows[0]["district_id"].ToString() && 
