@@ -119,11 +119,12 @@ namespace Renlabex.Omega.InfoTabs
 
             tblRecord.Save();
 
-            // A record with no tblFamily row gets a new one keyed by recordId, but the controls
-            // are not gathered into it on this save.
+            // A record with no tblFamily row gets a new one keyed by recordId, and the controls
+            // are gathered into it on this save.
             if( tblFamily.CurrentRow == null )
             {
                 tblFamily.NewRecord();
+                tblFamily.GatherControlData( this );
                 tblFamily.CurrentRow[ "record_id" ] = recordId;
             }
             else
