@@ -28,6 +28,10 @@ namespace Renlabex.Omega.InfoTabs
 		bool unallocateEnv = false;
 		bool inactivateRel = false;
 
+		// Rows marked by Inactivate, kept until Save runs.
+		System.Collections.Generic.List<System.Data.DataRow> inactivateRows = new System.Collections.Generic.List<System.Data.DataRow>();
+		System.Collections.Generic.List<System.Data.DataRow> unallocateRows = new System.Collections.Generic.List<System.Data.DataRow>();
+
 		System.Data.DataTable relData;
 
 		public MemberRelationshipsTab()
@@ -205,8 +209,7 @@ namespace Renlabex.Omega.InfoTabs
 				// 0.
 				if(dr["rel_id"].ToString() == "2")
 				{
-					// spouseID is overwritten on every rel_id 2 row, so Save uses the value from
-					// the last such row.
+					// spouseID is overwritten on every rel_id 2 row.
 					spouseID = DataManager.ReturnValue("SELECT rel_data_a FROM tblRelData WHERE rel_data_b = " + SqlNumber(dr["rel_data_b"]) + " AND rel_data_a != " + SqlNumber(recordID));
 				
 					if(spouseID != null)
@@ -270,6 +273,8 @@ namespace Renlabex.Omega.InfoTabs
 			else if(Prompt.YesNo("Are you sure you want to inactivate this relationship?","Inactivate relationship") == System.Windows.Forms.DialogResult.Yes)
 			{
 				inactivateRel = true;
+				System.Data.DataRow markedRow = relData.DefaultView[lstRelationships.SelectedIndex].Row;
+				inactivateRows.Add(markedRow);
 				
 				try
 				{
@@ -286,7 +291,8 @@ namespace Renlabex.Omega.InfoTabs
 				{
 					if(Prompt.YesNo("This relationship has a joint envelope allocated to it. Do you want to unallocate the joint envelope at this time?", "Incativate Relationship") == System.Windows.Forms.DialogResult.Yes)
 					{
-						unallocateEnv = true;													
+						unallocateEnv = true;
+						unallocateRows.Add(markedRow);
 					}
 				}
 
@@ -312,21 +318,29 @@ namespace Renlabex.Omega.InfoTabs
 		}
 
 		/// <summary>
-		/// Both updates read the row selected when Save runs, not when the row was marked.
-		/// Selection must stay on that row until then.
+		/// Both updates read the rows recorded when they were marked, not the current selection.
 		/// </summary>
 		public override void Save()
 		{
 			if(inactivateRel)
-				DataManager.Execute("UPDATE tblRelData SET rel_active = 0 WHERE rel_data_b = " + SqlNumber(relData.DefaultView[lstRelationships.SelectedIndex]["old_rel_id"]));
+				foreach(System.Data.DataRow row in inactivateRows)
+				{
+					if(row["old_rel_id"] == DBNull.Value)
+						DataManager.Execute("UPDATE tblRelData SET rel_active = 0 WHERE rel_data_id = " + SqlNumber(row["rel_data_id"]));
+					else
+						DataManager.Execute("UPDATE tblRelData SET rel_active = 0 WHERE rel_data_b = " + SqlNumber(row["old_rel_id"]));
+				}
 
 			if(unallocateEnv)
 			{	
 				// Frees the envelope row itself, then clears the envelope reference on both
 				// partners' records.
-				DataManager.Execute("UPDATE tblCRN SET record_id = null, gift_id = null, name_id = null, crn_in_use = 0, record_id_display = null WHERE record_id = " + SqlNumber(relData.DefaultView[lstRelationships.SelectedIndex]["old_rel_id"]));
-				DataManager.Execute("UPDATE tblRecord SET record_crn = null WHERE record_id = " + SqlNumber(spouseID));
-				DataManager.Execute("UPDATE tblRecord SET record_crn = null WHERE record_id = " + SqlNumber(recordID));
+				foreach(System.Data.DataRow row in unallocateRows)
+				{
+					DataManager.Execute("UPDATE tblCRN SET record_id = null, gift_id = null, name_id = null, crn_in_use = 0, record_id_display = null WHERE record_id = " + SqlNumber(row["old_rel_id"]));
+					DataManager.Execute("UPDATE tblRecord SET record_crn = null WHERE record_id = " + SqlNumber(row["rel_data_b"]));
+					DataManager.Execute("UPDATE tblRecord SET record_crn = null WHERE record_id = " + SqlNumber(recordID));
+				}
 			}
 		}
 	}
