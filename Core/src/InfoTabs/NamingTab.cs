@@ -169,6 +169,7 @@ namespace Renlabex.Omega.InfoTabs
                 if (tblName.CurrentRow == null)
                 {
                     tblName.NewRecord();
+                    tblName.GatherControlData(this);
                     tblName.CurrentRow["record_id"] = recordId;
                 }
                 else
