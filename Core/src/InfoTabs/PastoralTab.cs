@@ -93,6 +93,7 @@ namespace Renlabex.Omega.InfoTabs
         {
             recordId = recordID;
             newRecord = false;
+            prevValue = "";
             tblRecord.Query("record_id = " + recordId);
             if (tblRecord.Data.Rows.Count == 0)
             {
@@ -102,7 +103,7 @@ namespace Renlabex.Omega.InfoTabs
             {
                 tblRecord.PopulateControlData(this);
                 // SelectedValue is null when nothing is selected, so ToString throws. The
-                // exception is ignored and prevValue keeps what it held before.
+                // exception is ignored and prevValue stays empty.
                 try
                 {
                     prevValue = this.pastoral_type_id.SelectedValue.ToString();
