@@ -254,7 +254,8 @@ namespace Renlabex.Omega.InfoTabs
 				// Writes each row's position and role back; a value that does not parse as an
 				// integer goes out as NULL.
 				Managers.DataManager.Execute("UPDATE tblRelData SET rel_index = " + SqlInteger(recordData.DefaultView[i]["rel_index"].ToString()) +
-									" WHERE rel_data_a = " + SqlInteger(recordData.DefaultView[i]["record_id"].ToString()));
+									" WHERE rel_data_a = " + SqlInteger(recordData.DefaultView[i]["record_id"].ToString()) +
+									" AND rel_data_b = " + SqlInteger(recordID));
 
 				Managers.DataManager.Execute("UPDATE tblRecord SET record_sort = "+Managers.DataManager.ReturnValueAsString(sortVal.Replace(" ",""),SqlType.Char) 
 									+ ", record_family_role = "+SqlInteger(recordData.DefaultView[i]["record_family_role"].ToString()) +
@@ -295,9 +296,11 @@ namespace Renlabex.Omega.InfoTabs
 				currentIndex = recordData.DefaultView[lstMembers.SelectedIndex]["rel_index"].ToString();
 				if (currentIndex != "0")
 				{
-					prevIndex = recordData.DefaultView[lstMembers.SelectedIndex-1]["rel_index"].ToString();
-					recordData.DefaultView[lstMembers.SelectedIndex]["rel_index"]=prevIndex;
-					recordData.DefaultView[lstMembers.SelectedIndex-1]["rel_index"]=currentIndex;
+					DataRow currentRow = recordData.DefaultView[lstMembers.SelectedIndex].Row;
+					DataRow prevRow = recordData.DefaultView[lstMembers.SelectedIndex-1].Row;
+					prevIndex = prevRow["rel_index"].ToString();
+					currentRow["rel_index"]=prevIndex;
+					prevRow["rel_index"]=currentIndex;
 
 					lstMembers.SelectedIndex=lstMembers.SelectedIndex-1;
 					lstMembers.Invalidate();
@@ -320,9 +323,11 @@ namespace Renlabex.Omega.InfoTabs
 				// down.
 				if(int.Parse(currentIndex)!=max-1)
 				{
-					nextIndex = recordData.DefaultView[lstMembers.SelectedIndex+1]["rel_index"].ToString();
-					recordData.DefaultView[lstMembers.SelectedIndex]["rel_index"]=nextIndex;
-					recordData.DefaultView[lstMembers.SelectedIndex+1]["rel_index"]=currentIndex;
+					DataRow currentRow = recordData.DefaultView[lstMembers.SelectedIndex].Row;
+					DataRow nextRow = recordData.DefaultView[lstMembers.SelectedIndex+1].Row;
+					nextIndex = nextRow["rel_index"].ToString();
+					currentRow["rel_index"]=nextIndex;
+					nextRow["rel_index"]=currentIndex;
 
 					lstMembers.SelectedIndex=lstMembers.SelectedIndex+1;
 					lstMembers.Invalidate();
