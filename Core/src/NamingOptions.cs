@@ -119,6 +119,7 @@ namespace Renlabex.Omega
                 // With zero rows the loop does not run and the bar stays empty.
                 progressBar1.Maximum = records.Rows.Count;
                 ReconstructNamingOptions reconstruct = new ReconstructNamingOptions();
+                cmdRebuild.Enabled = false;
 
                 int i = 0;
                 foreach (DataRow record in records.Rows)
@@ -141,6 +142,7 @@ namespace Renlabex.Omega
                     }
                     i++;
                 }
+                cmdRebuild.Enabled = true;
 
                 Prompt.Information("Naming Option settings have been rebuilt.", "Naming Options");
             }
