@@ -202,7 +202,7 @@ namespace Renlabex.Omega
 				// When all organisations are chosen, the filter matches on the involvement start
 				// date falling inside the picked range, and the range is closed by the single
 				// extra parenthesis here plus the one from the leader/member clause.
-				filter = "( involvement_id > 0 AND ( InvolvementStart >= '" + dateFrom.Value + "' AND InvolvementStart <= '" + dateTo.Value + "')";
+				filter = "( involvement_id > 0 AND ( InvolvementStart >= '" + dateFrom.Value.Date + "' AND InvolvementStart <= '" + dateTo.Value + "')";
 				title = title + "All Organisations:" + dateFrom.Value.ToShortDateString() + " - " + dateTo.Value.ToShortDateString();
 			}
 
