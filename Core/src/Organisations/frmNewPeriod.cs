@@ -314,17 +314,17 @@ namespace Renlabex.Omega.Organisations
 		public void SetDates()
 		{
 			// populate the dates with this years dates
-			period_start.Value = DateTime.Parse( startDay + "/" + startMonth + "/" + DateTime.Now.Year);
+			period_start.Value = new DateTime(DateTime.Now.Year, int.Parse(startMonth), int.Parse(startDay));
 			
 			// An end that falls on or before the start within the year goes into next year, e.g.
 			// start 1/9 and end 31/8 gives this year to next year; equal days also roll over.
 			if(int.Parse(startMonth) < int.Parse(endMonth) || (startMonth == endMonth && int.Parse(startDay) < int.Parse(endDay)))
 			{
-				period_end.Value = DateTime.Parse( endDay + "/" + endMonth + "/" + DateTime.Now.Year);
+				period_end.Value = new DateTime(DateTime.Now.Year, int.Parse(endMonth), int.Parse(endDay));
 			}
 			else
 			{
-				period_end.Value = DateTime.Parse( endDay + "/" + endMonth + "/" + DateTime.Now.AddYears(1).Year);
+				period_end.Value = new DateTime(DateTime.Now.AddYears(1).Year, int.Parse(endMonth), int.Parse(endDay));
 			}			
 		}
 
