@@ -323,7 +323,7 @@ namespace Renlabex.Omega.Pastoral.Controls
 
                 // pastoral_out is set only for the "out" case. A normal visit leaves the column as
                 // NewRecord created it.
-                if ( rbOut.Checked )
+                if ( rbVisitedNo.Checked && rbOut.Checked )
                     tblPastoralNotes.CurrentRow[ "pastoral_out" ] = 1;
 
                 tblPastoralNotes.CurrentRow[ "pastoral_staff_initials" ] = staffInitials;
@@ -361,9 +361,9 @@ namespace Renlabex.Omega.Pastoral.Controls
             if ( rbVisitedNo.Checked )
             {
                 pnlNoVisit.Visible = true;
-                // Returning to "No" always clears intendedVisit, whichever sub-option is still
+                // Returning to "No" sets intendedVisit from whichever sub-option is still
                 // checked.
-                intendedVisit = false;
+                intendedVisit = rbOut.Checked;
             }
         }
 
