@@ -172,6 +172,7 @@ namespace Renlabex.Omega
 
                 if (dt.Rows.Count > 0)
                 {
+                    noHospitalRecord = false;
                     hospitalID = dt.Rows[0]["hospital_id"].ToString();
                     hospital_name.Text = dt.Rows[0]["hospital_name"].ToString();
                     hospital_ward.Text = dt.Rows[0]["hospital_ward"].ToString();
@@ -288,6 +289,11 @@ namespace Renlabex.Omega
                 if (Staff.SelectedValue.ToString() == "0")
                 {
                     return new Renlabex.Controls.WizardForm.WizardFormValidation(false, "You must select a staff member!");
+                }
+
+                if (DataManager.ReturnValue("SELECT rel_data_b FROM tblRelData WHERE rel_data_a = " + recordSearchBox1.RecordID + " AND rel_active = 1") == null)
+                {
+                    return new Renlabex.Controls.WizardForm.WizardFormValidation(false, "The selected record is not linked to a family!");
                 }
             }
 
@@ -510,6 +516,11 @@ namespace Renlabex.Omega
         private void linkLabel1_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
         {
             SaveVisit();
+            familyNote = "";
+            noHospitalRecord = false;
+            familyLabel.Text = "Visiting whole family?";
+            familyLabel.ForeColor = Color.Black;
+            familyLinkLabel.Text = "Click here";
             Setup();
             ChangeStep(0, false);
         }
