@@ -60,7 +60,7 @@ namespace Renlabex.Omega.Relationships
 			this.b_incomeAllowed = bool.Parse(dr["rel_allow_income"].ToString());
 			this.s_recordTypeA = dr["record_type_a"].ToString();
 			this.s_recordTypeB = dr["record_type_b"].ToString();
-			this.s_recordTypeR = dr["record_type_a"].ToString();
+			this.s_recordTypeR = dr["record_type_r"].ToString();
 		}
 
 		// Properties
