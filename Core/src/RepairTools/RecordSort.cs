@@ -137,14 +137,16 @@ namespace Renlabex.Omega.RepairTools
                     else
                     {
                         // Takes whichever linked row the query returns first. If that person has
-                        // no tblPerson row, the ToString on the null result throws and the run
-                        // stops.
+                        // no tblPerson row, the record name is kept.
                         o = DataManager.ReturnValue("SELECT rel_data_a FROM tblRelData WHERE rel_data_b = " + id);
                         if (o != null) personID = o.ToString();
 
                         if (!string.IsNullOrEmpty(personID))
-                            name = DataManager.ReturnValue("SELECT person_surname FROM tblPerson WHERE " +
-                                "record_id = " + personID).ToString();
+                        {
+                            o = DataManager.ReturnValue("SELECT person_surname FROM tblPerson WHERE " +
+                                "record_id = " + personID);
+                            if (o != null) name = o.ToString();
+                        }
                     }
 
                     // Family keys have no third part, so "Smith-12" sorts before "Smith-12-01" and
@@ -169,11 +171,17 @@ namespace Renlabex.Omega.RepairTools
                     {
                         // get family id
                         
-                        o = DataManager.ReturnValue("SELECT rel_data_b FROM tblRelData WHERE rel_data_a = " +
+                        o = DataManager.ReturnValue("SELECT rel_data_b FROM tblRelData WHERE rel_id = 3 AND rel_data_a = " +
                             personID);
 
-                        if (o != null) id = o.ToString();
-                        name = SurnameString(personID, id);
+                        if (o != null)
+                        {
+                            id = o.ToString();
+                            name = SurnameString(personID, id);
+                        }
+                        else
+                            name = Convert.ToString(DataManager.ReturnValue("SELECT person_surname FROM tblPerson WHERE " +
+                                "record_id = " + personID));
                     }
 
                     else
