@@ -48,6 +48,7 @@ namespace Renlabex.Omega.Tabs {
         {
             if(disposing)
             {
+                ModuleManager.Signalled -= new ModuleSignalEventHandler(ModuleManager_Signalled);
                 if(components != null)
                 {
                     components.Dispose();
