@@ -23,6 +23,7 @@ namespace Renlabex.Omega.Tabs
             // The tab also writes its fields when a recordSaved signal arrives, not only through
             // Save.
             ModuleManager.Signalled += new ModuleSignalEventHandler(ModuleManager_Signalled);
+            this.Disposed += (sender, e) => ModuleManager.Signalled -= new ModuleSignalEventHandler(ModuleManager_Signalled);
         }
 
         public string Title
