@@ -65,6 +65,8 @@ namespace Renlabex.Omega
         public void loadRecordNoStaff(string recordID)
         {
             recordId = IdLiteral(recordID);
+            scheduleId = "";
+            staffId = null;
             loadFamily(recordId);
         }
 
@@ -421,6 +423,19 @@ namespace Renlabex.Omega
                 familydata = Core.Managers.DataManager.Query("SELECT tblRelData.rel_data_b, tblRecord.record_name " +
                     " FROM tblRelData INNER JOIN tblRecord ON tblRelData.rel_data_b = tblRecord.record_id " +
                     " WHERE tblRelData.rel_data_a = " + RecordID + " AND tblRelData.rel_id = 3");
+                if (familydata.Rows.Count == 0)
+                {
+                    // A person with no family link is listed alone and ticked.
+                    RenlabexGridRow single = lstPeople.Rows.NewRow();
+                    single.Value = RecordID;
+                    single["record_name"].Value = Core.Managers.DataManager.ReturnValue("SELECT record_name FROM tblRecord WHERE record_id = " + RecordID).ToString();
+                    single["visit"].Value = "true";
+                    grpFrequency.Enabled = false;
+                    grpVisit.Enabled = true;
+                    grpNotes.Visible = false;
+                    lstPeople.Invalidate();
+                    return;
+                }
                     
 
                 RenlabexGridRow row = lstPeople.Rows.NewRow();
@@ -570,7 +585,9 @@ namespace Renlabex.Omega
 		private void lstPeople_RowSelected(RenlabexGridRow Row)
 		{
 			pastoral_note.Clear();
+            chkOut.CheckStateChanged -= new System.EventHandler(this.chkOut_CheckStateChanged);
             chkOut.Checked = false;
+            chkOut.CheckStateChanged += new System.EventHandler(this.chkOut_CheckStateChanged);
 			this.Refresh();
             if (lstPeople.SelectedIndex == -1)
             {
@@ -809,8 +826,8 @@ namespace Renlabex.Omega
                 try
                 {
                     // If no row exists, ReturnValue fails, and the catch keeps the default from
-                    // above.
-                    scheduleType = Core.Managers.DataManager.ReturnValue("SELECT pastoral_schedule_type_id FROM tblPastoral WHERE record_id = " + recordId + " AND pastoral_staff_id = " + staffId).ToString();
+                    // above. The newest row is the frequency last chosen.
+                    scheduleType = Core.Managers.DataManager.ReturnValue("SELECT pastoral_schedule_type_id FROM tblPastoral WHERE record_id = " + recordId + " AND pastoral_staff_id = " + staffId + " ORDER BY pastoral_id DESC").ToString();
                 }
                 catch (Exception ex)
                 {
@@ -820,7 +837,7 @@ namespace Renlabex.Omega
                 {
                     // The new visit date is computed from the existing scheduled date, then pushed
                     // onto a working day. It is inserted already flagged as the upcoming visit.
-                    DateTime currentDate = DateTime.Parse(Core.Managers.DataManager.ReturnValue("SELECT pastoral_date FROM tblPastoralSchedule WHERE pastoral_staff_id = " + staffId + " AND record_id = " + recordId).ToString());
+                    DateTime currentDate = DateTime.Parse(Core.Managers.DataManager.ReturnValue("SELECT pastoral_date FROM tblPastoralSchedule WHERE pastoral_staff_id = " + staffId + " AND record_id = " + recordId + " ORDER BY pastoral_date DESC").ToString());
                     DateTime newDate = GetEndDate(currentDate, scheduleType);
                     newDate = CheckDay(newDate);
 
