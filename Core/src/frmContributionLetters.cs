@@ -800,7 +800,7 @@ dateSql + " AND gift_aid_start_date <= trans_date AND trans_claimable = 1 AND gi
 
             int counter = 1;
 
-            string[] fundIds = fund.Split(',');
+            string[] fundIds = fund.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (string f in fundIds)
             {
