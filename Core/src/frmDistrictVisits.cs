@@ -323,7 +323,9 @@ namespace Renlabex.Omega {
 		private void txtSearch_KeyPress(object sender, KeyPressEventArgs e) {
 			// The list is refreshed on every key press, but only after a district area has been
 			// chosen.
-			if (district_area_id.SelectedValue != null) this.loadResults();
+			this.BeginInvoke((MethodInvoker)delegate {
+				if (district_area_id.SelectedValue != null) this.loadResults();
+			});
 		}
 
 	}
