@@ -69,7 +69,7 @@ namespace Renlabex.Omega
             string involvementID = (sender as OrganisationSelect).InvID;
             bool isChecked = (sender as OrganisationSelect).Checked;
 
-            DataTable itemsDT = DataManager.Query("SELECT * FROM tblConsentItems WHERE involvement_id = " + involvementID);
+            DataTable itemsDT = DataManager.Query("SELECT * FROM tblConsentItems WHERE involvement_id = " + involvementID + " AND item_deleted = 0");
 
             if (isChecked)
             {
