@@ -333,6 +333,7 @@ namespace Renlabex.Omega
             if (id != null)
             {
                 tblInvolvements.GatherControlData(this);
+                tblInvolvements.CurrentRow["involvement_period"] = periodDropDown1.PeriodID;
                 tblInvolvements.Save();
             }
 
