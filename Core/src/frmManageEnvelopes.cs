@@ -662,6 +662,7 @@ namespace Renlabex.Omega
                 {
                     // first update the card record
                     if (dr["record_id"].ToString() != "")
+                    {
                         DataManager.Execute("UPDATE tblRecord SET record_crn = NULL WHERE record_id = " + dr["record_id"].ToString() 
                             + " AND record_crn = " + dr["crn"].ToString());
                     DataTable relationships = DataManager.Query("SELECT rel_data_a " +
@@ -670,6 +671,7 @@ namespace Renlabex.Omega
                     {
                         DataManager.Execute("UPDATE tblRecord SET record_crn = NULL WHERE record_id = " + drr[0].ToString()
                             + " AND record_crn = " + dr["crn"].ToString());
+                    }
                     }
                     Table tblCRN = RelationshipManager.Tables["tblCRN"];
                     tblCRN.Query("crn = " + dr["crn"].ToString());
