@@ -139,9 +139,10 @@ namespace Renlabex.Omega
          {
 			 // The new member is ranked one past the highest active index in the family. For
 			 // example, with a highest index of 4 the new row gets 5. ToString on a null or DBNull
-			 // result gives text that int.Parse rejects, so a family with no active members throws
-			 // here.
-			 int rel_index = int.Parse( Managers.DataManager.ReturnValue( "SELECT MAX(rel_index) FROM tblRelData WHERE rel_active = 1 AND rel_data_b = " + FamilyID ).ToString() );
+			 // result gives text that int.Parse rejects, so a family with no active members starts
+			 // from 0 here.
+			 object maxIndex = Managers.DataManager.ReturnValue( "SELECT MAX(rel_index) FROM tblRelData WHERE rel_active = 1 AND rel_data_b = " + FamilyID );
+			 int rel_index = ( maxIndex == null || maxIndex == DBNull.Value ) ? 0 : int.Parse( maxIndex.ToString() );
 			 string sqlString = "3";
 			 // Links the record as rel_data_a to the family as rel_data_b, using relationship id
 			 // 3.
