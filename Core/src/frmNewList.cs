@@ -22,8 +22,8 @@ namespace Renlabex.Omega
             int pos = 0;
             int height = 8;
 
-            // The query only matches record_type_id 1, so at most that one type yields buttons.
-            System.Data.DataTable dtRecordType = DataManager.Query(@"SELECT record_type_id, record_type_name FROM tblRecordType WHERE record_type_id = 1 AND record_type_newlist = "
+            // The query matches every record type flagged for the new list.
+            System.Data.DataTable dtRecordType = DataManager.Query(@"SELECT record_type_id, record_type_name FROM tblRecordType WHERE record_type_newlist = "
                 + DataManager.ReturnValueAsString(true, Renlabex.Omega.Core.SqlType.Bool));
 
             Button btnNew;
