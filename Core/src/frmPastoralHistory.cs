@@ -65,9 +65,13 @@ namespace Renlabex.Omega
 			// as well, and that linked id becomes the family marker.
 			if (person.Rows[0]["record_type"].ToString() == "1")
 			{
-				sFamily = DataManager.ReturnValue("SELECT rel_data_b FROM tblRelData WHERE rel_data_a = " + safeRecordID).ToString();
+				object relValue = DataManager.ReturnValue("SELECT rel_data_b FROM tblRelData WHERE rel_data_a = " + safeRecordID);
+				sFamily = Convert.ToString(relValue);
 
-				notes = DataManager.Query("SELECT * FROM tblPastoralNotes INNER JOIN tblPastoralStaff ON tblPastoralStaff.pastoral_staff_id = tblPastoralNotes.pastoral_staff_id WHERE record_id = " + safeRecordID + " OR record_id = " + sFamily + " ORDER BY pastoral_visited_date DESC");
+				if (sFamily == "")
+					notes = DataManager.Query("SELECT * FROM tblPastoralNotes INNER JOIN tblPastoralStaff ON tblPastoralStaff.pastoral_staff_id = tblPastoralNotes.pastoral_staff_id WHERE record_id = " + safeRecordID + " ORDER BY pastoral_visited_date DESC");
+				else
+					notes = DataManager.Query("SELECT * FROM tblPastoralNotes INNER JOIN tblPastoralStaff ON tblPastoralStaff.pastoral_staff_id = tblPastoralNotes.pastoral_staff_id WHERE record_id = " + safeRecordID + " OR record_id = " + sFamily + " ORDER BY pastoral_visited_date DESC");
 			}else
 			{
 				notes = DataManager.Query("SELECT * FROM tblPastoralNotes INNER JOIN tblPastoralStaff ON tblPastoralStaff.pastoral_staff_id = tblPastoralNotes.pastoral_staff_id WHERE record_id = " + safeRecordID + " ORDER BY pastoral_visited_date DESC");
