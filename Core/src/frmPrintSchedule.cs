@@ -95,7 +95,7 @@ namespace Renlabex.Omega
             {
                 // A value of "0" is treated as no selection and stops the run with a prompt
                 // instead of building a report.
-                if (cmbStaff.SelectedValue.ToString() == "0")
+                if (cmbStaff.SelectedValue == null || cmbStaff.SelectedValue.ToString() == "0")
                 {
                     Prompt.Alert("Please select a staff member", "Print Schedule");
                     return;
@@ -107,7 +107,14 @@ namespace Renlabex.Omega
 
                 // The week count is read from the combo text, which parses cleanly when one of the
                 // listed values 1 to 8 is chosen, for example "4" gives 4 weeks ahead.
-                Renlabex.Reports.Layout.ReportDocument document = staffSchedules.CreateReport(Int32.Parse(cmbWeeks.Text.ToString()));
+                int weeks;
+                if (!Int32.TryParse(cmbWeeks.Text, out weeks))
+                {
+                    Prompt.Alert("Please select a number of weeks", "Print Schedule");
+                    return;
+                }
+
+                Renlabex.Reports.Layout.ReportDocument document = staffSchedules.CreateReport(weeks);
 
                 Renlabex.Reports.Layout.PrintPreviewDialog dialog = new Renlabex.Reports.Layout.PrintPreviewDialog();
                 dialog.Document = document;
@@ -118,7 +125,7 @@ namespace Renlabex.Omega
             //Schedule chosen, generate a schedule report for the schedule.
             if (rbSchedule.Checked == true)
             {
-                if (cmbSchedule.SelectedValue.ToString() == "0")
+                if (cmbSchedule.SelectedValue == null || cmbSchedule.SelectedValue.ToString() == "0")
                 {
                     Prompt.Alert("Please select a schedule", "Print Schedule");
                     return;
@@ -128,7 +135,14 @@ namespace Renlabex.Omega
                 // week count as the staff branch.
                 Pastoral.Schedule schedule = new Schedule(cmbSchedule.SelectedValue.ToString(), chkNonMembers.Checked);
 
-                Renlabex.Reports.Layout.ReportDocument document = schedule.CreateReport(Int32.Parse(cmbWeeks.Text.ToString()));
+                int weeks;
+                if (!Int32.TryParse(cmbWeeks.Text, out weeks))
+                {
+                    Prompt.Alert("Please select a number of weeks", "Print Schedule");
+                    return;
+                }
+
+                Renlabex.Reports.Layout.ReportDocument document = schedule.CreateReport(weeks);
 
                 Renlabex.Reports.Layout.PrintPreviewDialog dialog = new Renlabex.Reports.Layout.PrintPreviewDialog();
                 dialog.Document = document;
