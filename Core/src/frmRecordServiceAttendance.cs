@@ -214,6 +214,12 @@ namespace Renlabex.Omega
         {
             bool morning = rbMorning.Checked;
             DateTime attendDate = this.attend_date.Value;
+            int attendNumber;
+            if (!int.TryParse(this.txtAttend.Text, out attendNumber))
+            {
+                MessageBox.Show("Please check you have entered a number for attendance!", "Service Attendance", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             string count = Managers.DataManager.ReturnValue("SELECT COUNT(*) FROM tblAttendance"
                 + " WHERE attend_date = " + Managers.DataManager.ReturnValueAsString(attendDate, SqlType.SqlDate)
                 + " AND attend_morn = " + Managers.DataManager.ReturnValueAsString(morning, SqlType.SqlBit)).ToString();
@@ -223,8 +229,8 @@ namespace Renlabex.Omega
             {
                 if (MessageBox.Show("An entry for this service already exists. Would you like to change it? Pressing no will cancel.", "Service Attendance", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    // The old row is deleted before the insert attempt. If the count then fails to
-                    // parse, the old entry is already gone.
+                    // The old row is deleted before the insert attempt. The count has already
+                    // been parsed above.
                     Managers.DataManager.Execute("DELETE FROM tblAttendance WHERE attend_date = " + Managers.DataManager.ReturnValueAsString(attendDate, SqlType.SqlDate) + " AND attend_morn = " + Managers.DataManager.ReturnValueAsString(morning, SqlType.SqlBit));
                 }
                 else
@@ -235,7 +241,7 @@ namespace Renlabex.Omega
                 Managers.DataManager.Execute("INSERT INTO tblAttendance (attend_date,attend_morn,attend_number) VALUES ("
                     + Managers.DataManager.ReturnValueAsString(attendDate, SqlType.SqlDate) + "," 
                     + Managers.DataManager.ReturnValueAsString(morning, SqlType.SqlBit) + "," 
-                    + int.Parse(this.txtAttend.Text) + ")"
+                    + attendNumber + ")"
                 );
                 this.txtAttend.Text = "0";
                 MessageBox.Show("Attendance recorded successfully.", "Service Attendance", MessageBoxButtons.OK, MessageBoxIcon.Information);
