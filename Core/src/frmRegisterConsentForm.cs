@@ -60,7 +60,10 @@ namespace Renlabex.Omega
 				record_id.RecordID = recordId;
 
 			if (involvementId != "")
+			{
 				Service.SelectItemInCombo(involvement_id, involvementId);
+				LoadActivities();
+			}
 
 			// Subscribed only after the preset organisation is chosen; the activity list for that
 			// choice is loaded through LoadActivities, not through this handler.
@@ -164,6 +167,7 @@ namespace Renlabex.Omega
             this.rbActivity.Size = new System.Drawing.Size(208, 24);
             this.rbActivity.TabIndex = 24;
             this.rbActivity.Text = "Activity level consent form.";
+            this.rbActivity.CheckedChanged += new System.EventHandler(this.rbActivity_CheckedChanged);
             // 
             // rbOrganisation
             // 
@@ -174,6 +178,7 @@ namespace Renlabex.Omega
             this.rbOrganisation.TabIndex = 23;
             this.rbOrganisation.TabStop = true;
             this.rbOrganisation.Text = "Organisation level consent form.";
+            this.rbOrganisation.CheckedChanged += new System.EventHandler(this.rbOrganisation_CheckedChanged);
             // 
             // rbChurch
             // 
@@ -182,6 +187,7 @@ namespace Renlabex.Omega
             this.rbChurch.Size = new System.Drawing.Size(208, 24);
             this.rbChurch.TabIndex = 22;
             this.rbChurch.Text = "Church level (blanket) consent form.";
+            this.rbChurch.CheckedChanged += new System.EventHandler(this.rbChurch_CheckedChanged);
             // 
             // label1
             // 
@@ -307,6 +313,7 @@ namespace Renlabex.Omega
             this.cmdOK.Size = new System.Drawing.Size(88, 28);
             this.cmdOK.TabIndex = 22;
             this.cmdOK.Text = "  Save";
+            this.cmdOK.Click += new System.EventHandler(this.cmdOK_Click);
             // 
             // helpButton1
             // 
