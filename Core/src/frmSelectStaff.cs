@@ -161,7 +161,9 @@ namespace Renlabex.Omega
         private void cmdOK_Click(object sender, System.EventArgs e)
         {
             // The staff id is read before Close, and the next form opens only after this dialog
-            // has closed. With nothing selected, SelectedValue is null and this line throws.
+            // has closed. With nothing selected, SelectedValue is null and nothing is opened.
+            if (pastoral_staff_id.SelectedValue == null)
+                return;
             frmMarkComplete frm = new frmMarkComplete(pastoral_staff_id.SelectedValue.ToString());
             Close();
             frm.ShowDialog();
