@@ -31,6 +31,8 @@ namespace Renlabex.Omega.BlockControls
 			foreach (Control c in taskControls) 
 			{
 				this.Controls.Remove(c);
+				((ctlTask)c).ReloadTasks -= new EventHandler(task_ReloadTasks);
+				c.Dispose();
 			}
 			taskControls.Clear();
 			this.typeToColor.Clear();
