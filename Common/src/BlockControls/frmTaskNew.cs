@@ -250,9 +250,9 @@ namespace Renlabex.Omega.BlockControls
 			tblTasks.CurrentRow["task_title"]		= task_title.Text;
 			tblTasks.CurrentRow["task_body"]		= task_body.Text;
 			tblTasks.CurrentRow["task_created"]		= System.DateTime.Now;
-			// Deadline comes straight from the calendar box, whose designer default is DateTime
-			// tick zero if the user never changes it.
-			tblTasks.CurrentRow["task_deadline"]	= task_deadline.Date;
+			// Deadline comes from the calendar box, whose designer default is DateTime
+			// tick zero if the user never changes it; that default is stored as no deadline.
+			tblTasks.CurrentRow["task_deadline"]	= task_deadline.Date == DateTime.MinValue ? (object)DBNull.Value : task_deadline.Date;
 			// Stored as the priority_id value, not its description.
 			tblTasks.CurrentRow["task_priority"]	= lstPriorities.SelectedValue;
 			tblTasks.Save();
