@@ -580,6 +580,7 @@ namespace Renlabex.Omega.Configurations
             f.ShowDialog();
 
             LoadGroupings();
+            pnlSub.Enabled = false;
         }
 
         private void cmdDeleteGrouping_Click(object sender, EventArgs e)
