@@ -48,7 +48,8 @@ namespace Renlabex.Omega.Configurations
 		private void cmdImportNominals_Click(object sender, EventArgs e)
 		{
 			ImportLedgersWizard wizard = new ImportLedgersWizard();
-			wizard.ShowDialog();
+			if (wizard.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+				return;
 
 			// After an import the journals and summary are wiped, which label1 warns the user
 			// about.
