@@ -381,6 +381,12 @@ namespace Renlabex.Omega.Configurations
 				}
 			}
 
+			if((!newRecord) && (txt_user_password.Text.Trim().Length == 0) && (tblUser.CurrentRow["user_code"].ToString().ToLower() != user_code.Text.ToLower()))
+			{
+				MessageBox.Show("You must enter a password when changing the username!", "New User", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return false;
+			}
+
 			tblUser.GatherControlData(groupBoxArea1);
 			tblUser.GatherControlData(groupBoxArea2);
 
