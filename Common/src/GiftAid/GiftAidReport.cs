@@ -389,7 +389,7 @@ namespace Renlabex.Omega.GiftAid
 			LabelObject lbl = new LabelObject();
 			lbl.Text="R68 (New Gift Aid)";
 			lbl.X=50;
-			lbl.Y=60;
+			lbl.Y=50;
 			lbl.FontSize=14;
 			lbl.FontStyle = System.Drawing.FontStyle.Bold;
 			lbl.Width = 350;
@@ -399,7 +399,7 @@ namespace Renlabex.Omega.GiftAid
 			lbl = new LabelObject();
 			lbl.Text = SettingManager.ReturnDbSetting("RegTo", "");
 			lbl.X=50;
-			lbl.Y=65;
+			lbl.Y=75;
 			lbl.FontSize=10;
 			lbl.Width = 350;
 			page.PageHeader.Objects.Add(lbl);
