@@ -124,8 +124,8 @@ namespace Renlabex.Omega.IncomeRecording.Reports
             page.Detail.Objects.Add(listData);
 
             page.ReportData = dsRet;
-            // The detail rows are sorted by fund name for display. Date columns follow the order
-            // of the date strings, not calendar order.
+            // The detail rows are sorted by fund name for display. Date columns follow calendar
+            // order.
             dtDetails.DefaultView.Sort = "Fund";
 
 
@@ -141,12 +141,12 @@ namespace Renlabex.Omega.IncomeRecording.Reports
 
             Dictionary<string, Dictionary<string, double>> total = new Dictionary<string, Dictionary<string, double>>();
             SortedDictionary<string, double> totals = new SortedDictionary<string, double>();
-            SortedDictionary<string, double> totals2 = new SortedDictionary<string, double>();
+            SortedDictionary<string, double> totals2 = new SortedDictionary<string, double>(new ShortDateComparer());
             foreach (DataRow row in dtInput.Rows)
             {
                 // Transactions are grouped by short date string, so several on one day fall into
-                // one column. The column order comes from sorting those strings, so with day-first
-                // formats 02/01 sorts before 10/12 whatever the year.
+                // one column. The column order comes from sorting those strings by the dates they
+                // represent.
                 string date = DateTime.Parse(row["trans_date"].ToString()).ToShortDateString();
                 string fund = "";
                 if (selectedIncomeCriteria.JoinToLedgers)
@@ -243,6 +243,14 @@ namespace Renlabex.Omega.IncomeRecording.Reports
             ds.Tables.Add(dt);
             ds.Tables.Add(dtTotals);
             return ds;
+        }
+
+        private class ShortDateComparer : IComparer<string>
+        {
+            public int Compare(string x, string y)
+            {
+                return DateTime.Parse(x).CompareTo(DateTime.Parse(y));
+            }
         }
     }
 }
