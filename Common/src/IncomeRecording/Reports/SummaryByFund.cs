@@ -24,8 +24,8 @@ namespace Renlabex.Omega.IncomeRecording.Reports
 			fmt.DecimalPlaces = 2;
 			fmt.ThousandsSeperator = "," ;
 			fmt.DisplayWhenZero = true ;
-			// Negative amounts print without their sign, so a refund of -25.00 shows as £25.00.
-			fmt.ConvertNegativeToPositive = true ;
+			// Negative amounts keep their sign, so a refund of -25.00 does not show as £25.00.
+			fmt.ConvertNegativeToPositive = false ;
 			fmt.Symbol = "£";
 
 			// PAGE
