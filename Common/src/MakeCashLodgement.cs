@@ -700,7 +700,9 @@ namespace Renlabex.Omega
 			catch ( SettingException )
 			{
 				Renlabex.Controls.Prompt.Error( "Sorry, the Financial Year could not be determined. This is a serious error - please contact support.", "No Financial Year" );
-				return true;
+				// the lodgement saved above has no journal, so it is taken out again
+				Core.Managers.DataManager.Execute( "DELETE FROM tblLodgement WHERE lodgement_id = " + t.CurrentRow[ "lodgement_id" ].ToString() );
+				return false;
 			}
 
 			// mark the selected batches as lodged
