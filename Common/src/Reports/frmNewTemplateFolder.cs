@@ -158,7 +158,7 @@ namespace Renlabex.Omega.Reports
 			{
 				System.IO.Path.GetFullPath (txtCategoryName.Text);
 			}
-			catch (ArgumentException)
+			catch (Exception)
 			{
 				// Builds the list of invalid characters for the message, with each character
 				// preceded by a space.
