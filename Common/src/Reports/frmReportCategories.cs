@@ -125,8 +125,13 @@ namespace Renlabex.Omega.Reports
                 // updates that row and no other.
                 docs.Query( "report_category_id = " + id );
 
+                var oldName = docs.CurrentRow[ "category_name" ].ToString();
                 docs.CurrentRow[ "category_name" ] = transaction.CategoryName;
                 docs.Save();
+
+                // Reports refer to their category by name, so move them to the new name
+                DataManager.Execute( "UPDATE tblReports SET report_cat = " + DataManager.ReturnValueAsString( transaction.CategoryName, Omega.Core.SqlType.StringSql )
+                    + " WHERE report_cat = " + DataManager.ReturnValueAsString( oldName, Omega.Core.SqlType.StringSql ) );
 
                 // Redisplay the list
                 LoadCategories();
