@@ -602,6 +602,13 @@ namespace Renlabex.Omega
 
 		private void Begin()
 		{
+			double parsedStatement;
+			if (!double.TryParse(txtEndingBalance.Text, out parsedStatement))
+			{
+				MessageBox.Show("Please enter a valid ending balance.", "Omega.NET", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
+
 			// The begin panel is locked so account, date and statement cannot change while the
 			// loaded lists depend on them.
 			pnlBegin.Enabled = false;
@@ -610,7 +617,7 @@ namespace Renlabex.Omega
 			to = dtpTo.Value;
 			bankId = bank_id.SelectedValue.ToString();
 			
-			// Throws on text that is not a number, after the panels have already been switched.
+			// The text was checked as a number before the panels were switched.
 			statement = double.Parse(txtEndingBalance.Text);
 			starting = 0;
 
@@ -751,7 +758,7 @@ namespace Renlabex.Omega
 				// Assumes the new journal row lands last in the reloaded table, since type 10 rows
 				// are appended after the grouped rows; the kept selection hash reselects the
 				// earlier row indexes by position.
-				h.Add(lstIncome.DataSource.Rows.Count - 1, 1);
+				h[lstIncome.DataSource.Rows.Count - 1] = 1;
 				(lstIncome.Behaviour as RenlabexGridBehaviourStandard).SelectionHash = h;
 
 				CalculateTotals();
@@ -769,7 +776,7 @@ namespace Renlabex.Omega
 
 				// Same position rule as income: the new row is taken to be the last one, and the
 				// earlier selection is reapplied by index after reloading.
-				h.Add(lstExpense.DataSource.Rows.Count - 1, 1);
+				h[lstExpense.DataSource.Rows.Count - 1] = 1;
 				(lstExpense.Behaviour as RenlabexGridBehaviourStandard).SelectionHash = h;
 
 				CalculateTotals();
@@ -781,8 +788,9 @@ namespace Renlabex.Omega
 			frmJournalEntry jEntry = new frmJournalEntry(lstIncome.DataSource.DefaultView[lstIncome.SelectedIndex]["trans_id"].ToString());
 			if (jEntry.ShowDialog() == DialogResult.OK)
 			{
-				// The reload selects every row again and totals are not recalculated here.
+				// The reload selects every row again, so totals are recalculated here.
 				LoadIncome();
+				CalculateTotals();
 			}
 		}
 
@@ -792,6 +800,7 @@ namespace Renlabex.Omega
 			if (jEntry.ShowDialog() == DialogResult.OK)
 			{
 				LoadExpense();
+				CalculateTotals();
 			}
 		}
 
@@ -862,7 +871,7 @@ namespace Renlabex.Omega
 				// A journal row is reconciled by its own id; a batch row marks every transaction
 				// in that batch up to the cut-off date, matching how the batch total was built.
 				if (row["trans_type"].ToString() == "10") Managers.DataManager.Execute("UPDATE tblTransaction SET trans_reconciled = " + id + " WHERE trans_id = " + row["trans_id"].ToString());
-				else Managers.DataManager.Execute("UPDATE tblTransaction SET trans_reconciled = " + id + " WHERE trans_batch = " + row["trans_batch"].ToString() + " AND trans_date <= '" + to.ToShortDateString() + "'");
+				else Managers.DataManager.Execute("UPDATE tblTransaction SET trans_reconciled = " + id + " WHERE trans_batch = " + row["trans_batch"].ToString() + " AND trans_date <= '" + to.ToShortDateString() + "' AND bank_id = " + bankId + " AND trans_reconciled = 0 AND trans_amount > 0 AND trans_type != 10");
 			}
 
 			foreach (RenlabexGridRow gwr in lstExpense.SelectedRows)
@@ -871,7 +880,7 @@ namespace Renlabex.Omega
 				// Same rule as income: single journal transaction by id, otherwise the whole batch
 				// up to the cut-off date.
 				if (row["trans_type"].ToString() == "10") Managers.DataManager.Execute("UPDATE tblTransaction SET trans_reconciled = " + id + " WHERE trans_id = " + row["trans_id"].ToString());
-				else Managers.DataManager.Execute("UPDATE tblTransaction SET trans_reconciled = " + id + " WHERE trans_batch = " + row["trans_batch"].ToString()+ " AND trans_date <= '" + to.ToShortDateString() + "'");
+				else Managers.DataManager.Execute("UPDATE tblTransaction SET trans_reconciled = " + id + " WHERE trans_batch = " + row["trans_batch"].ToString()+ " AND trans_date <= '" + to.ToShortDateString() + "' AND bank_id = " + bankId + " AND trans_reconciled = 0 AND trans_amount < 0 AND trans_type != 10");
 			}
 
 			
