@@ -37,7 +37,7 @@ namespace Renlabex.Omega
                 MessageBox.Show("No banks have been configured!", "Omega.NET", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // The caller sees Cancel here and should not expect the batch to have been saved.
                 DialogResult = DialogResult.Cancel;
-				this.Close();
+				this.Load += delegate { this.Close(); };
 			}
 			else
 			{
