@@ -826,7 +826,17 @@ namespace Renlabex.Omega
 		private void lstTransactions_DoubleClick(object sender, System.EventArgs e)
 		{
 			if( lstTransactions.SelectedValue != null) {
+				string shouldDel = DataManager.ReturnValue("SELECT COUNT(*) FROM tblTransaction WHERE trans_gift_aid_reported = 0 AND trans_id = " + lstTransactions.SelectedValue).ToString();
+				if(shouldDel == "0") {
+					MessageBox.Show("Sorry, this transaction can no longer be altered as it has been reported on in a gift aid report.", "Amend Transaction", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					return;
+				}
+				shouldDel = DataManager.ReturnValue("SELECT COUNT(*) FROM tblTransaction WHERE trans_lodged = 0 AND trans_id = " + lstTransactions.SelectedValue).ToString();
 				frmAmendTransaction i = new frmAmendTransaction(lstTransactions.SelectedValue.ToString());
+				if(shouldDel == "0") {
+					MessageBox.Show("This transaction can been lodged to a bank account. As such you will not be able to amend the amount of the transaction.", "Amend Transaction", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					i.AllowChangeAmount = false;
+				}
 				if(i.ShowDialog() == DialogResult.OK) {
 					LoadBatches();
 					LoadTransactions( lstBatches.SelectedValue.ToString() );	
@@ -873,10 +883,10 @@ namespace Renlabex.Omega
 			if(lstBatches.SelectedIndex == -1)
 				Prompt.Alert("Please select a batch from the list", "Review Batches");
 			else {
-				// Counts the transactions in the batch that are neither gift-aid reported nor
-				// lodged. The delete is refused only when that count is 0.
-				string shouldDel = DataManager.ReturnValue("SELECT COUNT(*) FROM tblTransaction WHERE trans_gift_aid_reported = 0 AND trans_lodged = 0 AND trans_batch = " + lstBatches.SelectedValue).ToString();
-				if(shouldDel == "0") {
+				// Counts the transactions in the batch that are gift-aid reported or lodged. The
+				// delete is refused unless that count is 0.
+				string shouldDel = DataManager.ReturnValue("SELECT COUNT(*) FROM tblTransaction WHERE (trans_gift_aid_reported <> 0 OR trans_lodged <> 0) AND trans_batch = " + lstBatches.SelectedValue).ToString();
+				if(shouldDel != "0") {
 					MessageBox.Show("Sorry, this transaction can no longer be altered as it has either been lodged to a bank account or reported on in a gift aid report.", "Review Batches", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return;
 				}
