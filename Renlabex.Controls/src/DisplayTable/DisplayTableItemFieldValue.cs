@@ -124,11 +124,16 @@ namespace Renlabex.Controls.DisplayTable
 			ValueWidth-=5;
 
 			// Write the label
-			SizeF size = g.MeasureString(this.label, this.myFont, LabelWidth);
-			int Height = (int)size.Height ;
+			SizeF size;
+			int Height = 0;
+			if(!this.hideLabel)
+			{
+				size = g.MeasureString(this.label, this.myFont, LabelWidth);
+				Height = (int)size.Height ;
 
-			RectangleF LabelRect = new RectangleF (bounds.Left, bounds.Top, LabelWidth, size.Height);
-			g.DrawString(this.label, this.myFont,new SolidBrush(Color.Black), LabelRect);
+				RectangleF LabelRect = new RectangleF (bounds.Left, bounds.Top, LabelWidth, size.Height);
+				g.DrawString(this.label, this.myFont,new SolidBrush(Color.Black), LabelRect);
+			}
 
 			if(val == CheckValue)
 				val=DefaultValue;
