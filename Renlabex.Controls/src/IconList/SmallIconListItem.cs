@@ -21,14 +21,15 @@ namespace Renlabex.Controls.IconList
 			// Draw title text
 			Font TitleFont = new Font("Tahoma",8.25f, FontStyle.Bold);
 			Font DescriptionFont = new Font("Tahoma", 8.25f);
-			// The title and description are placed using the image width, so they need an image to
-			// be set.
-			g.DrawString(this.title, TitleFont,new SolidBrush(Color.Black), new Point(this.image.Width+4, Bounds.Top+2));
+			// The title and description are placed using the image width, taken as zero when no
+			// image is set.
+			int ImageWidth = this.image!=null ? this.image.Width : 0;
+			g.DrawString(this.title, TitleFont,new SolidBrush(Color.Black), new Point(ImageWidth+4, Bounds.Top+2));
 
 			Size TextSize= Measure(g, Bounds);
 			// Draw description
 			g.DrawString(this.description, DescriptionFont, new SolidBrush(Color.Black), 
-				new RectangleF(this.image.Width+4, Bounds.Top+18, TextSize.Width-(this.image.Width+6), TextSize.Height-16));
+				new RectangleF(ImageWidth+4, Bounds.Top+18, TextSize.Width-(ImageWidth+6), TextSize.Height-16));
 
 		}
 
