@@ -70,11 +70,10 @@ namespace Renlabex.Controls
                     }
                     else
                     {
-                        // A fresh NumberFormatInfo keeps "." as decimal separator; with two
-                        // digits, 1234.5 becomes "1,234.50".
-                        NumberFormatInfo format = new NumberFormatInfo();
+                        // A copy of the current culture's format keeps its separators, so the text
+                        // parses back; with two digits, 1234.5 becomes "1,234.50" in en-US.
+                        NumberFormatInfo format = (NumberFormatInfo)NumberFormatInfo.CurrentInfo.Clone();
                         format.NumberDecimalDigits = 2;
-                        format.NumberGroupSeparator = ",";
                         Text = number.ToString("N", format);
                     }
                 }
