@@ -230,8 +230,6 @@ namespace Renlabex.Controls
 				{
 					this.allowListSelect = true;
 					lstItems_SelectedIndexChanged(sender, e);
-					if (ItemSelected != null)
-						ItemSelected(lstItems.SelectedValue, true);
 					this.allowListSelect = false;				
 				}
 				if (TabReturnPressed != null)
@@ -626,8 +624,8 @@ namespace Renlabex.Controls
 		}
 
 		/// <summary>
-		/// A new popup is built each time the parent changes, and the handlers are attached to the
-		/// reused ListBox again. Because the same handler is registered both here and in
+		/// A new popup is built each time the parent changes, and the handlers are re-attached to the
+		/// reused ListBox only once. Because the same handler is registered both here and in
 		/// InitializeComponent, this runs twice per change.
 		/// </summary>
 		private void RenlabexCombo_ParentChanged(object sender, EventArgs e)
@@ -639,10 +637,13 @@ namespace Renlabex.Controls
 			lstForm.Height = 158;
 			lstItems.Size = lstForm.Size;
 			lstItems.Location = new Point(0, 0);
+			lstItems.KeyUp -= new System.Windows.Forms.KeyEventHandler(lstItems_KeyUp);
 			lstItems.KeyUp += new System.Windows.Forms.KeyEventHandler(lstItems_KeyUp);
+			lstItems.KeyDown -= new System.Windows.Forms.KeyEventHandler(lstItems_KeyDown);
 			lstItems.KeyDown += new System.Windows.Forms.KeyEventHandler(lstItems_KeyDown);
 			// Both index and value changes go through the same handler, so it can run twice for
 			// one selection.
+			lstItems.SelectedValueChanged -= new System.EventHandler(lstItems_SelectedIndexChanged);
 			lstItems.SelectedValueChanged += new System.EventHandler(lstItems_SelectedIndexChanged);
 
 			lstForm.Height = lstItems.Height;
