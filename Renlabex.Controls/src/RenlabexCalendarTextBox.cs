@@ -252,8 +252,8 @@ namespace Renlabex.Controls
 		{
 			try
 			{
-				// Empty text is a valid "no date" and never triggers the ForceValid prompt.
-				if(this.Text=="")
+				// Empty text, or the untouched mask, is a valid "no date" and never triggers the ForceValid prompt.
+				if(this.Text=="" || this.Text=="__/__/____")
 				{
 					this.date=DateTime.MinValue;
 					return;
