@@ -650,7 +650,7 @@ namespace Renlabex.Controls
 				}
 
 				// edit on single click
-				if( !b_editOnDoubleClick )
+				if( !b_editOnDoubleClick && i_activeRow < Owner.DataControl.RowCount )
 					EditActiveCell();
 
 				b_systemUserControl = false;
@@ -1386,8 +1386,8 @@ namespace Renlabex.Controls
 
 			bool ColumnSet = false;
 			
-			// The loop does not stop at the first match, so EditActiveCell runs for each editable
-			// column to the left, and the last one opened is the leftmost.
+			// The loop stops at the first match, so editing moves to the nearest editable column
+			// to the left.
 			for( int i = i_activeColumn - 1; i >= 0; i-- )
 			{
 				if( EditAllowed( i ) )
@@ -1398,6 +1398,7 @@ namespace Renlabex.Controls
 
 					Owner.Invalidate();
 					EditActiveCell();
+					break;
 				}
 			}
 
@@ -1448,8 +1449,7 @@ namespace Renlabex.Controls
 
 			bool ColumnSet = false;
 			
-			// With no break, this ends on the rightmost editable column after the current one, not
-			// the nearest one.
+			// This stops on the nearest editable column after the current one.
 			for( int i = i_activeColumn + 1; i < Owner.Columns.Count; i++ )
 			{
 				if( EditAllowed( i ) )
@@ -1457,6 +1457,8 @@ namespace Renlabex.Controls
 					ColumnSet = true;
 
 					i_activeColumn = i;
+
+					break;
 				}
 			}
 
@@ -1504,9 +1506,10 @@ namespace Renlabex.Controls
 		{
 			b_systemKeyboardControl = true;
 
-			// The raw key code is turned into a character, so letters come out upper case and the
-			// search matches case exactly.
-			if( Char.IsLetterOrDigit( (char) e.KeyValue ) )
+			// The raw key code is turned into a character, so letters come out upper case; the
+			// search ignores case.
+			if( ( e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z )
+				|| ( e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9 ) )
 			{
 				string letter = ( (char) e.KeyValue ).ToString();
 
@@ -1655,7 +1658,7 @@ namespace Renlabex.Controls
 
 				// IndexOf without a comparison type follows the current culture; a result of 0
 				// means the text begins with the letter.
-				if( tempString.IndexOf( Letter ) == 0 )
+				if( tempString.ToLower().IndexOf( Letter.ToLower() ) == 0 )
 				{
 					i_activeRow = currentLoop;
 					SelectRow( currentLoop );
@@ -1672,7 +1675,7 @@ namespace Renlabex.Controls
 				string tempString =
 					Owner.DataControl.ReturnRowData( currentLoop, i_letterSearchColumnIndex ).ToString();
 
-				if( tempString.IndexOf( Letter ) == 0 )
+				if( tempString.ToLower().IndexOf( Letter.ToLower() ) == 0 )
 				{
 					i_activeRow = currentLoop;
 					
@@ -1700,7 +1703,7 @@ namespace Renlabex.Controls
 			{
 				RenlabexGridColumn tempColumn = Column;
 
-				if( tempColumn.WidthPercentage == 0 )
+				if( tempColumn.PrintWidthPercentage == 0 )
 				{
 					usedWidth += tempColumn.PrintWidth;
 
@@ -1820,25 +1823,27 @@ namespace Renlabex.Controls
 		public event RenlabexGridCellHandler CellValueChanged;
 
 		/// <summary>
-		/// The edited value is written to the active cell, which assumes the active cell has not
-		/// moved since editing began; FinishEditActiveCell is called before any move for that
-		/// reason.
+		/// The edited value is written to the cell recorded when editing began, or to the active
+		/// cell when no such cell is recorded.
 		/// </summary>
 		private void Columns_ColumnEditFinished(object sender, EventArgs e)
 		{
 			IRenlabexGridCellBehaviour Item =  sender as IRenlabexGridCellBehaviour;
 
+			int row = i_editRow != -1 ? i_editRow : i_activeRow;
+			int column = i_editColumn != -1 ? i_editColumn : i_activeColumn;
+
 			Owner.DataControl.SetRowData(
-				i_activeRow,
-				i_activeColumn,
+				row,
+				column,
 				Item.Value );
 
 			if( CellValueChanged != null )
 			{
 				RenlabexGridRow Row
-					= Owner.DataControl.ReturnRenlabexGridRow( i_activeRow );
+					= Owner.DataControl.ReturnRenlabexGridRow( row );
 
-				CellValueChanged( Row[i_activeColumn] );
+				CellValueChanged( Row[column] );
 			}
 
 			Owner.Invalidate();
