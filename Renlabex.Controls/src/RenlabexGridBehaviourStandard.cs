@@ -700,6 +700,7 @@ namespace Renlabex.Controls{
 		/// <param name="rowIndex"></param>
 		public void EditCell(int colIndex, int rowIndex)
 		{
+			FinishEditActiveCell();
 			i_activeRow = rowIndex;
 			i_activeColumn = colIndex;
 			SelectRow(rowIndex);
