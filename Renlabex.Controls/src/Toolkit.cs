@@ -197,7 +197,7 @@ namespace Renlabex.Controls
 
                 case "ComboBox":
                     ComboBox combo = (ComboBox)ctl;
-                    if (combo.DisplayMember.ToString() != "" && combo.Tag.ToString() != "1" )
+                    if (combo.DisplayMember.ToString() != "" && Convert.ToString(combo.Tag) != "1" )
                     {
                         if (combo.SelectedValue != null)
                             val = combo.SelectedValue.ToString();
@@ -472,7 +472,7 @@ namespace Renlabex.Controls
             byte g = color.G;
             byte b = color.B;
 
-            Color darkerColor = Color.FromArgb(((int)(r * ratio)), ((int)(g * ratio)), ((int)(b * ratio)));
+            Color darkerColor = Color.FromArgb(((int)Math.Min(r * ratio, 255)), ((int)Math.Min(g * ratio, 255)), ((int)Math.Min(b * ratio, 255)));
 
             return darkerColor;
         }
