@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -146,7 +147,7 @@ namespace Renlabex.Reports.Data
 
 			// Write the actual data
 
-			MergeData( _mainTable.DefaultView, "", new ArrayList( ), false, null );	// Write the data rows
+			MergeData( _mainTable.DefaultView, "", new ArrayList( ), false, totals );	// Write the data rows
 
 			fileStream.Close( );
 
@@ -154,8 +155,8 @@ namespace Renlabex.Reports.Data
 		}
 
 		/// <summary>
-		/// Recursive walk over the rows of a view. A pass with onlyFields set visits just the first
-		/// row at each level and builds the ordered header list. A data pass writes one line per
+		/// Recursive walk over the rows of a view. A pass with onlyFields set visits rows at each level
+		/// until one with child rows is found and builds the ordered header list. A data pass writes one line per
 		/// leaf row, prefixed with the values of every ancestor row.
 		/// </summary>
 		private void	MergeData( DataView data, string priorFields, ArrayList priorFieldNames, bool onlyFields, DataRow extraRow )
@@ -183,13 +184,14 @@ namespace Renlabex.Reports.Data
 							fieldNames.Add( _workingColumn.ColumnName );
 
 						if( !onlyFields )
-							_tempFields += "\"" + _workingDataRowView[ _workingColumn.ColumnName ] + "\",";
+							_tempFields += "\"" + _workingDataRowView[ _workingColumn.ColumnName ].ToString( ).Replace( "\"", "\"\"" ) + "\",";
 
 						_addedColNames.Add( _workingColumn.ColumnName );
 					}
 				}
 				
 				bool found = false;
+				bool hasChildRows = false;
 
 				// Look for relationships that apply to the table being merged
 				foreach( DataRelation _workingRelation in recordData.Relations )
@@ -203,11 +205,12 @@ namespace Renlabex.Reports.Data
 
 					// Only the first column pair of the relation is matched. For example, with a
 					// parent key of 42 the filter is "OrderId = 42".
-					string _filter = _workingRelation.ChildColumns[ 0 ].ColumnName + " = " + _workingDataRowView[ _workingRelation.ParentColumns[ 0 ].ColumnName ].ToString( );
+					string _filter = _workingRelation.ChildColumns[ 0 ].ColumnName + " = " + FilterLiteral( _workingDataRowView[ _workingRelation.ParentColumns[ 0 ].ColumnName ] );
 
 					// This changes the child table's shared DefaultView, so the filter is reset
 					// for each parent row in turn.
 					_childView.RowFilter = _filter;
+					hasChildRows = _childView.Count > 0;
 
 					MergeData( _childView, _tempFields, _addedColNames, onlyFields, null );
 
@@ -227,7 +230,7 @@ namespace Renlabex.Reports.Data
 				}
 
 				// Only get fields, done with this dataset
-				if( onlyFields )
+				if( onlyFields && ( !found || hasChildRows ) )
 					break;
 			}
 
@@ -242,12 +245,24 @@ namespace Renlabex.Reports.Data
 						fieldNames.Add( _workingColumn.ColumnName );
 
 					if( !onlyFields )
-						_tempFields += "\"" + extraRow[ _workingColumn.ColumnName ] + "\",";
+						_tempFields += "\"" + extraRow[ _workingColumn.ColumnName ].ToString( ).Replace( "\"", "\"\"" ) + "\",";
 				}
 
 				if( !onlyFields )
 					fileStream.WriteLine( _tempFields );
 			}
+		}
+
+		/// <summary>
+		/// Formats a key value as a literal for a row filter expression
+		/// </summary>
+		private static string FilterLiteral( object value )
+		{
+			if( value is DateTime )
+				return "#" + ( ( DateTime )value ).ToString( "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture ) + "#";
+			if( value is string || value is Guid || value is char )
+				return "'" + value.ToString( ).Replace( "'", "''" ) + "'";
+			return Convert.ToString( value, CultureInfo.InvariantCulture );
 		}
 		#endregion
 	}
