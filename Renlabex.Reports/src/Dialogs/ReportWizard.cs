@@ -127,7 +127,7 @@ namespace Renlabex.Reports.Dialogs
 				if (lstReportType.Items.Count > selindex)
 					lstReportType.SelectedIndex = selindex;
 
-				if (report.LastOutputType == "Export") rbExport.Checked = true;
+				if (report.LastOutputType == "Export") { rbExport.Checked = true; ShowOutputPanel(pnlExport); }
 				if (report.LastOutputType == "Word") rbWord.Checked = true;
 				if (report.LastOutputType == "Listing") rbListing.Checked = true;
 				if (report.LastOutputType == "Labels") rbLabels.Checked = true;
