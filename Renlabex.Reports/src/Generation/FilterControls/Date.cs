@@ -88,7 +88,7 @@ namespace Renlabex.Reports.Generation.FilterControls
                         if (dateValue < fromValue) returnValue.Add(row);
                         break;
                     case "On":
-                        if (dateValue != fromValue) returnValue.Add(row);
+                        if (dateValue.Date != fromValue.Date) returnValue.Add(row);
                         break;
                     case "Between":
                         if (!(dateValue > fromValue && dateValue < toValue)) returnValue.Add(row);
