@@ -97,6 +97,9 @@ namespace Renlabex.Reports.Generation.Gui
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+
+			// Create the information grid
+			lstCustomFields.Columns.NewColumn("Field");
 		
 			this.dataSelection = dataSelection;
 		}
