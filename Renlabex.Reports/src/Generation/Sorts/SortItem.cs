@@ -104,7 +104,7 @@ namespace Renlabex.Reports.Generation.Sorts
                     foreach (var f0 in standardFields)
                     {
                         var f = (Field)f0;
-                        if (f.FilterControl != null && f.CommonField)
+                        if (f.FilterControl != null && f.CommonField && !commonFields.ContainsKey(f.FieldName))
                             commonFields.Add(f.FieldName, f);
 
                     }
