@@ -88,6 +88,9 @@ namespace Renlabex.Reports.Layout.Designer
             if (page == null) return;
            
 
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
+                if (this.Controls[i] is DesignerControl)
+                    this.Controls.RemoveAt(i);
             designableObjects.Clear();
 
             DesignerBase designableObject;
