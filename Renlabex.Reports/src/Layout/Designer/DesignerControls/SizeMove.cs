@@ -274,9 +274,9 @@ namespace Renlabex.Reports.Layout.Designer.DesignerControls
 			{
 				base.SynchronizeToControl ();
 				Left -= 3;
-				Width += 3;
+				Width += 6;
 				Top -= 3;
-				Height += 3;
+				Height += 6;
 			}
 
 			public override void SynchronizeToReportObject()
