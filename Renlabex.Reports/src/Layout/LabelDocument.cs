@@ -20,6 +20,8 @@ namespace Renlabex.Reports.Layout
 			this.page.PageHeader.Height = 0;
 			this.page.PageFooter.Height = 0;
 
+			this.ReportPages.Add (this.page);
+
 
 		}
 
