@@ -674,16 +674,32 @@ namespace Renlabex.Reports.Layout
         }
         
         /// <summary>
-        /// The point is in control pixels and is tested directly against the page's recorded layout
-        /// rectangles, with no zoom, scroll or centring offset applied; the first match in list
-        /// order wins.
+        /// The point is in control pixels and is mapped through the same zoom, scroll and centring
+        /// offsets used by OnPaint before testing the page's recorded layout rectangles; the first
+        /// match in list order wins.
         /// </summary>
         private ObjectBase GetObjectAtPosition(PointF location)
         {
+            if (reportDocument == null)
+                return null;
+
+            float scale = zoomLevel / 100;
+            float hScrollOffset = -(vScroll.Value / scale) * 24F / 23.04F;
+            float vScrollOffset = -(hScroll.Value / scale) * 24F / 23.04F;
+            float dpiX, dpiY;
+            using (Graphics g = CreateGraphics())
+            {
+                dpiX = g.DpiX;
+                dpiY = g.DpiY;
+            }
+            PointF pageLocation = new PointF(
+                location.X * 100F / (scale * dpiX) - ((int)vScrollOffset + (int)centreOffsetX),
+                location.Y * 100F / (scale * dpiY) - ((int)hScrollOffset + (int)centreOffsetY));
+
             ReportPage rp = reportDocument.GoToPage(this.PageNumber);
             foreach(ObjectBounds ob in rp.DrawingRectangles)
             {
-                if (ob.LayoutRectangle.Contains (location))
+                if (ob.LayoutRectangle.Contains (pageLocation))
                     return ob.ReportObject;
             }
             return null;
