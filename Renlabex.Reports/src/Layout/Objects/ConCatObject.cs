@@ -127,7 +127,7 @@ namespace Renlabex.Reports.Layout.Objects
  
       // Parse the formula string for constants ( like {aaa.bbb} db field references or [Text SomethingE] text field references ) and replace them with
       // Get Value methods
-      Regex regex = new Regex( "[{]([a-zA-z1-9]+)\\.([a-zA-z1-9]+)[}]" );
+      Regex regex = new Regex( "[{]([a-zA-Z0-9_]+)\\.([a-zA-Z0-9_]+)[}]" );
       processedFormula = formula;
       MatchCollection matches = regex.Matches( processedFormula );
 
@@ -149,7 +149,7 @@ namespace Renlabex.Reports.Layout.Objects
         ++itemNo;
       }
 
-      regex = new Regex( "[[]([a-zA-z1-9]+)[]]" );
+      regex = new Regex( "[[]([a-zA-Z0-9_]+)[]]" );
       matches = regex.Matches( processedFormula );
 
       foreach ( Match match in matches )
