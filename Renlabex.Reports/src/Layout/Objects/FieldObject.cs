@@ -137,6 +137,8 @@ namespace Renlabex.Reports.Layout.Objects
           MySql.Data.Types.MySqlDateTime myDate = (MySql.Data.Types.MySqlDateTime)data;
           return myDate.GetDateTime().ToShortDateString();
         case "DateTime":
+          if(data is DBNull)
+               return "";
           if(customFormat != "")
                return ((DateTime)data).ToString(customFormat);
           return ((DateTime)data).ToShortDateString();
