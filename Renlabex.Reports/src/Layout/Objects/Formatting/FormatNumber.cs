@@ -93,6 +93,8 @@ namespace Renlabex.Reports.Layout.Objects.Formatting
           string symbol = s.Substring(0, 1);
 
           // B/C if the number is negative the currency symbol comes after the "-"
+          int start = (symbol == "-" && s.Length > 1) ? 1 : 0;
+          symbol = s.Substring(start, 1);
           if (symbol != "-")
           {
             // If the number begins with a point automatically add a 0 - otherwise
@@ -101,7 +103,7 @@ namespace Renlabex.Reports.Layout.Objects.Formatting
             if (symbol == ".")
             {
               // Example: ".5" becomes "0.5" and is parsed with no symbol.
-              s = "0" + s;
+              s = s.Insert(start, "0");
               symbol = "0";
             }
 
@@ -113,7 +115,7 @@ namespace Renlabex.Reports.Layout.Objects.Formatting
               // A symbol found in the data overrides the Symbol property. Example: "£12.50" gives
               // symbol "£" and 12.5.
               numberSymbol = symbol;
-              s = s.Remove(0, 1);
+              s = s.Remove(start, 1);
             }
           }
           
