@@ -260,11 +260,14 @@ namespace Renlabex.Reports.Layout.Objects
                     keepTogetherHistory[pageBefore].Add(currentGroupIndex.ToString());
 			    }
 
+			    if (measureOnly)
+			        Y += height;
+
 			    currentGroupIndex++;
 			}
 			
-			// Height covers every group printed plus any page jumps; it is 0 when measuring, since
-			// Y only advances when printing.
+			// Height covers every group printed plus any page jumps; when measuring, it covers the
+			// group heights only.
 			float totalHeight = Y - initialY;
             Y = initialY;
 
