@@ -79,9 +79,9 @@ namespace Renlabex.Reports.Layout.Objects
 			{
 				Pen p = new Pen(new SolidBrush(Color.Black), this.thickness);
 
-				// DrawLine takes end coordinates, so Width and Height are used here as the end
+				// DrawLine takes end coordinates, so Right and Bottom are used here as the end
 				// point.
-				g.DrawLine(p, this.LayoutRectangle.Left, this.LayoutRectangle.Top, this.LayoutRectangle.Width, this.LayoutRectangle.Height);
+				g.DrawLine(p, this.LayoutRectangle.Left, this.LayoutRectangle.Top, this.LayoutRectangle.Right, this.LayoutRectangle.Bottom);
 			}
 			
 			// Unlike Print, this returns Height minus Y.
