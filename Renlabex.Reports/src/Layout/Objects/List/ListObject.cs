@@ -246,10 +246,10 @@ namespace Renlabex.Reports.Layout.Objects.List
 
 					DataRelation rel = this.page.ReportData.Relations[this.TableName];
 
-					// Only the first column of the relation is used, and the parent value is
-					// inserted as plain text, so a string key would need quoting for this filter
-					// to parse.
-					string filter = rel.ChildColumns[0].ColumnName + " = " + row[rel.ParentColumns[0].ColumnName].ToString();
+					// Only the first column of the relation is used, and a text parent value is
+					// quoted so this filter parses.
+					object parentValue = row[rel.ParentColumns[0].ColumnName];
+					string filter = rel.ChildColumns[0].ColumnName + " = " + (parentValue is string ? "'" + ((string)parentValue).Replace("'", "''") + "'" : parentValue.ToString());
 
 					this.dataView.RowFilter = filter;
 				}
@@ -471,10 +471,10 @@ namespace Renlabex.Reports.Layout.Objects.List
 
 					this.subList.page = this.page;
 
-					this.subList.Print (measureOnly);
+					float subListHeight = this.subList.Print (measureOnly);
 
-					// Advances by the sub list's Height and not by what Print returned.
-					localY += this.subList.Height;
+					// Advances by what Print returned.
+					localY += subListHeight;
 
 				}
 
