@@ -302,8 +302,8 @@ namespace Renlabex.Reports.Layout.Objects
 		/// </summary>
 		public float DetailHeight
 		{
-			// Uses the portrait height of the paper even when the page is landscape.
-			get { return this.pageSize.Height - this.pageFooter.Height - this.pageHeader.Height; }
+			// Uses the height of the paper in the current orientation.
+			get { return this.DrawingHeight - this.pageFooter.Height - this.pageHeader.Height; }
 		}
 
 
@@ -349,6 +349,7 @@ namespace Renlabex.Reports.Layout.Objects
 		{
       GraphicsUnit oldUnit = g.PageUnit;
       float oldUnitRatio = g.PageScale;
+      System.Drawing.Drawing2D.Matrix oldTransform = g.Transform;
       // Drawing is done in hundredths of an inch; the caller's unit and scale are put back at the
       // end.
       g.PageUnit = GraphicsUnit.Inch;
@@ -408,6 +409,7 @@ namespace Renlabex.Reports.Layout.Objects
 			g.SetClip(clipRect);
       g.PageUnit = oldUnit;
       g.PageScale = oldUnitRatio;
+      g.Transform = oldTransform;
 		}
 		#region IDataProvider Members
 
