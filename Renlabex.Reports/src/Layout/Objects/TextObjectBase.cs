@@ -160,6 +160,13 @@ namespace Renlabex.Reports.Layout.Objects
                     page.ReportPrinter.PrintPrimitive(line);
                 }
 
+                if (Borders.Bottom==BorderType.Single)
+                {
+                    var line = new Primitives.Line();
+                    line.Bounds = new RectangleF(lr.Left, lr.Top + Height, Width, 0);
+                    page.ReportPrinter.PrintPrimitive(line);
+                }
+
                 // Double lines sit 3 units apart: the second goes below the bottom edge, and for a
                 // double top it goes above the top edge.
                 if (Borders.Bottom==BorderType.Double)
@@ -207,7 +214,7 @@ namespace Renlabex.Reports.Layout.Objects
 
                 if (parseValues)
                 {
-                    var r = new Regex(@"[{]([a-zA-z1-9]+)\.([a-zA-z1-9]+)[}]");
+                    var r = new Regex(@"[{]([a-zA-Z0-9_]+)\.([a-zA-Z0-9_]+)[}]");
                     var ms = r.Matches(data);
                     foreach (var m0 in ms)
                     {
@@ -223,7 +230,7 @@ namespace Renlabex.Reports.Layout.Objects
                         data = data.Replace(m.Value, r0[tableColumn].ToString());
                     }
 
-                    r = new Regex(@"[{]([a-zA-z1-9]+)[}]");
+                    r = new Regex(@"[{]([a-zA-Z0-9_]+)[}]");
                     ms = r.Matches(data);
                     foreach (var m0 in ms)
                     {
