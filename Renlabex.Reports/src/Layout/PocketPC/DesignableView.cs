@@ -144,6 +144,8 @@ namespace Renlabex.Reports.Layout
       horizontalDesignerControl = currentDesigner.GetHorizontalDesigner();
       verticalDesignerControl = currentDesigner.GetVerticalDesigner();
 
+      if (onPageDesignerControl != null)
+        multiPageView.Controls.Remove(onPageDesignerControl);
       onPageDesignerControl = currentDesigner.GetOnPageDesigner();
       interfaceDesignerControl = currentDesigner.GetInterfaceDesigner();
 
