@@ -89,18 +89,13 @@ namespace Renlabex.Reports.Layout.Primitives
 		#region Methods
 
 		/// <summary>
-		/// Returns the height in the units of the report's shared measuring Graphics; when wrapping
-		/// is allowed it measures the sample "Fg" instead, giving the height of one line rather
-		/// than of the wrapped text.
+		/// Returns the height in the units of the report's shared measuring Graphics of the text
+		/// wrapped to the width of Bounds.
 		/// </summary>
 		public float Measure()
 		{
 			Graphics g = ReportDocument.TempGraphics;
-			SizeF sz;
-			if (noWrap)
-				sz = g.MeasureString(this.textToPrint, this.font, (int)this.Bounds.Width, StringFormat);
-			else
-				sz = g.MeasureString("Fg", this.font, (int)this.Bounds.Width, StringFormat);
+			SizeF sz = g.MeasureString(this.textToPrint, this.font, (int)this.Bounds.Width, StringFormat);
 
 			return sz.Height;
 		}
@@ -123,7 +118,7 @@ namespace Renlabex.Reports.Layout.Primitives
 			else
 				r = new RectangleF(Bounds.Left, Bounds.Top, width + 1.8F, this.Measure());
 
-			g.DrawString(textToPrint, font, new SolidBrush(Color.Black), r, StringFormat);
+			g.DrawString(textToPrint, font, new SolidBrush(this.color), r, StringFormat);
 
 			switch (this.underline)
 			{
