@@ -52,8 +52,8 @@ namespace Renlabex.Reports.Layout
         private bool designMode = false;
 
         /// <summary>
-        /// -1 marks the count as not yet computed; it is never reset here, so pages added after the
-        /// first read are not counted.
+        /// -1 marks the count as not yet computed; it is reset by Clear and at the start of each
+        /// print job.
         /// </summary>
         private int cachedPageCount = -1;
 
@@ -133,6 +133,7 @@ namespace Renlabex.Reports.Layout
         public void Clear()
         {
             pages.Clear();
+            cachedPageCount = -1;
         }
 
         /// <summary>
@@ -171,8 +172,7 @@ namespace Renlabex.Reports.Layout
         int internalPageNumber = 0;
 
         /// <summary>
-        /// Returns null when pageNumber is past the end; the print handlers use the result without
-        /// checking for null.
+        /// Returns null when pageNumber is past the end.
         /// </summary>
         public ReportPage GoToPage(int pageNumber)
         {
@@ -205,6 +205,7 @@ namespace Renlabex.Reports.Layout
         {
             base.OnBeginPrint(e);
             printPageNumber = 0;
+            cachedPageCount = -1;
             printTotalPages = PageCount - 1;
             currentPage = 0;
             switch (base.PrinterSettings.PrintRange)
@@ -231,6 +232,11 @@ namespace Renlabex.Reports.Layout
                         
             // Must run before Draw so that internalPageNumber refers to this page.
             ReportPage page = GoToPage(printPageNumber);
+            if (page == null)
+            {
+                e.HasMorePages = false;
+                return;
+            }
 
             PrinterBounds bounds = new PrinterBounds(e);
 
@@ -263,7 +269,8 @@ namespace Renlabex.Reports.Layout
         {
             base.OnQueryPageSettings(e);
             ReportPage page = GoToPage(printPageNumber);
-            e.PageSettings.Landscape = page.AspectRatio == Renlabex.Reports.Layout.Configuration.AspectRatio.Landscape;
+            if (page != null)
+                e.PageSettings.Landscape = page.AspectRatio == Renlabex.Reports.Layout.Configuration.AspectRatio.Landscape;
         }
 
         /// <summary>
