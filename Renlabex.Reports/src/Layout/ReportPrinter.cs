@@ -168,9 +168,9 @@ namespace Renlabex.Reports.Layout
             ReportPrintedPage[] rpp = new ReportPrintedPage[printedPages.Count];
             printedPages.Values.CopyTo(rpp, 0);
 
-            // pageNumber is zero-based here. A value outside the printed pages throws
-            // IndexOutOfRangeException.
-            ReportPrintedPage reportPage = rpp[pageNumber];
+            // pageNumber is zero-based here. A value with no printed page throws
+            // KeyNotFoundException.
+            ReportPrintedPage reportPage = printedPages[pageNumber];
             reportPage.Draw(g, page);
 
         }
