@@ -34,7 +34,7 @@ namespace Renlabex.Reports.Layout.Templates
             // gives a rule 730 wide.
             lineObject.Width = page.PageSize.Width - 120;
             lineObject.Y = 90;
-            lineObject.Height = 90;
+            lineObject.Height = 0;
             page.PageFooter.Objects.Add(lineObject);
 
 
