@@ -153,7 +153,7 @@ namespace Renlabex.Reports.Layout.Templates
                         f.CustomFormat = gcDateTime.CustomFormat;
                         break;
                     case RenlabexGridDateTimeFormat.LongDate:
-                        f.CustomFormat = "dd MMMM YYYY";
+                        f.CustomFormat = "dd MMMM yyyy";
                         break;
                 }
                 // Keeps date columns at least 76 units wide so the formatted date fits.
