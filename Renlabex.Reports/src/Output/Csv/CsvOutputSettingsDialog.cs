@@ -86,6 +86,29 @@ namespace Renlabex.Reports.Output.Csv
             lstAvailable.Invalidate();
         }
 
+        /// <summary>
+        /// Puts a report field back into the available list when it is not already there.
+        /// </summary>
+        private void RestoreAvailable(string fieldName)
+        {
+            foreach (DataRow r in lstAvailable.DataSource.Rows)
+            {
+                if (r[0].ToString() == fieldName)
+                    return;
+            }
+            foreach (Field field in report.GenerationSettings.DataSelection.AllFields)
+            {
+                if (field.FieldName == fieldName)
+                {
+                    DataRow row = lstAvailable.DataSource.NewRow();
+                    row[0] = fieldName;
+                    lstAvailable.DataSource.Rows.Add(row);
+                    lstAvailable.Invalidate();
+                    return;
+                }
+            }
+        }
+
         private void Setup()
         {
             lstAvailable.Columns.NewColumn("field", "Field Name");
@@ -138,6 +161,7 @@ namespace Renlabex.Reports.Output.Csv
             }
             else
             {
+                RestoreAvailable(lstInUse.SelectedRow[0].Value.ToString());
                 lstInUse.Rows.Remove(lstInUse.SelectedRow);
                 lstInUse.Invalidate();
             }
