@@ -380,6 +380,11 @@ namespace Renlabex.Reports.Output.Labels
 				if (value == null)
 					throw new ArgumentNullException("LabelItem");
 
+				string loadedFontFamily = value.FontFamily;
+				float loadedFontSize = value.FontSize;
+				System.Drawing.FontStyle loadedFontStyle = value.FontStyle;
+				string loadedAlignment = value.HorizontalAlignment;
+
 				this.labelItem = value;
 				if (this.labelItem is LabelItemField)
 				{
@@ -390,7 +395,7 @@ namespace Renlabex.Reports.Output.Labels
 					this.field.WhenBlank = ((LabelItemField)this.labelItem).WhenBlank;
 					// Setting Checked raises rbText_CheckedChanged, which reads the getter and
 					// writes the dialog's current font and alignment back into the item being
-					// loaded; those values are only restored from the item's own copy after this
+					// loaded; the item's own values are saved beforehand and put back after this
 					// point.
 					this.rbField.Checked = true;
 				}
@@ -400,6 +405,11 @@ namespace Renlabex.Reports.Output.Labels
 					this.text.TextValue = ((LabelItemText)this.labelItem).Text;
 					this.rbText.Checked = true;
 				}
+
+				this.labelItem.FontFamily = loadedFontFamily;
+				this.labelItem.FontSize = loadedFontSize;
+				this.labelItem.FontStyle = loadedFontStyle;
+				this.labelItem.HorizontalAlignment = loadedAlignment;
 
 				this.lblFontName.Text = this.labelItem.FontFamily;
 				// The dialog font is rebuilt from the item so the getter, which copies font
