@@ -55,18 +55,19 @@ namespace Renlabex.Reports.Output.Labels
 			get
 			{
 				// The width box is copied into the item on every read, so edits reach the item
-				// only when this property is read. Reading it before any item has been assigned
-				// throws.
-				labelItem.Width = ( float )fieldWidth.NumberAsDouble;
+				// only when this property is read. Reading it while no item is assigned returns
+				// null.
+				if( labelItem != null )
+					labelItem.Width = ( float )fieldWidth.NumberAsDouble;
 
 				return labelItem;
 			}
 			set
 			{
-				// Null hides the details and resets the width to 100. labelItem keeps its previous
-				// value.
+				// Null hides the details and resets the width to 100. labelItem is cleared.
 				if( value == null )
 				{
+					labelItem = null;
 					fieldWidth.Text = "100";
 					pnlDetails.Visible = false;
 					Invalidate();
@@ -133,12 +134,18 @@ namespace Renlabex.Reports.Output.Labels
 		{
 			Debug.Assert( ctl != null, "ctl != null" );
 
+			if( designer != null )
+			{
+				pnlSettingsContainer.Controls.Remove( designer );
+				designer.Dispose( );
+			}
+
 			designer = ctl;
 			// Fill lets the designer track the settings container, which is anchored to grow with
 			// the panel.
 			designer.Dock = DockStyle.Fill;
 
-			// Each call adds another control. Controls added earlier stay in the container.
+			// Each call replaces the previous designer control in the container.
 			pnlSettingsContainer.Controls.Add( designer );
 		}
 
