@@ -40,7 +40,8 @@ namespace Renlabex.Reports.Output.Labels {
                     // Don't show the field unless it can be displayed in a filter
                     field = f;
                     if (field.FilterControl != null
-                        && field.FieldCategory == category) hashFields.Add(field.FieldName, field);
+                        && field.FieldCategory == category
+                        && !hashFields.ContainsKey(field.FieldName)) hashFields.Add(field.FieldName, field);
                 }
                 // Now that the hash is built, work through it in order...
                 foreach (Field f in hashFields.Values) {
