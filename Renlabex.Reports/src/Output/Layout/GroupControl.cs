@@ -337,6 +337,8 @@ namespace Renlabex.Reports.Output.Layout
             set
             {
                 groupControl = value;
+                if (groupControl == null)
+                    return;
                 this.pnlBody.Controls.Add(groupControl);
 
 
