@@ -226,9 +226,9 @@ namespace Renlabex.Reports.Output.Layout
                 }
 
                 // Recurse and repeat for each subgrouping level and we get nice neat sub group sections
-                groupControlSettings = settings.ChildGroupControlSettings;
+                GroupControlSettings childSettings = settings.ChildGroupControlSettings;
                 // Recursion depth equals the number of grouping levels.
-                BuildReportOutput(groupControlSettings);
+                BuildReportOutput(childSettings);
             }
             else
             {
