@@ -85,6 +85,7 @@ namespace Renlabex.Reports.Output.Layout
                 layoutOutputSettings.Title = ReportTitle.Text.ToString();
                 layoutOutputSettings.SubTitle = ReportSubTitle.Text.ToString();
                 if (rdLandscape.Checked) layoutOutputSettings.PrintLandscape = true; else layoutOutputSettings.PrintLandscape = false;
+                groupControl.PrintLandscape = layoutOutputSettings.PrintLandscape;
                 // The outermost level's settings carry the deeper levels through
                 // ChildGroupControlSettings.
                 layoutOutputSettings.GroupControlSettings = groupControl.GroupControlSettings;
