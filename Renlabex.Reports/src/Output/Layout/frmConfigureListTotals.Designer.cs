@@ -278,6 +278,7 @@ namespace Renlabex.Reports.Output.Layout
             dt.Columns.Add("field");
             System.Data.DataRow row;
             // add the fields to both controls
+            if (report != null)
             foreach (Renlabex.Reports.Generation.Field field in report.GenerationSettings.DataSelection.AllFields)
             {
                 
