@@ -233,7 +233,7 @@ namespace Renlabex.Omega.Accounts.Assets
 
 			// The amount is subtracted inside the database, so running this twice takes it off
 			// twice.
-			Core.Managers.DataManager.Execute("UPDATE tblAsset SET asset_value = asset_value - "+depretiationValue.NumberAsDouble.ToString()+" WHERE asset_id = "+SqlId(assetId));
+			Core.Managers.DataManager.Execute("UPDATE tblAsset SET asset_value = asset_value - "+depretiationValue.NumberAsDouble.ToString(System.Globalization.CultureInfo.InvariantCulture)+" WHERE asset_id = "+SqlId(assetId));
 		}
 	}
 }
