@@ -926,7 +926,8 @@ namespace Renlabex.Omega.Accounts.BankAccounts
 					// if we haven't specified any splits, we add one for the whole cheque
 					var split = new SplitInfo();
 					split.Amount = this.JournalAmount.NumberAsDouble;
-					split.FundID = this.fundId.FundID;
+					var ledgerType = Renlabex.Omega.Accounts.Tools.Ledger.GetLedgerType(this.DebitLedgerID.LedgerID);
+					split.FundID = (ledgerType == "1" || ledgerType == "2") ? this.fundId.FundID : "";
 					split.LedgerID = this.DebitLedgerID.LedgerID;
 					split.Notes = JournalNotes.Text;
 					splits.Add(split);
@@ -1040,7 +1041,8 @@ namespace Renlabex.Omega.Accounts.BankAccounts
 		{
 			// The order is save, reset the fields, clear the splits, then return to step 1. Setup
 			// does not clear the splits itself.
-			this.ProcessSave();
+			if (!this.ProcessSave())
+				return;
 			this.Setup();
 			// This stops the split added by ProcessSave, or the earlier dialog splits, from
 			// carrying into the next expense.
