@@ -161,6 +161,10 @@ namespace Renlabex.Omega.Accounts.BankAccounts
                 newInfo.LedgerID = newSplitInput.SplitInfo.LedgerID;
 
                 newSplitInput.SplitInfo = newInfo;
+
+                newSplitInput.Top = top - pnlSplits.VerticalScroll.Value;
+                pnlSplits.Controls.Add(newSplitInput);
+                top += 35;
             }
             
             
@@ -242,9 +246,9 @@ namespace Renlabex.Omega.Accounts.BankAccounts
             {
                 foreach (SplitInput input in pnlSplits.Controls)
                 {
-                    // Only lines with a positive amount need a nominal, and a fund where one
+                    // Only lines with a non-zero amount need a nominal, and a fund where one
                     // applies.
-                    if (((input.SplitInfo.FundID == "" && input.FundApplicable) || input.SplitInfo.LedgerID == "") && input.SplitInfo.Amount > 0)
+                    if (((input.SplitInfo.FundID == "" && input.FundApplicable) || input.SplitInfo.LedgerID == "") && input.SplitInfo.Amount != 0)
                     {
                         Renlabex.Controls.Prompt.Alert("One or more of the splits does not have a fund or nominal specified. Please correct this before saving", "Omega Accounts");
 
