@@ -184,7 +184,7 @@ namespace Renlabex.Omega.Accounts.BankAccounts
                 // The id is read after Save, so it is the value the saved record holds.
                 reconcileId = banksTable.CurrentRow["reconcile_id"].ToString();
                 //**** Start the reconciling...
-                DataManager.Execute("UPDATE tblJournal SET reconcile_id = " + reconcileId + " WHERE regular_reconciled = 1");
+                DataManager.Execute("UPDATE tblJournal SET reconcile_id = " + reconcileId + " WHERE regular_reconciled = 1 AND journal_reconciled = 0 AND ledger_id = " + bank_id.LedgerID);
                 StartReconciling(reconcileId);
             }
         }
