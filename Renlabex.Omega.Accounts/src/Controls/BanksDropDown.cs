@@ -60,6 +60,7 @@ namespace Renlabex.Omega.Accounts.Controls
 			{
 				// SelectedIndex indexes the bound table directly, so this relies on the list
 				// showing rows in table order; with nothing selected the index is -1.
+				if (this.SelectedIndex < 0) return "";
 				return (this.DataSource as DataTable).Rows[this.SelectedIndex]["ledger_id"].ToString();
 			}
 		}
