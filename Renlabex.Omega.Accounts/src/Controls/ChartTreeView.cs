@@ -106,9 +106,9 @@ namespace Renlabex.Omega.Accounts.Controls
 			if(chartId == null) return;
 			if(ledgerType == null) return;
 
-			// Rebuilds from scratch; ledgersUsed is not cleared here, so IDs from an earlier load
-			// stay in it.
+			// Rebuilds from scratch, clearing both the nodes and ledgersUsed.
 			Nodes.Clear();
+			ledgersUsed.Clear();
 			ledgerData = Managers.DataManager.Query("SELECT tblChartItems.*, tblLedger.ledger_title FROM tblChartItems LEFT JOIN tblLedger ON tblChartItems.ledger_id = tblLedger.ledger_id WHERE chart_id = " + SqlNumber(chartId) +  " AND item_type = " + SqlNumber(ledgerType));
 			DataView dv = new DataView(ledgerData);
 			// Top-level rows carry item_parent 0; their children are added recursively below.
@@ -123,6 +123,11 @@ namespace Renlabex.Omega.Accounts.Controls
 				nodeInfo.Text = dr["item_is_cat"].ToString() == "True" ? dr["cat_name"].ToString() : dr["ledger_title"].ToString();
 				nodeInfo.IsNew = false;
 				nodeInfo.ItemID = dr["item_id"].ToString();
+				nodeInfo.LedgerID = dr["ledger_id"].ToString();
+				if(nodeInfo.LedgerID != "0")
+				{
+					ledgersUsed.Add(nodeInfo.LedgerID);
+				}
 
 				int index = 0;
 				int selectedIndex = 1;
