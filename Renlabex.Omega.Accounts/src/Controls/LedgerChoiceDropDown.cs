@@ -107,6 +107,8 @@ namespace Renlabex.Omega.Accounts.Controls
 
 			// Then, filter the rows in the DataTable
 			DataTable dt = this.DataSource as DataTable;
+			if(dt == null)
+				return;
 			// Single quotes are doubled so a typed apostrophe stays inside the RowFilter string
 			// literal instead of ending it.
 			string filterText = this.Text.Replace("'", "''");
