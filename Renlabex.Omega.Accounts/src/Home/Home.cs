@@ -46,8 +46,8 @@ namespace Renlabex.Omega.Accounts.Home
                 pnlAccounts.Controls.Add(page); 
             }
 
-            // The handler is attached to a static event and is never detached in Dispose, so the
-            // event keeps this control reachable after disposal.
+            // The handler is attached to a static event and is detached in Dispose, so the
+            // event does not keep this control reachable after disposal.
             ModuleManager.Signalled += new Core.Interfaces.ModuleSignalEventHandler(ModuleManager_Signalled);
         }
 
@@ -86,6 +86,10 @@ namespace Renlabex.Omega.Accounts.Home
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ModuleManager.Signalled -= new Core.Interfaces.ModuleSignalEventHandler(ModuleManager_Signalled);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
