@@ -76,6 +76,8 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
         {
             if (Prompt.YesNo("Are you sure you want to post this cheque at this time?", "Post Cheque?") == DialogResult.Yes)
             {
+                Save();
+
                 DataTable dtPayment = DataManager.Query("SELECT * FROM tblBankPayment WHERE payment_id = " + paymentId);
                 DataTable dtPaymentItems = DataManager.Query("SELECT * FROM tblBankPaymentItems WHERE payment_id = " + paymentId);
 
