@@ -786,9 +786,10 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
 					return new WizardFormValidation( false, "Sorry, you must select a bank account to transfer to." );
 
 
-				// Convert.ToDecimal throws on text that is not a number, so non-numeric input ends
-				// the step with an exception rather than a validation message.
-				if ( Convert.ToDecimal( transfer_amount.Text ) == 0 )
+				// Text that is blank or not a number does not parse, so it ends the step with a
+				// validation message rather than an exception.
+				decimal amount;
+				if ( !decimal.TryParse( transfer_amount.Text, out amount ) || amount == 0 )
 					return new WizardFormValidation( false, "You must enter an amount." );
 
 				// Only the part after the first decimal point is checked; for "12.345" the split
