@@ -78,7 +78,7 @@ namespace Renlabex.Omega.Accounts.Ledgers.Controls
             // A blank box counts as zero here, so clearing the field stores a zero balance.
             double dAmount = txtBalance.NumberAsDouble;
             DataManager.Execute("UPDATE tblFund SET fund_carried_forward = " +
-                dAmount.ToString() + " WHERE fund_id = " + fundId);
+                dAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE fund_id = " + fundId);
 
         }
 
