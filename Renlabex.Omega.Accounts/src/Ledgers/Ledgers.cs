@@ -96,8 +96,8 @@ namespace Renlabex.Omega.Accounts.Ledgers {
         /// <summary>
         /// Records parent→child in parentPathways and child→ancestor in childPathways. The
         /// recursion then links the child to every ancestor already known for the parent, so
-        /// childPathways[id] ends up as all ancestors of id. Ancestors are only carried down
-        /// through links recorded before this call. Duplicate pairs are ignored, so calling twice
+        /// childPathways[id] ends up as all ancestors of id. Descendants already recorded under
+        /// the child are linked to the parent as well. Duplicate pairs are ignored, so calling twice
         /// with the same pair adds nothing.
         /// </summary>
         private void AddOrUpdatePathways(string parent, string child) {
@@ -115,6 +115,7 @@ namespace Renlabex.Omega.Accounts.Ledgers {
 
             // build pathways to all children and parents
             if (childPathways.ContainsKey(parent)) { foreach (string x in childPathways[parent]) { AddOrUpdatePathways(x, child); } }
+            if (parentPathways.ContainsKey(child)) { foreach (string x in new List<string>(parentPathways[child])) { AddOrUpdatePathways(parent, x); } }
         }
 
         private void AddOrUpdateDictionary(Dictionary<string, double> dictionary, string key, double value) {
