@@ -89,15 +89,16 @@ namespace Renlabex.Omega.Accounts.Reports
         protected override void LaunchReport()
         {
             #region get bank details
-            // A statement is always looked up, even in unreconciled mode, and Rows[0] is read
-            // without a check. An empty statement list therefore stops the report before it is
-            // built.
+            // A statement is always looked up, even in unreconciled mode. When no statement
+            // exists the lookup returns no rows and the statement values stay empty.
+            string statementID = cmbStatements.SelectedValue == null ? "-1" : cmbStatements.SelectedValue.ToString();
             DataTable dtBankDetails = DataManager.Query(
                 "SELECT reconcile_posted, reconcile_date, bank_name, tblBank.ledger_id, statement_number FROM tblReconcile INNER JOIN tblBank ON tblBank.bank_id = tblReconcile.bank_id " +
-                "WHERE reconcile_id = " + cmbStatements.SelectedValue.ToString());
+                "WHERE reconcile_id = " + statementID);
 
-            bool isPosted = bool.Parse(dtBankDetails.Rows[0]["reconcile_posted"].ToString());
-            string reconcileDate = dtBankDetails.Rows[0]["reconcile_date"].ToString();
+            bool hasStatement = dtBankDetails.Rows.Count > 0;
+            bool isPosted = hasStatement && bool.Parse(dtBankDetails.Rows[0]["reconcile_posted"].ToString());
+            string reconcileDate = hasStatement ? dtBankDetails.Rows[0]["reconcile_date"].ToString() : "";
 
             // The two radio buttons are exclusive, so exactly one of these assignments runs.
             if (rbPrevious.Checked)
@@ -108,7 +109,7 @@ namespace Renlabex.Omega.Accounts.Reports
 
             // Uses the selected statement even in unreconciled mode, so the filter text then names
             // a statement rather than the chosen bank and range.
-            statementDetails = dtBankDetails.Rows[0]["bank_name"].ToString() + " - " + DateTime.Parse(dtBankDetails.Rows[0]["reconcile_date"].ToString()).ToShortDateString() +
+            statementDetails = !hasStatement ? "" : dtBankDetails.Rows[0]["bank_name"].ToString() + " - " + DateTime.Parse(dtBankDetails.Rows[0]["reconcile_date"].ToString()).ToShortDateString() +
                     " ( #" + dtBankDetails.Rows[0]["statement_number"].ToString() + " )";
 
             if (!isPosted && rbPrevious.Checked) //has not been posted and we are trying to run the previous reconciles
@@ -122,7 +123,7 @@ namespace Renlabex.Omega.Accounts.Reports
                     "SELECT * FROM tblJournal INNER JOIN tblJournalSummary ON tblJournalSummary.journal_summary_id = tblJournal.journal_summary_id " +
                     "LEFT JOIN tblLedger ON ( tblJournalSummary.credit_ledger = tblLedger.ledger_id AND debit_ledger = " + bankID + " ) OR ( tblJournalSummary.debit_ledger = tblLedger.ledger_id AND credit_ledger = " + bankID + " ) " +
                     "LEFT JOIN tblFund ON tblFund.fund_id = tblJournalSummary.fund_id " +
-                    "WHERE reconcile_id = " + cmbStatements.SelectedValue.ToString());
+                    "WHERE reconcile_id = " + statementID);
 
             // Both tables gain a "type" column, and the report lists bind to it by name.
             dtTrans.Columns.Add("type", typeof(String));
