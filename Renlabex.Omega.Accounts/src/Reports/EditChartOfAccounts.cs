@@ -209,6 +209,8 @@ namespace Renlabex.Omega.Accounts.Reports
             List<TreeNode> firstNodes = new List<TreeNode>();
             foreach (DataRowView row in dataView)
             {
+                if (treeChartBalance.ContainsLedger(row["ledger_id"].ToString())) continue;
+                if (treeChartIncomeExpense.ContainsLedger(row["ledger_id"].ToString())) continue;
                 ChartNodeInformation info = new ChartNodeInformation();
                 info.IsCategory = (row["ledger_is_cat"].ToString() == "True");
                 info.LedgerID = row["ledger_id"].ToString();
@@ -499,7 +501,8 @@ namespace Renlabex.Omega.Accounts.Reports
                 // Any other node is moved within the chart by taking it out and adding it under
                 // the drop target.
                 SelectedTree.RemoveNode(treeNode);
-                dropNode.Nodes.Add(treeNode);
+                if (dropNode != null) dropNode.Nodes.Add(treeNode);
+                else SelectedTree.Nodes.Add(treeNode);
             }
         }
 
