@@ -203,6 +203,8 @@ namespace Renlabex.Omega.Accounts.Reports
 			// These are the running figures per column for the whole statement. Unlike the section
 			// totals, they are never cleared, and the later summary rows adjust and print them.
 			Dictionary<string, double> trendFigures = new Dictionary<string, double>();
+			foreach (IndentedColumnSpec cs in columns)
+				trendFigures[cs.field] = 0;
 
 			float x;
 			int column;
@@ -373,9 +375,8 @@ namespace Renlabex.Omega.Accounts.Reports
 				else
 				{
 					t.Font = new Font(Font.FontFamily, 8, FontStyle.Bold);
-					// This reads trendFigures directly, so every non-first column must have been
-					// filled by a double field in at least one printed row. Otherwise the lookup
-					// throws.
+					// This reads trendFigures directly. Every column starts at zero, so a column
+					// that no printed row filled shows 0.00.
 					t.TextToPrint = trendFigures[cs.field].ToString("N", nfi);
 
 					// A positive figure is shown in brackets. Because the negative sign is
@@ -406,7 +407,8 @@ namespace Renlabex.Omega.Accounts.Reports
 			heading.Bounds = new RectangleF(X, LayoutRectangle.Top, columns[0].width, 100);
 			heading.Font = new Font(Font.FontFamily, 10, FontStyle.Bold);
 			heading.TextToPrint = "Transfers";
-			page.ReportPrinter.PrintPrimitive(heading);
+			if (!measureOnly)
+				page.ReportPrinter.PrintPrimitive(heading);
 
 			Y = Y + 30;
 
@@ -416,7 +418,8 @@ namespace Renlabex.Omega.Accounts.Reports
 				heading.Bounds = new RectangleF(X + 15, LayoutRectangle.Top, columns[0].width, 100);
 				heading.Font = new Font(Font.FontFamily, 10, FontStyle.Bold);
 				heading.TextToPrint = "Gross Transfers between funds";
-				page.ReportPrinter.PrintPrimitive(heading);
+				if (!measureOnly)
+					page.ReportPrinter.PrintPrimitive(heading);
 
 
 				foreach (IndentedColumnSpec cs in columns)
@@ -437,11 +440,11 @@ namespace Renlabex.Omega.Accounts.Reports
 						t.HorizontalAlignment = StringAlignment.Far;
 						double value1 = 0;
 					
-						// The "prior" column sums posted positive journals up to the period end
-						// date minus one year, across all fund types.
+						// The "prior" column sums posted positive journals within the period one
+						// year earlier, across all fund types.
 						if (cs.field == "prior")
 						{
-							string datestring = "fund_journal_date <= " + Managers.DataManager.ReturnValueAsString(endDate.AddYears(-1), SqlType.Date);
+							string datestring = "fund_journal_date >= " + Managers.DataManager.ReturnValueAsString(startDate.AddYears(-1), SqlType.Date) + " AND fund_journal_date <= " + Managers.DataManager.ReturnValueAsString(endDate.AddYears(-1), SqlType.Date);
 						
 							string sql = "SELECT SUM( fund_journal_amount ) FROM tblFundJournal INNER JOIN tblFund ON tblFundJournal.fund_id = tblFund.fund_id WHERE " + datestring + " AND fund_journal_posted = 1 AND fund_journal_amount > 0 AND journal_summary_id = 0";
 						
@@ -452,7 +455,7 @@ namespace Renlabex.Omega.Accounts.Reports
 						}
 						else
 						{
-							string datestring = "fund_journal_date <= " + Managers.DataManager.ReturnValueAsString(endDate, SqlType.Date);
+							string datestring = "fund_journal_date >= " + Managers.DataManager.ReturnValueAsString(startDate, SqlType.Date) + " AND fund_journal_date <= " + Managers.DataManager.ReturnValueAsString(endDate, SqlType.Date);
 						
 							string fundType = "";
 						
@@ -539,15 +542,16 @@ namespace Renlabex.Omega.Accounts.Reports
 							fundstring = "";
 					
 					
-						// This sum has no date or posted filter, unlike the transfers-in query.
-						string d = "SELECT SUM( fund_journal_amount ) FROM tblFundJournal INNER JOIN tblFund ON tblFundJournal.fund_id = tblFund.fund_id WHERE " + fundstring + " fund_journal_amount < 0 AND journal_summary_id = 0";
+						// Like the transfers-in query, this sums posted journals within the period,
+						// or within the year before it for the "prior" column.
+						int yearShift = cs.field == "prior" ? -1 : 0;
+						string datestring = "fund_journal_date >= " + Managers.DataManager.ReturnValueAsString(startDate.AddYears(yearShift), SqlType.Date) + " AND fund_journal_date <= " + Managers.DataManager.ReturnValueAsString(endDate.AddYears(yearShift), SqlType.Date);
+						string d = "SELECT SUM( fund_journal_amount ) FROM tblFundJournal INNER JOIN tblFund ON tblFundJournal.fund_id = tblFund.fund_id WHERE " + fundstring + " " + datestring + " AND fund_journal_posted = 1 AND fund_journal_amount < 0 AND journal_summary_id = 0";
 					
 						string sumText = Managers.DataManager.ReturnValue(d).ToString();
 
 						double value1 = 0;
-						// For the "prior" column, value1 stays 0, so it prints (0.00) and leaves
-						// that running figure unchanged.
-						if (cs.field != "prior")
+						// If the value does not parse, value1 is left at 0.
 						double.TryParse(sumText, out value1);
 					
 						// The out sums are negative, so subtracting them adds their size back to
@@ -609,7 +613,8 @@ namespace Renlabex.Omega.Accounts.Reports
 				heading.Bounds = new RectangleF(X, LayoutRectangle.Top, columns[0].width, 100);
 				heading.Font = new Font(Font.FontFamily, 10, FontStyle.Bold);
 				heading.TextToPrint = "Other recognised gains / losses";
-				page.ReportPrinter.PrintPrimitive(heading);
+				if (!measureOnly)
+					page.ReportPrinter.PrintPrimitive(heading);
 
 			Y += 15;
 
@@ -618,7 +623,8 @@ namespace Renlabex.Omega.Accounts.Reports
 				heading.Bounds = new RectangleF(X + 15, LayoutRectangle.Top, columns[0].width, 100);
 				heading.Font = new Font(Font.FontFamily, 8);
 				heading.TextToPrint = "Gains on revaluation of fixed assest for charitys own use";
-				page.ReportPrinter.PrintPrimitive(heading);
+				if (!measureOnly)
+					page.ReportPrinter.PrintPrimitive(heading);
 
 			Y += 15;
 
@@ -627,7 +633,8 @@ namespace Renlabex.Omega.Accounts.Reports
 				heading.Bounds = new RectangleF(X + 15, LayoutRectangle.Top, columns[0].width, 100);
 				heading.Font = new Font(Font.FontFamily, 8);
 				heading.TextToPrint = "Gains/losses on investment assets";
-				page.ReportPrinter.PrintPrimitive(heading);
+				if (!measureOnly)
+					page.ReportPrinter.PrintPrimitive(heading);
 
 			Y += 15;
 
@@ -672,7 +679,8 @@ namespace Renlabex.Omega.Accounts.Reports
 				heading.Bounds = new RectangleF(X, LayoutRectangle.Top, columns[0].width, 100);
 				heading.Font = new Font(Font.FontFamily, 10, FontStyle.Bold);
 				heading.TextToPrint = "Reconciliation of Funds";
-				page.ReportPrinter.PrintPrimitive(heading);
+				if (!measureOnly)
+					page.ReportPrinter.PrintPrimitive(heading);
 
 			Y += 15;
 
@@ -681,7 +689,8 @@ namespace Renlabex.Omega.Accounts.Reports
 				heading.Bounds = new RectangleF(X + 15, LayoutRectangle.Top, columns[0].width, 100);
 				heading.Font = new Font(Font.FontFamily, 10, FontStyle.Bold);
 				heading.TextToPrint = "Total funds brought forward";
-				page.ReportPrinter.PrintPrimitive(heading);
+				if (!measureOnly)
+					page.ReportPrinter.PrintPrimitive(heading);
 
 			Y += 35;
 			x = X;
