@@ -48,6 +48,8 @@ namespace Renlabex.Omega.Accounts.Reports
             // below only runs for a selected account.
             string ledgCat = "False";
             string ledg = ledgerChoiceComboTree1.LedgerID;
+            if (rbSelected.Checked && string.IsNullOrEmpty(ledg))
+                return;
             if (rbSelected.Checked)
                 ledgCat = DataManager.ReturnValue("SELECT ledger_is_cat FROM tblLedger WHERE ledger_id = " + ledg).ToString();
 
@@ -56,9 +58,9 @@ namespace Renlabex.Omega.Accounts.Reports
                 string sql = "";
                 string dates = fromDate.ToShortDateString() + " to " + toDate.ToShortDateString();
                 // Dates are put into the SQL as literal strings built from DateTime.ToString, so
-                // the database must read them in the current culture's format. A toDate at
-                // midnight leaves out later postings on that day.
-                sql = "SELECT * FROM tblJournal INNER JOIN tblLedger ON tblLedger.ledger_id = tblJournal.ledger_id INNER JOIN tblJournalSummary ON tblJournalSummary.journal_summary_id = tblJournal.journal_summary_id LEFT JOIN tblTransaction ON tblJournalSummary.journal_summary_id = tblTransaction.journal_summary_id LEFT JOIN tblBatch ON tblTransaction.trans_batch = tblBatch.batch_number LEFT JOIN tblRecord ON tblTransaction.record_id = tblRecord.record_id WHERE ( journal_date >= '" + fromDate + "' AND journal_date <= '" + toDate + "')";
+                // the database must read them in the current culture's format. The range runs to
+                // the end of the toDate day.
+                sql = "SELECT * FROM tblJournal INNER JOIN tblLedger ON tblLedger.ledger_id = tblJournal.ledger_id INNER JOIN tblJournalSummary ON tblJournalSummary.journal_summary_id = tblJournal.journal_summary_id LEFT JOIN tblTransaction ON tblJournalSummary.journal_summary_id = tblTransaction.journal_summary_id LEFT JOIN tblBatch ON tblTransaction.trans_batch = tblBatch.batch_number LEFT JOIN tblRecord ON tblTransaction.record_id = tblRecord.record_id WHERE ( journal_date >= '" + fromDate + "' AND journal_date < '" + toDate.Date.AddDays(1) + "')";
                 if (rbSelected.Checked)
                     sql += " AND tblJournal.ledger_id = " + ledg;
                 sql += " ORDER BY journal_date";
