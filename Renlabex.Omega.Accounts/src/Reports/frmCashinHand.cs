@@ -24,9 +24,9 @@ namespace Renlabex.Omega.Accounts.Reports
 
 		/// <summary>
 		/// Lists donations whose journal summary is dated before the day after the chosen date. For
-		/// 3 March, that means on or before 3 March. The batch's lodgement journal must also be
-		/// dated after that same boundary. Inner joins leave out transactions whose batch has no
-		/// lodgement.
+		/// 3 March, that means on or before 3 March. The batch's lodgement journal, if any, must be
+		/// dated on or after that same boundary. Transactions whose batch has no lodgement are
+		/// included.
 		/// </summary>
 		private void button1_Click(object sender, EventArgs e)
 		{
@@ -38,10 +38,10 @@ namespace Renlabex.Omega.Accounts.Reports
                                                             "INNER JOIN tblTransaction ON tblJournalSummary.journal_summary_id = tblTransaction.journal_summary_id " +
                                                             "INNER JOIN tblRecord ON tblRecord.record_id = tblTransaction.record_id " +
                                                             "INNER JOIN tblBatch ON tblTransaction.trans_batch = tblBatch.batch_number " +
-                                                            "INNER JOIN tblLodgement ON tblBatch.lodgement_id = tblLodgement.lodgement_id " +
-                                                            "INNER JOIN tblJournalSummary AS JournalSummary ON tblLodgement.journal_summary_id = JournalSummary.journal_summary_id " +
+                                                            "LEFT JOIN tblLodgement ON tblBatch.lodgement_id = tblLodgement.lodgement_id " +
+                                                            "LEFT JOIN tblJournalSummary AS JournalSummary ON tblLodgement.journal_summary_id = JournalSummary.journal_summary_id " +
                                                             "WHERE tblJournalSummary.summary_date < " + DataManager.ReturnValueAsString( dateTimePicker1.Value.Date.AddDays( 1 ), SqlType.ddmmyyyy ) +
-                                                            " AND JournalSummary.summary_date > " + DataManager.ReturnValueAsString( dateTimePicker1.Value.Date.AddDays( 1 ), SqlType.ddmmyyyy ) );
+                                                            " AND (JournalSummary.summary_date IS NULL OR JournalSummary.summary_date >= " + DataManager.ReturnValueAsString( dateTimePicker1.Value.Date.AddDays( 1 ), SqlType.ddmmyyyy ) + ")" );
 
 		}
 
