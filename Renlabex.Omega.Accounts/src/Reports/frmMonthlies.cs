@@ -329,10 +329,10 @@ namespace Renlabex.Omega.Accounts.Reports
 
         private void cmdPrint_Click(object sender, EventArgs e)
         {
-            bool funds = rbFunds.Checked;
-
             DataGridView grid = tbGrids.SelectedTab.Controls[0] as DataGridView;
             DataTable gridData = grid.DataSource as DataTable;
+
+            bool funds = gridData != null && gridData.Columns[0].ColumnName == "Fund";
 
             DataTable masterTable = new DataTable();
 
@@ -350,9 +350,10 @@ namespace Renlabex.Omega.Accounts.Reports
 
                 // Turns a month column name back into a date, e.g. "April" with a period starting
                 // in 2024 parses "01 April 2024". It only works while GetData names month columns
-                // with the "MMMM" format, and both sides use the current culture. The year always
-                // comes from the period start.
+                // with the "MMMM" format, and both sides use the current culture. The year comes
+                // from the period start, moved on one year for months before the period start.
                 DateTime monthStart = DateTime.Parse("01 " + gridData.Columns[colIndex].ColumnName + " " + YearStart.Year);
+                if (monthStart < YearStart.Date) monthStart = monthStart.AddYears(1);
                 DateTime monthEnd = monthStart.AddMonths(1);
 
                 DataTable dataTable = new DataTable();
@@ -439,7 +440,7 @@ namespace Renlabex.Omega.Accounts.Reports
 
             if (masterTable.Rows.Count == 0) return;
 
-            if (rbFunds.Checked)
+            if (funds)
             {
 
                 masterTable.DefaultView.Sort = "fund_name ASC";
@@ -492,7 +493,7 @@ namespace Renlabex.Omega.Accounts.Reports
             strAccount1Lab.Y = 25;
             // The group header shows the other dimension: the nominal account in fund mode and the
             // fund in ledger mode.
-            if (rbFunds.Checked) strAccount1Lab.Text = "Nominal Account:";
+            if (funds) strAccount1Lab.Text = "Nominal Account:";
             else strAccount1Lab.Text = "Fund:";
 
             strAccount1Lab.FontSize = 10f;
@@ -506,7 +507,7 @@ namespace Renlabex.Omega.Accounts.Reports
             strAccount1Val.Y = 25;
             strAccount1Val.TableName = "reportData";
 
-            if (rbFunds.Checked) strAccount1Val.FieldName = "ledger_title";
+            if (funds) strAccount1Val.FieldName = "ledger_title";
             else strAccount1Val.FieldName = "fund_name";
 
             strAccount1Val.FontSize = 10f;
