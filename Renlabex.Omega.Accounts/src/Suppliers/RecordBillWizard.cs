@@ -96,8 +96,8 @@ namespace Renlabex.Omega.Accounts.Suppliers
 				t.CurrentRow["bill_supplier_id"] = cmbSuppliers.SelectedValue;
 			t.CurrentRow["bill_supplier_text"] = bill_supplier_text.Text;
 			// A new bill starts fully outstanding, equal to its amount.
-			t.CurrentRow["bill_outstanding"] = double.Parse( bill_amount.Text.ToString() );
-			t.CurrentRow["bill_amount"] = double.Parse( bill_amount.Text.ToString() );
+			t.CurrentRow["bill_outstanding"] = double.Parse( bill_amount.Text.ToString(), System.Globalization.CultureInfo.InvariantCulture );
+			t.CurrentRow["bill_amount"] = double.Parse( bill_amount.Text.ToString(), System.Globalization.CultureInfo.InvariantCulture );
 			t.CurrentRow["bill_date"] = bill_date.Value.ToShortDateString();
 
 			// Commit Omega data...
@@ -143,7 +143,7 @@ namespace Renlabex.Omega.Accounts.Suppliers
 			}
 
 			// Update supplier balance by hand...
-			DataManager.Execute( "UPDATE tblSupplier SET supplier_balance = supplier_balance + " + double.Parse( bill_amount.Text.ToString() ).ToString( System.Globalization.CultureInfo.InvariantCulture ) + " WHERE supplier_id = " + cmbSuppliers.SelectedValue );
+			DataManager.Execute( "UPDATE tblSupplier SET supplier_balance = supplier_balance + " + double.Parse( bill_amount.Text.ToString(), System.Globalization.CultureInfo.InvariantCulture ).ToString( System.Globalization.CultureInfo.InvariantCulture ) + " WHERE supplier_id = " + cmbSuppliers.SelectedValue );
 
 			MessageBox.Show( "Bill recorded successfully", "Omega Accounts", MessageBoxButtons.OK, MessageBoxIcon.Information );
 
