@@ -95,6 +95,8 @@ namespace Renlabex.Omega.Accounts.Transactions
 		{
 			Table tblBatch = RelationshipManager.Tables["tblBatch"];
 
+			transactionsList.Clear();
+
 			batchNumber = NextBatch();
 
 			// The total is the sum of the amounts, e.g. 10.00 and 25.50 give 35.50. It is stored
@@ -131,6 +133,7 @@ namespace Renlabex.Omega.Accounts.Transactions
                     // Entries committed so far are voided and their rows deleted. The caller
                     // learns of the failure only from the empty return value.
                     RemoveTransactions();
+                    DataManager.Execute("DELETE FROM tblBatch WHERE batch_number = " + batchNumber);
                     batchNumber = "";
                     return batchNumber;
                 }
