@@ -64,7 +64,7 @@ namespace Renlabex.Omega.Accounts.Transactions
             DataTable dtStandingOrder = DataManager.Query(
                 "SELECT * FROM tblTransactionExpected " +
                 "LEFT JOIN tblStandingOrder ON tblTransactionExpected.trans_ref = tblStandingOrder.standing_id "+
-                "WHERE trans_expected_id = " + expectedStandingOrder );
+                "WHERE trans_expected_id = " + long.Parse(expectedStandingOrder) );
 
             // Assumes the expected row exists. An unknown id throws here.
             DataRow dr = dtStandingOrder.Rows[0];
