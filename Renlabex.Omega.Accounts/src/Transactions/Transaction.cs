@@ -61,6 +61,7 @@ namespace Renlabex.Omega.Accounts.Transactions
 			batchNumber = tblTransaction.CurrentRow["trans_batch"].ToString();
 
 			Fund = tblTransaction.CurrentRow["trans_fund"].ToString();
+			Amount = double.Parse(tblTransaction.CurrentRow["trans_amount"].ToString());
 			CreditLedgerID = tblTransaction.CurrentRow["trans_ledger"].ToString();
 			
             // A stored "0" means the row has not been posted, so JournalSummaryID stays empty and
