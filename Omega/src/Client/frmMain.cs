@@ -943,7 +943,8 @@ namespace Renlabex.Omega.Client
                     accountsSetupComplete != Boolean.TrueString)
                 {
                     ToolStripMenuItem accountMenu = this.FindTopLevelMenu("Accounts");
-                    accountMenu.Enabled = false;
+                    if (accountMenu != null)
+                        accountMenu.Enabled = false;
                 }
             }
         }
@@ -1068,12 +1069,14 @@ namespace Renlabex.Omega.Client
             Configuration c = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoaming);
             if (menuItem.Checked)
             {
+                c.AppSettings.Settings.Remove(menuItem.Text);
                 c.AppSettings.Settings.Add(menuItem.Text, "1");
             }
             else
             {
                 c.AppSettings.Settings.Remove(menuItem.Text);
             }
+            c.Save(ConfigurationSaveMode.Modified);
 
             // A node may carry Screen, Method and Form together, and each one present runs in that
             // order. Only Method and Form are gated by SecurityCode.
@@ -1482,7 +1485,8 @@ namespace Renlabex.Omega.Client
                     Core.SettingManager.SaveSettings();
                     systemClosing = true;
                     // Settings are saved first because the restart rebuilds everything from them.
-                    throw new RestartOmegaException();
+                    RestartOmega = true;
+                    this.Close();
                 }
             }
             else
