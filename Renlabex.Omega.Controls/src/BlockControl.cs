@@ -196,21 +196,29 @@ namespace Renlabex.Omega.Controls {
             // side into WhiteSmoke.
             LinearGradientBrush lgb = new LinearGradientBrush(new Point(0,8),new Point(0,28),c1,c2);
             e.Graphics.FillRectangle(lgb,new Rectangle(8, 8, this.Width-8, 20));
+            lgb.Dispose();
 
             lgb = new LinearGradientBrush(new Point(60,0),new Point(this.Width,0),Color.Transparent,Color.WhiteSmoke);
             e.Graphics.FillRectangle(lgb,new Rectangle(61, 8, this.Width-60, 20));
+            lgb.Dispose();
 
             // The title is drawn twice, black one pixel lower right and white on top, giving a
             // shadow.
-            e.Graphics.DrawString(title,new Font("Arial",9,FontStyle.Bold),new SolidBrush(Color.Black),new PointF(31,11));
-            e.Graphics.DrawString(title,new Font("Arial",9,FontStyle.Bold),new SolidBrush(Color.White),new PointF(30,10));
+            using (Font titleFont = new Font("Arial",9,FontStyle.Bold))
+            using (SolidBrush blackBrush = new SolidBrush(Color.Black))
+            using (SolidBrush whiteBrush = new SolidBrush(Color.White)) {
+                e.Graphics.DrawString(title,titleFont,blackBrush,new PointF(31,11));
+                e.Graphics.DrawString(title,titleFont,whiteBrush,new PointF(30,10));
+            }
 
-            e.Graphics.DrawLine (new Pen(new SolidBrush(Color.Teal),1), new Point(8,8), new Point(8,this.Height));
+            using (Pen tealPen = new Pen(Color.Teal,1))
+                e.Graphics.DrawLine (tealPen, new Point(8,8), new Point(8,this.Height));
 
             // The bottom 40 pixels fade into BackColor so content near the edge blends with the
             // block's background.
             lgb = new LinearGradientBrush(new Point(0,this.Height-40),new Point(0,this.Height),Color.Transparent,this.BackColor);
             e.Graphics.FillRectangle(lgb,new Rectangle(0, this.Height-39, this.Width, 40));
+            lgb.Dispose();
 
             // The icon is drawn at its native size, clipped to the 24 by 24 top-left corner.
             if (icon != null) e.Graphics.DrawImageUnscaledAndClipped(icon, new Rectangle(0, 0, 24, 24));
