@@ -350,22 +350,16 @@ namespace Renlabex.Omega.Controls {
             else {
                 // column is fine, but is position higher or lower than current?
 
-                bool b_found = false;
+                // The insertion index counts the dragged block itself, so moving lower lands one
+                // slot earlier once the block leaves its old place.
+                if (Position > i_fromPosition) Position--;
                 foreach (BlockControl dc in blockControls) {
-                    if (dc.Column == Column && dc.Position == Position) {
-                        dc.Position = i_fromPosition;
-                        b_found = true;
-                        break;
-                    }
-                }
-                if (!b_found) {
-                    // An index equal to the column count (dropping after the last block) has no
-                    // occupant, so the swap is with the last block instead.
-                    Position--;
-                    foreach (BlockControl dc in blockControls) {
-                        if (dc.Column == Column && dc.Position == Position) {
-                            dc.Position = i_fromPosition;
-                            break;
+                    if (dc.Column == Column && dc != dragControl) {
+                        if (Position > i_fromPosition && dc.Position > i_fromPosition && dc.Position <= Position) {
+                            dc.Position--;
+                        }
+                        else if (Position < i_fromPosition && dc.Position >= Position && dc.Position < i_fromPosition) {
+                            dc.Position++;
                         }
                     }
                 }
