@@ -134,13 +134,13 @@ namespace Renlabex.Omega.Controls
 			get 
 			{
 				DateTime dtToday = DateTime.Today;
-				// The basis period and year settings are joined as "01/period/year" and parsed
-				// with the current culture. The result is the start of the financial year that the
+				// The basis period and year settings are joined as "01/period/year" and read day
+				// first. The result is the start of the financial year that the
 				// quarter and financial-year presets count from.
 				string sBasis = Renlabex.Omega.Core.SettingManager.ReturnDbSetting("BasisPeriod","");
 				string sYear = Renlabex.Omega.Core.SettingManager.ReturnDbSetting("FinancialYear","");
 				DateTime dtBasis = new DateTime(DateTime.Now.Year,1,1,0,0,0);
-				if(string.IsNullOrEmpty(sBasis) && string.IsNullOrEmpty(sYear))
+				if(string.IsNullOrEmpty(sBasis) || string.IsNullOrEmpty(sYear))
 				{
 					try
 					{
@@ -153,7 +153,7 @@ namespace Renlabex.Omega.Controls
 				}
 				else 
 				{					
-					DateTime.TryParse("01/" + sBasis + "/" + sYear, out dtBasis);
+					DateTime.TryParseExact("01/" + sBasis + "/" + sYear, "dd/M/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dtBasis);
 				}
 				// This check runs only after the settings are read, so the settings are queried
 				// even when no preset is resolved.
@@ -169,14 +169,14 @@ namespace Renlabex.Omega.Controls
 						return dtToday;
 					case "Current Month":
 						
-						return DateTime.Parse("01/" + dtToday.Month + "/" + dtToday.Year);
+						return new DateTime(dtToday.Year, dtToday.Month, 1);
 					case "Current Quarter":
 						// Quarters are counted in three-month steps from the basis month. With a
 						// basis in April (4) and today in August (8): 4 / 3 floors to 1, giving 3
 						// months, so the quarter starts in July. With today in February (2): -2 /
 						// 3 floors to -1, giving -3 months, so the quarter starts in January.
 						int intBaseMonth = dtToday.Month;
-						int diffMonth = intBaseMonth - dtBasis.Month;
+						int diffMonth = (dtToday.Year - dtBasis.Year) * 12 + intBaseMonth - dtBasis.Month;
 						// Floor rather than a cast to int, so a negative month difference rounds
 						// down instead of toward zero.
 						float thisQStart = (float)diffMonth / 3;
@@ -189,21 +189,21 @@ namespace Renlabex.Omega.Controls
 					case "Current Financial Year":
 						return dtBasis;
 					case "Current Fiscal Year":
-						// Compared against the current year's value of the same fixed day string.
+						// Compared against the same fixed day, 6 April, of the current year.
 						// Before or on that day, the period began in the previous year.
-						if(DateTime.Today > DateTime.Parse("06/04/" + dtToday.Year)) 
+						if(DateTime.Today > new DateTime(dtToday.Year, 4, 6)) 
 						{
-							return DateTime.Parse("06/04/" + dtToday.Year);
+							return new DateTime(dtToday.Year, 4, 6);
 						}
 						else
 						{
-							return DateTime.Parse("06/04/" + (dtToday.Year-1));
+							return new DateTime(dtToday.Year-1, 4, 6);
 						}
 					case "Last Month":
-						return DateTime.Parse("01/" + dtToday.AddMonths(-1).Month + "/" + dtToday.AddMonths(-1).Year);
+						return new DateTime(dtToday.AddMonths(-1).Year, dtToday.AddMonths(-1).Month, 1);
 					case "Last Quarter":
 						int intBaseMonth2 = dtToday.Month;
-						int diffMonth2 = intBaseMonth2 - dtBasis.Month;
+						int diffMonth2 = (dtToday.Year - dtBasis.Year) * 12 + intBaseMonth2 - dtBasis.Month;
 						float thisQStart2 = (float)diffMonth2 / 3;
 						thisQStart2 = (float)Math.Floor(thisQStart2);
 						int thisIntQStart2 = (int)thisQStart2;
@@ -214,13 +214,13 @@ namespace Renlabex.Omega.Controls
 					case "Last Calendar Year":
 						return DateTime.Parse("01/01/" + dtToday.AddYears(-1).Year);
 					case "Last Fiscal Year":
-						if(DateTime.Today > DateTime.Parse("06/04/" + dtToday.Year)) 
+						if(DateTime.Today > new DateTime(dtToday.Year, 4, 6)) 
 						{
-							return DateTime.Parse("06/04/" + (dtToday.Year-1));
+							return new DateTime(dtToday.Year-1, 4, 6);
 						}
 						else
 						{
-							return DateTime.Parse("06/04/" + (dtToday.Year-2));
+							return new DateTime(dtToday.Year-2, 4, 6);
 						}
 					case "Last Financial Year":
 						return dtBasis.AddYears(-1);
@@ -327,10 +327,10 @@ namespace Renlabex.Omega.Controls
 			DateRangeValues dValues = settingValue as DateRangeValues;
 			if(dValues.customDate )
 			{	
-				// The pickers are filled before the combo is switched to Custom.
+				// The pickers are filled after the combo is switched to Custom, which resets them.
+				Service.SelectItemInCombo(cmbDateSetting,"Custom");
 				dtFrom.Value = dValues.fromDate;
 				dtTo.Value = dValues.toDate;
-				Service.SelectItemInCombo(cmbDateSetting,"Custom");
 			}
 			else
 			{
