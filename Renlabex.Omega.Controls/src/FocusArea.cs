@@ -100,6 +100,7 @@ namespace Renlabex.Omega.Controls
 			// A vertical gradient fills the 20-pixel bar from y=8 to y=28, matching the brush's
 			// end points.
 			e.Graphics.FillRectangle(linearBrush, new Rectangle(8, 8, this.Width - 8, 20));
+			linearBrush.Dispose();
 
 			// fade rect
 			linearBrush = new System.Drawing.Drawing2D.LinearGradientBrush(
@@ -112,17 +113,23 @@ namespace Renlabex.Omega.Controls
 			// An overlay fades from transparent at x=60 to WhiteSmoke at the right edge. Its width
 			// follows Width, which is why a resize invalidates.
 			e.Graphics.FillRectangle(linearBrush, new Rectangle(61, 8, this.Width - 60, 20));
+			linearBrush.Dispose();
 
 			// A black copy offset one pixel right and down gives the white title a drop shadow.
+			using (Font textFont = new Font("Arial", 9, FontStyle.Bold))
+			using (SolidBrush shadowBrush = new SolidBrush(Color.Black))
+			using (SolidBrush textBrush = new SolidBrush(Color.White))
+			{
 			e.Graphics.DrawString(title,
-				new Font("Arial", 9, FontStyle.Bold),
-				new SolidBrush(Color.Black),
+				textFont,
+				shadowBrush,
 				new PointF(31, 11));
 
 			e.Graphics.DrawString(title,
-				new Font("Arial", 9, FontStyle.Bold),
-				new SolidBrush(Color.White),
+				textFont,
+				textBrush,
 				new PointF(30, 10));
+			}
 
 			// The icon is drawn at its own size in the top-left 24×24 square, clipped rather than
 			// scaled.
