@@ -95,12 +95,12 @@ namespace Renlabex.Omega.Controls
         {
             get { return filterText; }
             // Any assignment, even an empty string, shows the filter row. The filter label spans Y
-            // 120 to 140, so the rule moves from 110 to 130 and the detail band starts at 140.
+            // 120 to 140, so the rule moves from 110 to 140 and the detail band starts at 140.
             set
             {
                 filterText = value;
                 filterInfoObject.Text = filterText;
-                line1.Y = 130;
+                line1.Y = filterInfoObject.Y + filterInfoObject.Height;
                 ReportPages[0].Detail.Y = 140;
                 filterInfoObject.Visible = true;
             }
