@@ -220,6 +220,8 @@ namespace Renlabex.Omega.Controls
                 {
                     results = "(" + results.Substring(0, results.Length - 5) + ")";
                 }
+                else
+                    results = "1 = 1";
 
                 string Table = Managers.DataManager.ReturnValue("SELECT record_table FROM tblRecordType WHERE record_type_id = " + RecordType).ToString();
               
@@ -301,9 +303,9 @@ namespace Renlabex.Omega.Controls
                         string alias = outputfield.Properties["As"].ToString();
                         string field = outputfield.Properties["Field"].ToString();
                         string[] parts = field.Split('.');
-                        if (Data.Columns.Contains(alias) && Results.Columns.Contains(parts[1]))
+                        if (Data.Columns.Contains(alias) && Results.Columns.Contains(parts[parts.Length - 1]))
                         {
-                            row[alias] = dr[parts[1]];
+                            row[alias] = dr[parts[parts.Length - 1]];
                         }
                     }
                     Data.Rows.Add(row);
