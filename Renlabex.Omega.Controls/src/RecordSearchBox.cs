@@ -190,7 +190,7 @@ namespace Renlabex.Omega.Controls
 		private void BeginShowPopoutCallback(IAsyncResult ar) 
 		{
 			BeginShowPopoutInstance.EndInvoke(ar);
-			ShowPopout();
+			this.BeginInvoke(new MethodInvoker(ShowPopout));
 		}
 
 		public void ShowPopout() 
@@ -199,6 +199,7 @@ namespace Renlabex.Omega.Controls
 			{
 				BeginShowPopoutInstance = new BeginShowPopoutDelegate(BeginShowPopout);
 				BeginShowPopoutInstance.BeginInvoke(new System.AsyncCallback(BeginShowPopoutCallback), null);
+				return;
 			}
 			// The popup panel and its grid are built lazily on first show.
 			if(ifrmRecordSearchPanel==null) createPopup();
@@ -225,7 +226,7 @@ namespace Renlabex.Omega.Controls
 
 		private void LeavePopout() 
 		{
-			ifrmRecordSearchPanel.HidePopup();
+			if(ifrmRecordSearchPanel!=null) ifrmRecordSearchPanel.HidePopup();
 		}
 
 		#region Component Designer generated code
@@ -302,7 +303,7 @@ namespace Renlabex.Omega.Controls
 			RecordSearchInput sItem = this.RecordSearch.Inputs[0] as RecordSearchInput;
 			sItem.Value = this.Text;
 			this.RecordSearch.Search();
-			grid.DataSource = this.RecordSearch.SearchResults;
+			if(grid!=null) grid.DataSource = this.RecordSearch.SearchResults;
 			Application.DoEvents();
 		}
 
@@ -346,7 +347,7 @@ namespace Renlabex.Omega.Controls
 		private void ctlRecordSearch_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// The Down key moves focus into the result grid and selects its first row.
-			if(e.KeyData==Keys.Down) 
+			if(e.KeyData==Keys.Down && grid!=null) 
 			{
 				grid.Focus();
 				// The grid's Rows hold only rows added by hand; the found records are its data control's.
