@@ -386,7 +386,7 @@ namespace Renlabex.Omega.FilterControls
                         sql += "trans_gift_aid_reported = 0 AND trans_claimable = 1 AND gift_aid_giftaided = 1 AND gift_aid_start_date <= trans_date AND ( gift_aid_end_date IS NULL OR gift_aid_end_date > trans_date ) AND ";
 
                     if (this.ClaimStatus.Text == "Unclaimed (Ineligible)")
-                        sql += "trans_gift_aid_reported = 0 AND (trans_claimable != 1 OR gift_aid_giftaided != 1 OR gift_aid_start_date >= trans_date OR gift_aid_end_date <= trans_date ) AND ";
+                        sql += "trans_gift_aid_reported = 0 AND (trans_claimable != 1 OR gift_aid_giftaided != 1 OR gift_aid_start_date > trans_date OR gift_aid_end_date <= trans_date ) AND ";
 
                     if (this.ClaimStatus.Text == "Unclaimed (Both)")
                         sql += "trans_gift_aid_reported = 0 AND ";
@@ -475,7 +475,7 @@ namespace Renlabex.Omega.FilterControls
                         sql += "GiftAidReported = 'No' AND Claimable = 'Yes' AND GiftAided = 'Yes' AND GiftAidStartDate <= Date AND ( GiftAidEndDate > Date OR GiftAidEndDate IS NULL ) AND ";
 
                     if (this.ClaimStatus.Text == "Unclaimed (Ineligible)")
-                        sql += "GiftAidReported = 'No' AND (Claimable = 'No' OR GiftAided = 'No' OR GiftAidStartDate >= Date) AND ";
+                        sql += "GiftAidReported = 'No' AND (Claimable = 'No' OR GiftAided = 'No' OR GiftAidStartDate > Date OR GiftAidEndDate <= Date) AND ";
 
                     if (this.ClaimStatus.Text == "Unclaimed (Both)")
                         sql += "GiftAidReported = 'No' AND ";
