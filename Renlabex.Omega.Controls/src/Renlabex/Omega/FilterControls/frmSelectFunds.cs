@@ -133,6 +133,7 @@ namespace Renlabex.Omega.FilterControls
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.TabIndex = 2;
 			this.cmdOK.Text = "OK";
+			this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			// 
 			// frmSelectFunds
 			// 
