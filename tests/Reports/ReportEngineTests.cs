@@ -204,6 +204,28 @@ namespace Omega.Tests.Reports
 		}
 
 		[Fact]
+		public void GroupHeadingFillsAFieldWhoseNameHasAZero()
+		{
+			// As Individuals by District heads each area of district 10: "Area {Records.D10}: ".
+			DataTable records = new DataTable("Records");
+			records.Columns.Add("D10"); records.Columns.Add("Name");
+			records.Rows.Add("3", "Ann"); records.Rows.Add("4", "Bob");
+			DataSet ds = new DataSet();
+			ds.Tables.Add(records);
+			ReportDocument document = new ReportDocument();
+			Renlabex.Reports.Layout.Objects.ReportPage page = new Renlabex.Reports.Layout.Objects.ReportPage();
+			document.ReportPages.Add(page);
+			page.ReportData = ds;
+			Renlabex.Reports.Layout.Objects.GroupObject group = new Renlabex.Reports.Layout.Objects.GroupObject(page);
+			group.GroupTable = "Records";
+			group.GroupField = "D10";
+			group.AddLabel("Area {Records.D10}: ", 12, 160, 15, 80).ParseValues = true;
+			page.Detail.Objects.Add(group);
+			List<Text> texts = Printed(delegate { Assert.True(document.PageCount > 0); });
+			Assert.Equal(new[] { "Area 3: ", "Area 4: " }, texts.Select(t => t.TextToPrint).Where(t => t.StartsWith("Area")));
+		}
+
+		[Fact]
 		public void LabelSheetLaysRowsOutAcrossThenDown()
 		{
 			RenlabexReport report = Report();
@@ -248,6 +270,22 @@ namespace Omega.Tests.Reports
 			File.Delete(export.FilePath);
 			Assert.Equal("\"Name\",\"Age\",\"Town\",", lines[0]);
 			Assert.Equal(new[] { "\"Dee\",\"52\",\"Leeds\",", "\"Cid\",\"41\",\"Leeds\"," }, lines.Skip(1));
+		}
+
+		[Fact]
+		public void CsvExportDoublesTheQuotesInAValue()
+		{
+			DataTable people = new DataTable("People");
+			people.Columns.Add("Name"); people.Columns.Add("Town");
+			people.Rows.Add("Ann \"Nan\" Hill", "York");
+			DataSet ds = new DataSet();
+			ds.Tables.Add(people);
+			CsvExport export = new CsvExport();
+			export.FilePath = Path.GetTempFileName();
+			Assert.True(export.Export(ds));
+			string[] lines = File.ReadAllLines(export.FilePath);
+			File.Delete(export.FilePath);
+			Assert.Equal("\"Ann \"\"Nan\"\" Hill\",\"York\",", lines[1]);
 		}
 	}
 }
