@@ -20,8 +20,8 @@ namespace Omega.Tests.Core
 
 	/// <summary>
 	/// Module Core's own classes on the shipped manifests' database: the Members data selection with
-	/// its district number field, an envelope allocated, a pastoral visit recorded. Each test removes
-	/// the rows it adds.
+	/// its district number and voter fields, an envelope allocated, a pastoral visit recorded, a
+	/// service's attendance replaced, the voter criteria saved. Each test removes the rows it adds.
 	/// </summary>
 	[Collection("Modules")]
 	public class CoreJobsTests
@@ -127,6 +127,77 @@ namespace Omega.Tests.Core
 				Remove(ann); Remove(family);
 				Db.Execute("DELETE FROM tblPastoralStaff WHERE pastoral_staff_id = " + staff);
 			}
+		}
+
+		[Fact]
+		public void ReplacingAServicesAttendanceWithNoCountKeepsTheOldCount()
+		{
+			using (frmRecordServiceAttendance form = new frmRecordServiceAttendance())
+			{
+				// An entry for the Sunday morning service the form starts on.
+				string date = Db.ReturnValueAsString(Field<DateTimePicker>(form, "attend_date").Value, SqlType.SqlDate), morning = Db.ReturnValueAsString(true, SqlType.SqlBit);
+				string where = " WHERE attend_date = " + date + " AND attend_morn = " + morning;
+				Db.Execute("INSERT INTO tblAttendance (attend_date, attend_morn, attend_number) VALUES (" + date + ", " + morning + ", 120)");
+				try
+				{
+					form.Show();
+					Field<RadioButton>(form, "rbMorning").Checked = true;
+					Field<TextBox>(form, "txtAttend").Text = "";
+					// "An entry for this service already exists..." Yes, then the message.
+					Answering(DialogResult.Yes, () => Click(form, "cmdRecordAttendance_Click"));
+					Assert.Equal("120", Convert.ToString(Db.ReturnValue("SELECT attend_number FROM tblAttendance" + where)));
+				}
+				finally { Db.Execute("DELETE FROM tblAttendance" + where); }
+			}
+		}
+
+		/// <summary>Runs the action, then puts back the voter criteria there were.</summary>
+		static void WithCriteria(Action action)
+		{
+			DataTable saved = Db.Query("SELECT criteria_name, criteria_value FROM tblCriteria");
+			try { action(); }
+			finally
+			{
+				Db.Execute("DELETE FROM tblCriteria");
+				foreach (DataRow r in saved.Rows)
+					Db.Execute("INSERT INTO tblCriteria (criteria_name, criteria_value) VALUES ('" + r[0] + "', " + Db.ReturnValueAsString(r[1], SqlType.Char) + ")");
+			}
+		}
+
+		[Fact]
+		public void AVoterCriterionUncheckedOnTheContributorsTabStaysOff()
+		{
+			WithCriteria(() =>
+			{
+				using (Renlabex.Omega.Configurations.Criteria tool = new Renlabex.Omega.Configurations.Criteria())
+				{
+					Field<CheckBox>(tool, "Contributor").Checked = false;
+					Field<TextBox>(tool, "VoterContribPeriod").Text = "3";
+					Answering(DialogResult.OK, () => Click(tool, "cmdSaveContribCriteria_Click"));
+				}
+				using (Renlabex.Omega.Configurations.Criteria tool = new Renlabex.Omega.Configurations.Criteria())
+					Assert.False(Field<CheckBox>(tool, "Contributor").Checked);
+			});
+		}
+
+		[Fact]
+		public void MembersSelectionFillsTheVoterFieldWithABlankAttendancePeriod()
+		{
+			int ann = Person("Ann", "Vote (001)");
+			Db.Execute("UPDATE tblPerson SET person_voter = 1 WHERE record_id = " + ann);
+			WithCriteria(() =>
+			{
+				// As the Criteria tool stores a cleared period box.
+				Db.Execute("DELETE FROM tblCriteria WHERE criteria_name = 'AttendCommPeriod'");
+				Db.Execute("INSERT INTO tblCriteria (criteria_name, criteria_value) VALUES ('AttendCommPeriod', '')");
+				try
+				{
+					DataSelection members = Reflection.DataSelections.Single(s => s.GetType().FullName == "Renlabex.Omega.DataSelections.Members");
+					DataTable data = members.QueryData(new List<Renlabex.Reports.Generation.Field> { members.FieldByName("Records.Surname"), members.FieldByName("Voter") }).Tables[0];
+					Assert.Equal(true, data.Select("Surname = 'Vote (001)'").Single()["Voter"]);
+				}
+				finally { Remove(ann); }
+			});
 		}
 	}
 }
