@@ -120,6 +120,43 @@ namespace Omega.Tests.Core
 		}
 
 		[Fact]
+		public void TheVisitWizardStoresTheOutChoiceOnlyWhereItStandsAtFinish()
+		{
+			int ann = Person("Ann", "Out (P9)"), bob = Person("Bob", "Out (P9)");
+			int family = Insert("INSERT INTO tblRecord (record_name, record_type) VALUES ('Out (P9)', 3)");
+			foreach (int member in new[] { ann, bob })
+				Db.Execute("INSERT INTO tblRelData (rel_id, rel_data_a, rel_data_b, rel_active) VALUES (3, " + member + ", " + family + ", 1)");
+			int staff = Insert("INSERT INTO tblPastoralStaff (pastoral_staff_name, pastoral_staff_initials, pastoral_staff_hide) VALUES ('Rev Kay (P9)', 'RK', 0)");
+			try
+			{
+				using (RecordPastoralVisitWizard wizard = new RecordPastoralVisitWizard(ann.ToString()))
+				{
+					wizard.Show();
+					ComboBox staffList = Field<ComboBox>(wizard, "Staff");
+					staffList.SelectedIndex = ((DataTable)staffList.DataSource).Rows.Cast<DataRow>().ToList().FindIndex(r => r["pastoral_staff_id"].ToString() == staff.ToString());
+					Click(wizard, "cmdNext_Click");
+					// Ann was met after all ("out", then "Yes"); Bob was out ("out", "Yes", back to "No").
+					foreach (IndividualVisitItem item in Field<Panel>(wizard, "pnlPeople").Controls.OfType<IndividualVisitItem>())
+					{
+						Field<RadioButton>(item, "rbVisitedNo").Checked = true;
+						Field<RadioButton>(item, "rbOut").Checked = true;
+						Field<RadioButton>(item, "rbVisitedYes").Checked = true;
+						if (Field<Label>(item, "lblName").Text.StartsWith("Bob")) Field<RadioButton>(item, "rbVisitedNo").Checked = true;
+					}
+					Click(wizard, "cmdNext_Click");
+					Answering(DialogResult.OK, () => Click(wizard, "cmdFinish_Click"));
+				}
+				Assert.False(Convert.ToBoolean(Db.ReturnValue("SELECT pastoral_out FROM tblPastoralNotes WHERE record_id = " + ann)));
+				Assert.True(Convert.ToBoolean(Db.ReturnValue("SELECT pastoral_out FROM tblPastoralNotes WHERE record_id = " + bob)));
+			}
+			finally
+			{
+				Remove("(P9)");
+				Db.Execute("DELETE FROM tblPastoralStaff WHERE pastoral_staff_id = " + staff);
+			}
+		}
+
+		[Fact]
 		public void PastoralTypesPerPersonListTheActiveMembers()
 		{
 			int ann = Person("Ann", "Type (P4)"), bob = Person("Bob", "Type (P4)");
