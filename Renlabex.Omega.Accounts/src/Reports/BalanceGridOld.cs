@@ -236,7 +236,8 @@ namespace Renlabex.Omega.Accounts.Reports
                         totalEquity.Font = new Font(Font.FontFamily, 10, FontStyle.Bold);
                         totalEquity.TextToPrint = "Total Equity";
                         totalEquity.HorizontalAlignment = StringAlignment.Far;
-                        page.ReportPrinter.PrintPrimitive(totalEquity);
+                        if (!measureOnly)
+                            page.ReportPrinter.PrintPrimitive(totalEquity);
 
                         float col2 = X;
 
