@@ -89,6 +89,22 @@ namespace Omega.Tests.Accounts
 		}
 
 		[Fact]
+		public void AGroupsTotalOnTheLedgersScreenHoldsTheNominalsOfItsSubGroups()
+		{
+			// A sub-group made before its group and then moved under it, holding a nominal of 30.
+			int sub = Insert("INSERT INTO tblLedger (ledger_parent, ledger_code, ledger_title, ledger_type, ledger_is_cat, ledger_balance) VALUES (0, '5900', 'Upkeep', 2, 1, 0)");
+			int group = Insert("INSERT INTO tblLedger (ledger_parent, ledger_code, ledger_title, ledger_type, ledger_is_cat, ledger_balance) VALUES (0, '5800', 'Property', 2, 1, 0)");
+			Db.Execute("UPDATE tblLedger SET ledger_parent = " + group + " WHERE ledger_id = " + sub);
+			Insert("INSERT INTO tblLedger (ledger_parent, ledger_code, ledger_title, ledger_type, ledger_is_cat, ledger_balance) VALUES (" + sub + ", '5910', 'Gutters', 2, 0, 30)");
+
+			Ledgers screen = new Ledgers();
+			screen.LoadLedgers();
+			DataTable shown = ((RenlabexGrid)screen.Controls.Find("lstLedgers", true)[0]).DataSource;
+			// What the group shows while collapsed.
+			Assert.Equal(30d, (double)shown.Rows.Cast<DataRow>().Single(r => r["ledger_id"].ToString() == group.ToString())["ledger_debit_total"]);
+		}
+
+		[Fact]
 		public void NewBankWizardOpensInPoundsAndMakesTheBankLedger()
 		{
 			StandardLedgers();
