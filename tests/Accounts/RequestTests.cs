@@ -133,6 +133,39 @@ namespace Omega.Tests.Accounts
 		}
 
 		[Fact]
+		public void AChequeNumberCorrectedInThePostDialogIsTheOnePostedAndKept()
+		{
+			Banks banks = new Banks();
+			ClickButton(banks, "Cheque Request", f =>
+			{
+				RecordPaymentWizard wizard = (RecordPaymentWizard)f;
+				Field<BanksDropDown>(wizard, "BankID").SelectedValue = BankId(aib);
+				Field<TextBox>(wizard, "JournalReference").Text = "200100";
+				Field<Renlabex.Controls.NumericTextBox>(wizard, "JournalAmount").Text = "18.00";
+				Field<LedgerChoiceComboTree>(wizard, "DebitLedgerID").LedgerID = repairs;
+				Assert.True(wizard.Save());
+				wizard.DialogResult = DialogResult.OK;
+			});
+
+			// The number typed wrong on the request, corrected in its Post dialog, then Post.
+			ClickButton(banks, "Post Requests", f =>
+			{
+				if (f.Text == "Post Requests")
+				{
+					FindButton(f, "Post").PerformClick();
+					f.DialogResult = DialogResult.Cancel;
+				}
+				else
+				{
+					Field<TextBox>(f, "payment_number").Text = "200101";
+					Click(f, "cmdPost_Click");
+				}
+			});
+			Assert.Equal("200101/200101", Db.ReturnValue("SELECT payment_number FROM tblBankPayment WHERE payment_number LIKE '2001%'")
+				+ "/" + Db.ReturnValue("SELECT summary_reference FROM tblJournalSummary WHERE summary_reference LIKE '2001%'"));
+		}
+
+		[Fact]
 		public void TransferRequestMovesTheBanksOnlyWhenPosted()
 		{
 			double from = Balance(aib), to = Balance(savings);
