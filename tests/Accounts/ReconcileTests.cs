@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
 using System.Data;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Omega.Tests.Modules;
 using Renlabex.Controls;
@@ -58,6 +61,22 @@ namespace Omega.Tests.Accounts
 		}
 
 		[Fact]
+		public void ABatchHoldingALodgedTransactionIsNotDeleted()
+		{
+			Insert("INSERT INTO tblBatch (batch_number, batch_date, batch_transaction_count, batch_total) VALUES (910, " + Date(new DateTime(2026, 12, 3)) + ", 2, 30)");
+			int jo = Person("Jo", "Kerr");
+			// One gift already lodged to the bank, one not.
+			Insert("INSERT INTO tblTransaction (record_id, trans_batch, trans_amount, trans_date, trans_lodged, trans_gift_aid_reported, journal_summary_id) VALUES (" + jo + ", 910, 10, " + Date(new DateTime(2026, 12, 3)) + ", 1, 0, 0)");
+			Insert("INSERT INTO tblTransaction (record_id, trans_batch, trans_amount, trans_date, trans_lodged, trans_gift_aid_reported, journal_summary_id) VALUES (" + jo + ", 910, 20, " + Date(new DateTime(2026, 12, 3)) + ", 0, 0, 0)");
+			using (frmReviewBatches screen = new frmReviewBatches())
+			{
+				Field<RenlabexGrid>(screen, "lstBatches").SelectedValue = 910;
+				Answering(DialogResult.Yes, () => Click(screen, "cmdDeleteBatch_Click"));
+			}
+			Assert.Equal("2", Db.ReturnValue("SELECT COUNT(*) FROM tblTransaction WHERE trans_batch = 910").ToString());
+		}
+
+		[Fact]
 		public void StandingOrdersMarkedReconciledExpectTheirNextPaymentAndListUnderTheirBank()
 		{
 			int bank = Insert("INSERT INTO tblBank (bank_name, account_name, bank_hide) VALUES ('Ulster Bank', 'Current Account', 0)");
@@ -108,6 +127,40 @@ namespace Omega.Tests.Accounts
 				Click(bankReconcile, "cmdBegin_Click");
 				Assert.Equal(65.0, Field<RenlabexGrid>(bankReconcile, "lstIncome").DataSource.Rows.Cast<DataRow>().Sum(r => Convert.ToDouble(r["trans_amount"])));
 			}
+		}
+
+		[Fact]
+		public void BankReconcileMarksOnlyTheBatchRowsItListed()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+			try
+			{
+				int bank = Insert("INSERT INTO tblBank (bank_name, account_name, bank_hide) VALUES ('Virgin Money', 'Current Account', 0)");
+				int other = Insert("INSERT INTO tblBank (bank_name, account_name, bank_hide) VALUES ('Yorkshire Bank', 'Current Account', 0)");
+				// Batch 911 holds a gift and a refund lodged to the bank and a gift lodged to the other bank,
+				// all in November.
+				Func<int, int, int, int> trans = (b, amount, day) => Insert("INSERT INTO tblTransaction (trans_type, trans_batch, bank_id, trans_amount, trans_date, trans_reconciled) VALUES (1, 911, "
+					+ b + ", " + amount + ", " + Date(new DateTime(2026, 11, day)) + ", 0)");
+				int gift = trans(bank, 40, 20), refund = trans(bank, -15, 21), elsewhere = trans(other, 25, 22);
+				using (frmBankReconcile reconcile = new frmBankReconcile())
+				{
+					reconcile.Show();
+					Field<ComboBox>(reconcile, "bank_id").SelectedValue = bank;
+					Field<DateTimePicker>(reconcile, "dtpTo").Value = new DateTime(2026, 12, 5);
+					Field<TextBox>(reconcile, "txtEndingBalance").Text = "40";
+					Click(reconcile, "cmdBegin_Click");
+					Assert.Equal(40.0, Convert.ToDouble(Assert.Single(Field<RenlabexGrid>(reconcile, "lstIncome").DataSource.Rows.Cast<DataRow>())["trans_amount"]));
+					// The refund is not on the statement.
+					(Field<RenlabexGrid>(reconcile, "lstExpense").Behaviour as RenlabexGridBehaviourStandard).SelectionHash = new Hashtable();
+					Answering(DialogResult.Yes, () => Click(reconcile, "cmdMarkReconciled_Click"));
+				}
+				Func<int, bool> reconciled = id => Convert.ToInt32(Db.ReturnValue("SELECT trans_reconciled FROM tblTransaction WHERE trans_id = " + id)) != 0;
+				Assert.True(reconciled(gift));
+				Assert.False(reconciled(refund));
+				Assert.False(reconciled(elsewhere));
+			}
+			finally { Thread.CurrentThread.CurrentCulture = culture; }
 		}
 	}
 }
