@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Omega.Tests.Modules;
 using Renlabex.Controls.IconList;
 using Renlabex.Omega;
+using Renlabex.Omega.Configurations;
 using Renlabex.Omega.Controls;
 using Renlabex.Omega.Controls.ConnectionSettings;
 using Renlabex.Omega.Controls.Core.Configuration;
@@ -56,6 +57,39 @@ namespace Omega.Tests.Client
 				Managers.CurrentUser = user;
 				security.CurrentUser = loggedIn;
 				Managers.ControlManager = controls;
+			}
+		}
+
+		[Fact]
+		public void AUserRenamedWithoutANewPasswordKeepsTheNameItsPasswordIsHashedWith()
+		{
+			string id = null;
+			IControlManager controls = Managers.ControlManager;
+			Managers.ControlManager = new ControlManager();	// as frmMain sets it
+			try
+			{
+				// Options > Users > New, then Edit with the user name changed and the password left blank.
+				using (frmUserEdit add = new frmUserEdit())
+				{
+					Field<TextBox>(add, "user_code").Text = "ann.lee";
+					Field<TextBox>(add, "user_name").Text = "Ann Lee";
+					Field<TextBox>(add, "txt_user_password").Text = "psalm23";
+					Assert.True((bool)Call(add, "Save"));
+					id = Field<string>(add, "userId");
+				}
+				string password = Db.ReturnValue("SELECT user_password FROM tblUser WHERE user_id = " + id).ToString();
+				using (frmUserEdit edit = new frmUserEdit(id))
+				{
+					Field<TextBox>(edit, "user_code").Text = "ann.hart";
+					Answering(DialogResult.OK, () => Click(edit, "cmdSave_Click"));
+				}
+				// The log-on checks the password's hash made with the user name, so the two stay together.
+				Assert.Equal("ann.lee/" + password, Db.ReturnValue("SELECT user_code FROM tblUser WHERE user_id = " + id) + "/" + Db.ReturnValue("SELECT user_password FROM tblUser WHERE user_id = " + id));
+			}
+			finally
+			{
+				Managers.ControlManager = controls;
+				if (id != null) Db.Execute("DELETE FROM tblUser WHERE user_id = " + id);
 			}
 		}
 
