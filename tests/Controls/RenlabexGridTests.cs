@@ -68,6 +68,12 @@ namespace Omega.Tests.Controls
 			b.FinishEditActiveCell();
 			Assert.Equal("Bea", dt.Rows[1]["name"]);
 			Assert.Equal("Bea", changed.Value);
+			// an edit left open when another cell is edited is kept in its own row
+			b.EditCell(0, 0);
+			editor.Text = "Al";
+			b.EditCell(0, 2);
+			Assert.Equal("Al", dt.Rows[0]["name"]);
+			Assert.Equal("Cid", dt.Rows[2]["name"]);
 			// a column that is not editable starts no edit
 			b.EditCell(1, 2);
 			b.FinishEditActiveCell();
