@@ -260,5 +260,65 @@ namespace Omega.Tests.Core
 				Remove("(M19)");
 			}
 		}
+
+		[Fact]
+		public void ADistrictAreaEditedWithoutTheContactSearchKeepsItsContact()
+		{
+			int elder = Person("Ed", "Elder (M20)");
+			int district = Insert("INSERT INTO tblDistricts (district_name, district_no) VALUES ('North (M20)', 1)");
+			int area = Insert("INSERT INTO tblDistrictAreas (district_id, district_code, district_contact, district_region, record_id) VALUES (" + district + ", 17, 'Ed Elder', '0', " + elder + ")");
+			try
+			{
+				using (Renlabex.Omega.Configurations.frmDistrictArea form = new Renlabex.Omega.Configurations.frmDistrictArea(area.ToString(), district.ToString()))
+				{
+					form.Show();
+					Field<TextBox>(form, "district_code").Text = "18";
+					Click(form, "cmdSave_Click");
+				}
+				DataRow row = Db.Query("SELECT district_code, record_id FROM tblDistrictAreas WHERE district_area_id = " + area).Rows[0];
+				Assert.Equal("18/" + elder, row[0] + "/" + row[1]);
+			}
+			finally
+			{
+				Db.Execute("DELETE FROM tblDistrictAreas WHERE district_id = " + district);
+				Db.Execute("DELETE FROM tblDistricts WHERE district_id = " + district);
+				Remove("(M20)");
+			}
+		}
+
+		/// <summary>
+		/// The family tab's order: Cy moved up, then Bob (moved down by it) up again, saved; Bob's
+		/// marriage link keeps its own index.
+		/// </summary>
+		[Fact]
+		public void FamilyMembersMovedUpInTurnAreSavedInThatOrder()
+		{
+			int family = Insert("INSERT INTO tblRecord (record_name, record_type, record_inactive) VALUES ('Roe (M21)', 3, 0)");
+			int marriage = Insert("INSERT INTO tblRecord (record_name, record_type, record_inactive) VALUES ('Mr and Mrs Roe (M21)', 4, 0)");
+			int[] members = { Person("Ann", "Roe (M21)"), Person("Bob", "Roe (M21)"), Person("Cy", "Roe (M21)") };
+			for (int i = 0; i < 3; i++)
+				Db.Execute("INSERT INTO tblRelData (rel_id, rel_data_a, rel_data_b, rel_active, rel_index) VALUES (3, " + members[i] + ", " + family + ", 1, " + i + ")");
+			Db.Execute("INSERT INTO tblRelData (rel_id, rel_data_a, rel_data_b, rel_active, rel_index) VALUES (2, " + members[1] + ", " + marriage + ", 1, 0)");
+			try
+			{
+				using (RelationshipsTab tab = new RelationshipsTab())
+				{
+					tab.LoadRecord(family.ToString());
+					RenlabexGrid list = Field<RenlabexGrid>(tab, "lstMembers");
+					list.SelectedIndex = 2;
+					Click(tab, "cmdUp_Click");
+					list.SelectedIndex = 2;
+					Click(tab, "cmdUp_Click");
+					tab.Save();
+				}
+				string order = string.Join(",", Db.Query("SELECT rel_data_a FROM tblRelData WHERE rel_id = 3 AND rel_data_b = " + family + " ORDER BY rel_index").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+				Assert.Equal(members[0] + "," + members[1] + "," + members[2], order);
+				Assert.Equal("0", Db.ReturnValue("SELECT rel_index FROM tblRelData WHERE rel_id = 2 AND rel_data_b = " + marriage).ToString());
+			}
+			finally
+			{
+				Remove("(M21)");
+			}
+		}
 	}
 }
