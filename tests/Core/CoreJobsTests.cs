@@ -88,6 +88,46 @@ namespace Omega.Tests.Core
 			}
 		}
 
+		/// <summary>
+		/// A joint envelope for Ann and Bob: refused while no principal taxpayer is chosen, with
+		/// Ann's own envelope left to her; with Bob chosen, it replaces their marriage's old one.
+		/// </summary>
+		[Fact]
+		public void AJointEnvelopeWaitsForItsTaxpayerAndReplacesTheCouplesOld()
+		{
+			int ann = Person("Ann", "Crn (002)"), bob = Person("Bob", "Crn (002)");
+			int marriage = Insert("INSERT INTO tblRecord (record_name, record_type, record_inactive) VALUES ('Mr and Mrs Crn (002)', 4, 0)");
+			Db.Execute("INSERT INTO tblGiftAid (record_id, gift_aid_giftaided) VALUES (" + bob + ", 1)");
+			Db.Execute("INSERT INTO tblCRN (crn, crn_in_use, record_id, gift_id) VALUES (99003, 1, " + ann + ", " + ann + ")");
+			Db.Execute("INSERT INTO tblCRN (crn, crn_in_use, record_id, gift_id) VALUES (99004, 1, " + marriage + ", " + bob + ")");
+			Db.Execute("INSERT INTO tblCRN (crn, crn_in_use) VALUES (99005, 0)");
+			Func<string[]> envelopes = () => Db.Query("SELECT crn, crn_in_use, record_id FROM tblCRN WHERE crn IN (99003, 99004, 99005) ORDER BY crn").Rows.Cast<DataRow>()
+				.Select(r => r[0] + "/" + Convert.ToBoolean(r[1]) + "/" + r[2]).ToArray();
+			try
+			{
+				using (AllocateEnvelope allocate = new AllocateEnvelope())
+				{
+					allocate.LoadInfo(ann.ToString(), true, bob.ToString(), marriage.ToString());
+					RenlabexGrid grid = Field<RenlabexGrid>(allocate, "lstEnvelopes");
+					grid.SelectedIndex = ((DataTable)grid.DataSource).Rows.IndexOf(((DataTable)grid.DataSource).Select("crn = 99005")[0]);
+					bool saved = true;
+					Answering(DialogResult.Yes, () => saved = allocate.Save());
+					Assert.False(saved);
+					Assert.Equal(new[] { "99003/True/" + ann, "99004/True/" + marriage, "99005/False/" }, envelopes());
+					Field<ComboBox>(allocate, "cmbTaxPayer").SelectedValue = bob.ToString();
+					Answering(DialogResult.Yes, () => saved = allocate.Save());
+					Assert.True(saved);
+				}
+				Assert.Equal(new[] { "99003/False/", "99004/False/", "99005/True/" + marriage }, envelopes());
+			}
+			finally
+			{
+				Db.Execute("DELETE FROM tblCRN WHERE crn IN (99003, 99004, 99005)");
+				Db.Execute("DELETE FROM tblGiftAid WHERE record_id = " + bob);
+				Remove(ann); Remove(bob); Remove(marriage);
+			}
+		}
+
 		[Fact]
 		public void RecordingAPastoralVisitSavesTheNote()
 		{
