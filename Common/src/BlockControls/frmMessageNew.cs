@@ -194,11 +194,13 @@ namespace Renlabex.Omega.BlockControls
         private void cmdOK_Click(object sender, EventArgs e)
         {
             Table t = RelationshipManager.Tables["tblMessage"];
+            // Both lists must have a selection. An empty query leaves SelectedValue null; the
+            // dialog then stays open and nothing is saved.
+            if (message_type.SelectedValue == null || user_code.SelectedValue == null)
+                return;
             // NewRecord must run before the fields are set, so that CurrentRow is the new row and
             // not an existing one.
             t.NewRecord();
-            // Both lists must have a selection. An empty query leaves SelectedValue null, and
-            // ToString then throws before any field is saved.
             t.CurrentRow["message_type"] = message_type.SelectedValue.ToString();
             t.CurrentRow["user_code"] = user_code.SelectedValue.ToString();
             t.CurrentRow["message_body"] = message_body.Text;
