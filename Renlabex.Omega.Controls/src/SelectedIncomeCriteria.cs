@@ -93,7 +93,8 @@ namespace Renlabex.Omega.Controls {
           "LEFT JOIN tblFund ON tblTransaction.trans_fund = tblFund.fund_id WHERE ";
       }
 
-      transactionSql += SqlQuery;
+      string conditions = SqlQuery;
+      transactionSql += conditions.Length > 0 ? conditions : "1 = 1";
 
       transactionData = DataManager.Query(transactionSql);
 
