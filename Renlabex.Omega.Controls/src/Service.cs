@@ -220,6 +220,7 @@ namespace Renlabex.Omega.Controls {
                                     break;
                                 }
                             case "FundsComboList":
+                            case "FundComboList":
                             case "ComboList": {
                                     ComboList comboList = (ComboList)ctl;
                                     comboList.SelectedValue = data[controlName].ToString();
