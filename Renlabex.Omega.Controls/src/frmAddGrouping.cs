@@ -215,9 +215,9 @@ namespace Renlabex.Omega.Controls
 			if (lstValues.SelectedRow == null)
 			{
 				MessageBox.Show("You must select a value!","Groupings",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				// Setting the result to Cancel keeps the dialog open instead of letting the OK
+				// Setting the result to None keeps the dialog open instead of letting the OK
 				// button close it.
-				this.DialogResult = DialogResult.Cancel;
+				this.DialogResult = DialogResult.None;
 			}
 			else
 				this.Close();
