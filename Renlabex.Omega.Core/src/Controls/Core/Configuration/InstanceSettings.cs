@@ -25,6 +25,12 @@ namespace Renlabex.Omega.Controls.Core.Configuration
 				InstanceSettings instSetting = new InstanceSettings();
 
                 ConfigurationSectionGroup secGroup = SettingManager.Conf.GetSectionGroup("instances");
+                if (secGroup == null)
+                {
+                    SettingManager.Conf.SectionGroups.Add("instances", new ConfigurationSectionGroup());
+                    SettingManager.Conf.Save(ConfigurationSaveMode.Modified);
+                    secGroup = SettingManager.Conf.GetSectionGroup("instances");
+                }
                 secGroup.Sections.Add(instanceName,instSetting);
 				fs = instSetting;
 			}
@@ -630,7 +636,14 @@ namespace Renlabex.Omega.Controls.Core.Configuration
                 SettingManager.Conf.Save(ConfigurationSaveMode.Modified);
                 sg = SettingManager.Conf.GetSectionGroup("instances");
             }
-            sg.Sections.Add(instanceName, instanceSettings);
+            if (sg.Sections[instanceName] != instanceSettings)
+            {
+                if (sg.Sections[instanceName] != null)
+                {
+                    sg.Sections.Remove(instanceName);
+                }
+                sg.Sections.Add(instanceName, instanceSettings);
+            }
 			SettingManager.SaveSettings();
 		}
 
