@@ -45,7 +45,7 @@ namespace Renlabex.Omega.Core
             dataConnection.Close();
             dataConnection.Dispose();
             dataConnection = null;
-            s_dbPath = null;
+            if (!this.pathFixed) s_dbPath = null;
             Connect();
         }
 
@@ -353,6 +353,9 @@ namespace Renlabex.Omega.Core
                 case "Double":
                     type = SqlType.Decimal;
                     break;
+                case "Single":
+                    type = SqlType.Decimal;
+                    break;
                 default:
                     type = SqlType.Number;
                     break;
@@ -370,7 +373,7 @@ namespace Renlabex.Omega.Core
             XmlNode node = Managers.ModuleInventory.Node.ReturnNode("Table", tableName);
 
             // Check to see if we are a static data table, if we are, we don't delete
-            if (node.Properties.ContainsKey("StaticData") && node.Properties["StaticData"].ToString() == "1")
+            if (node != null && node.Properties.ContainsKey("StaticData") && node.Properties["StaticData"].ToString() == "1")
             {
                 XmlNode data_sheet = node.ReturnNodeByType("Rows");
                 foreach (XmlNode n in data_sheet.Nodes)
@@ -422,7 +425,7 @@ namespace Renlabex.Omega.Core
             string columns = "";
             string values = "";
 
-            if (Row.Table.Columns[PrimaryKey].DataType == typeof(string)) identity = false;
+            if (Row.Table.Columns[PrimaryKey] != null && Row.Table.Columns[PrimaryKey].DataType == typeof(string)) identity = false;
 
             for (int i = 0; i < Row.Table.Columns.Count; i++)
             {
@@ -504,7 +507,7 @@ namespace Renlabex.Omega.Core
             }
 
             // Now use the existing command to get the last inserted value
-            sc.CommandText = "SELECT MAX(" + Row.Table.PrimaryKey[0].ColumnName + ") FROM " + Row.Table.TableName;
+            sc.CommandText = "SELECT MAX(" + PrimaryKey + ") FROM " + Row.Table.TableName;
             int lastIndex = Convert.ToInt32(sc.ExecuteScalar().ToString());
             return lastIndex;
         }
@@ -545,7 +548,7 @@ namespace Renlabex.Omega.Core
             if (table != "")
             {
                 XmlNode node = Managers.ModuleInventory.Node.ReturnNode("Table", table);
-                if (node.Properties.ContainsKey("StaticData") && node.Properties["StaticData"].ToString() == "1")
+                if (node != null && node.Properties.ContainsKey("StaticData") && node.Properties["StaticData"].ToString() == "1")
                 {
                     XmlNode data_sheet = node.ReturnNodeByType("Rows");
                     if (data_sheet != null)
@@ -598,8 +601,9 @@ namespace Renlabex.Omega.Core
                 {
                     cmd.ExecuteNonQuery();
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    throw new DataException("The update failed and could not be executed.", e);
                 }                
             }
 
@@ -641,7 +645,7 @@ namespace Renlabex.Omega.Core
                 System.Console.WriteLine(e.Message);
             }
 
-            System.Console.WriteLine(traceSet.Tables[0].Rows.Count + " rows returned.");
+            if (traceSet.Tables.Count > 0) System.Console.WriteLine(traceSet.Tables[0].Rows.Count + " rows returned.");
 
             return traceSet;
         }
@@ -868,7 +872,7 @@ namespace Renlabex.Omega.Core
                     }
                     catch (Exception) { }
 
-                    sqlValue = d.ToString();
+                    sqlValue = d.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     break;
                 case SqlType.Boolean:
                     if (Value == null || System.DBNull.Value == Value) Value = false;
@@ -1691,6 +1695,11 @@ namespace Renlabex.Omega.Core
                     inString = "Data Source='" + RestoreFrom + "'; LCID=1033; Password=\"<db-password>\"; Encrypt = TRUE;";
                     engine = new SqlCeEngine(inString);
                     engine.Compact(outString);
+                }
+                else
+                {
+                    this.locked = false;
+                    throw;
                 }
 
             }
