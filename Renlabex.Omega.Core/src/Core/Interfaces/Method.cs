@@ -9,7 +9,7 @@ namespace Renlabex.Omega.Core.Interfaces
 		/// <summary>
 		/// Base implementation does nothing and returns null for any parameters.
 		/// </summary>
-		public object Invoke( object[] Param )
+		public virtual object Invoke( object[] Param )
 		{ return null;		}
 	}
 }
