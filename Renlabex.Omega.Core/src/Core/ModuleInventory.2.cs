@@ -281,8 +281,8 @@ namespace Renlabex.Omega.Core
 				int i = 0;
 				while (i < moduleInfo.Nodes.Count)
 				{
-					ModuleInfo child = (ModuleInfo)moduleInfo.Nodes[i];
-					if (GetModuleInfoByName(child.ModuleName) != null)
+					ModuleInfo child = moduleInfo.Nodes[i] as ModuleInfo;
+					if (child != null && GetModuleInfoByName(child.ModuleName) != null)
 						moduleInfo.Nodes.RemoveAt(i);
 					else
 						i++;
