@@ -863,14 +863,15 @@ public class ModuleManager
 		
 		try
 		{
-			// A failing constructor is reported in message boxes, and a null form is then cached
-			// and returned.
+			// A failing constructor is reported in message boxes, and the exception is then passed
+			// on without caching anything.
 			cForm								= (Form) formConstructor.Invoke( null );
 		}
 		catch( TargetInvocationException ex )
 		{
 			MessageBox.Show( ex.InnerException.Message );
 			MessageBox.Show( ex.InnerException.StackTrace );
+			throw;
 		}
 		Console.WriteLine( "Hash: " + ProspectiveIndex );
 		ModuleForms[ProspectiveIndex] = cForm;
