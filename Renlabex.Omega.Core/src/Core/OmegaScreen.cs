@@ -57,6 +57,7 @@ namespace Renlabex.Omega.Core
 		/// </summary>
 		public void GatherControlData()
 		{
+			if (RecordTree == null) return;
 			RecordTree.GatherControlData(ScreenPanel);
 		}
 
