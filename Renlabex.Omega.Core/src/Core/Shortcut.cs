@@ -87,6 +87,7 @@ namespace Renlabex.Omega.Core
 
 				if (matched.Count == keys.Count)
 				{
+                    matched.Clear();
                     Renlabex.Omega.Core.Interfaces.IMethod m = Renlabex.Omega.Core.Managers.ModuleManager.ReturnMethod(method);
 
                     m.Invoke(new object[0]);
