@@ -133,7 +133,8 @@ namespace Renlabex.Omega.Core
 			for (int i=0;i<Tables.Count;i++)
 			{
 				Table t = Tables[i] as Table;
-				t.Save();
+				if (!t.Loaded) continue;
+				if (!t.Save()) return false;
 			}
 			return true;
 		}
