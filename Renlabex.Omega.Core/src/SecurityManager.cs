@@ -116,7 +116,7 @@ namespace Renlabex.Omega
                 userPrivilege = TestByUser(Code, User.UserID, userPrivilege);
                 if (userPrivilege == SecurityState.Undecided && (User.GroupID == null || User.GroupID == "0" || User.GroupID == ""))
                     userPrivilege = SecurityState.Allowed;
-                if (userPrivilege != SecurityState.Denied)
+                if (userPrivilege == SecurityState.Allowed)
                 {
                     return new SecurityMessage("1000", "Access Granted");
                 }
