@@ -71,7 +71,6 @@ namespace Renlabex.Omega.Server
 		/// <returns></returns>
 		public bool ArchiveCompleteLog()
 		{
-			DataManager.ExecuteCommand("truncate table tblLog");
 			DataManager.ExecuteCommand("delete tblLog where logFlag & 1 = 1");
 			try
 			{
