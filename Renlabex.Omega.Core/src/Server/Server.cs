@@ -193,11 +193,11 @@ namespace Renlabex.Omega.Server
                 // the served instance's omegaServer setting names the address it listens on
                 if (!string.IsNullOrEmpty(p_settingManager.CurrentSettings.OmegaServer))
                     props["bindTo"] = p_settingManager.CurrentSettings.OmegaServer;
-                props["typeFilterLevel"] = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+                props["typeFilterLevel"] = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
                 System.Runtime.Remoting.Channels.BinaryClientFormatterSinkProvider clientProvider = null;
                 System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider serverProvider
                     = new System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider();
-                serverProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+                serverProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
                 channel = new System.Runtime.Remoting.Channels.Tcp.TcpChannel(
                     props,
                     clientProvider,
