@@ -529,8 +529,8 @@ namespace Renlabex.Omega.Server
                         streamWriter.Close();
                     }
 
-                    System.IO.File.Delete(rezipping);
                     s.Close();
+                    System.IO.File.Delete(rezipping);
                 }
 
                 bool result = DataManager.RestoreDatabase(filePath);
