@@ -361,6 +361,9 @@ namespace Renlabex.Omega.Core
                 case "Double":
                     Type = SqlType.Decimal;
                     break;
+                case "Single":
+                    Type = SqlType.Decimal;
+                    break;
                 default:
                     Type = SqlType.Number;
                     break;
@@ -379,7 +382,7 @@ namespace Renlabex.Omega.Core
 			string PrimaryKey = Row[PrimaryKeyName].ToString();
 			
 			XmlNode Nodes = Managers.ModuleInventory.Node.ReturnNode("Table",TableName);
-			if ((Nodes.Properties.ContainsKey("StaticData")) && (Nodes.Properties["StaticData"].ToString() == "1"))
+			if ((Nodes != null) && (Nodes.Properties.ContainsKey("StaticData")) && (Nodes.Properties["StaticData"].ToString() == "1"))
 			{
 				// We're dealing with a static table, don't empty it.
 				XmlNode SystemRows = Nodes.ReturnNodeByType("Rows");
@@ -423,7 +426,7 @@ namespace Renlabex.Omega.Core
 					UseAutonumber = false;
 				}
 			}
-			if (Row.Table.Columns[PrimaryKey].DataType == typeof(string)) UseAutonumber = false;
+			if ((Row.Table.Columns[PrimaryKey] != null) && (Row.Table.Columns[PrimaryKey].DataType == typeof(string))) UseAutonumber = false;
 
 			string FieldList = "";
 			string ValueList = "";
@@ -531,7 +534,7 @@ namespace Renlabex.Omega.Core
 			if (Table != "")
 			{
 				XmlNode Nodes = Managers.ModuleInventory.Node.ReturnNode("Table",Table);
-				if ((Nodes.Properties.ContainsKey("StaticData")) && (Nodes.Properties["StaticData"].ToString() == "1"))
+				if ((Nodes != null) && (Nodes.Properties.ContainsKey("StaticData")) && (Nodes.Properties["StaticData"].ToString() == "1"))
 				{
 					// We're dealing with a static table, don't save over static data.
 					XmlNode SystemRows = Nodes.ReturnNodeByType("Rows");
@@ -585,7 +588,10 @@ namespace Renlabex.Omega.Core
 				{
 					command.ExecuteNonQuery();
 				}
-				catch (Exception){}
+				catch (Exception er)
+				{
+					throw new DataException ("The update failed and could not be executed.",er);
+				}
 			}
 			return -1;
 		}
@@ -813,7 +819,7 @@ namespace Renlabex.Omega.Core
                         dec = Double.Parse(Value.ToString(),System.Globalization.NumberStyles.Any);
                     }
                     catch (Exception){}
-                    ValueList = dec.ToString();
+                    ValueList = dec.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     break;
 				case SqlType.Boolean:
                     if (Value == null || Value == System.DBNull.Value) Value = false;
