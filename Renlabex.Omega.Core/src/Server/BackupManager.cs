@@ -54,7 +54,14 @@ namespace Renlabex.Omega.Server
             BackupCommunicator communicator = (BackupCommunicator)res.AsyncState;
 
             // EndInvoke rethrows any exception from Initiate; the result is discarded.
-            communicator.EndInvoke(res);
+            try
+            {
+                communicator.EndInvoke(res);
+            }
+            catch (Exception)
+            {
+                // A failed scheduler must not end the server process.
+            }
         }
 
 
