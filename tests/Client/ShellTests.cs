@@ -94,6 +94,53 @@ namespace Omega.Tests.Client
 		}
 
 		[Fact]
+		public void AUserOfAPermissionTemplateIsRefusedWhatTheTemplateLeavesNotSpecified()
+		{
+			string groupId = null, userId = null;
+			SecurityManager security = (SecurityManager)Managers.SecurityManager;
+			SecurityUser user = Managers.CurrentUser, loggedIn = security.CurrentUser;
+			IControlManager controls = Managers.ControlManager;
+			Managers.ControlManager = new ControlManager();	// as frmMain sets it
+			try
+			{
+				// Options > Permission Templates > Add "Treasurer", whose Permission Settings allow Finance only.
+				using (frmGroupEdit template = new frmGroupEdit())
+				{
+					Field<TextBox>(template, "group_name").Text = "Treasurer";
+					Assert.True((bool)Call(template, "Save"));
+					groupId = Field<string>(template, "groupId");
+				}
+				using (frmPermissions permissions = new frmPermissions(groupId, false))
+				{
+					Call(permissions, "LoadCurrentSetting", "Finance");
+					Field<RadioButton>(permissions, "rbAllowed").Checked = true;
+				}
+				// Options > Users > New, on that template, who then logs on.
+				using (frmUserEdit add = new frmUserEdit())
+				{
+					Field<TextBox>(add, "user_code").Text = "tom.reid";
+					Field<TextBox>(add, "user_name").Text = "Tom Reid";
+					Field<TextBox>(add, "txt_user_password").Text = "psalm23";
+					Field<ComboBox>(add, "group_id").Text = "Treasurer";
+					Assert.True((bool)Call(add, "Save"));
+					userId = Field<string>(add, "userId");
+				}
+				Assert.Equal("9001", security.TestLogin("tom.reid", "psalm23", true).Code);
+				Assert.Equal("1000", security.TestPrivilege("Finance\\Income Recording\\View", security.CurrentUser).Code);
+				Assert.Equal("1999", security.TestPrivilege("Membership\\Administration", security.CurrentUser).Code);
+			}
+			finally
+			{
+				Managers.CurrentUser = user;
+				security.CurrentUser = loggedIn;
+				Managers.ControlManager = controls;
+				if (userId != null) Db.Execute("DELETE FROM tblUser WHERE user_id = " + userId);
+				if (groupId != null) Db.Execute("DELETE FROM tblSecurityPriv WHERE group_id = " + groupId);
+				if (groupId != null) Db.Execute("DELETE FROM tblUserGroup WHERE group_id = " + groupId);
+			}
+		}
+
+		[Fact]
 		public void TheBuiltInReportsIncludeTheVotersList()
 		{
 			Assert.Contains(OmegaReport.Reports, r => r.GetType().FullName == "Renlabex.Omega.VotersList");
