@@ -155,5 +155,17 @@ namespace Omega.Tests.Stubs
 			File.Delete(backup);
 			Assert.Equal("Smith", dm.ReturnValue("SELECT pce_name FROM tblPceTest"));
 		}
+
+		[Fact]
+		public void AFileChosenToRestoreThatIsNoBackupLeavesTheDataInPlace()
+		{
+			dm.CreateTable(table);
+			dm.InsertRow(NewRow(true, DateTime.Today, "Smith", 1));
+			string notABackup = file + ".txt";
+			File.WriteAllText(notABackup, "Minutes of the kirk session");
+			try { Assert.Throws<SqlCeException>(() => dm.RestoreDatabase(notABackup)); }
+			finally { File.Delete(notABackup); }
+			Assert.Equal("Smith", dm.ReturnValue("SELECT pce_name FROM tblPceTest"));
+		}
 	}
 }
