@@ -24,13 +24,7 @@ namespace Renlabex.Omega.Controls.Core.Configuration
 			{
 				InstanceSettings instSetting = new InstanceSettings();
 
-                ConfigurationSectionGroup secGroup = SettingManager.Conf.GetSectionGroup("instances");
-                if (secGroup == null)
-                {
-                    SettingManager.Conf.SectionGroups.Add("instances", new ConfigurationSectionGroup());
-                    SettingManager.Conf.Save(ConfigurationSaveMode.Modified);
-                    secGroup = SettingManager.Conf.GetSectionGroup("instances");
-                }
+                ConfigurationSectionGroup secGroup = InstancesGroup();
                 secGroup.Sections.Add(instanceName,instSetting);
 				fs = instSetting;
 			}
@@ -72,13 +66,7 @@ namespace Renlabex.Omega.Controls.Core.Configuration
 		{
 			get
 			{
-                ConfigurationSectionGroup sg = SettingManager.Conf.GetSectionGroup("instances");
-                if (sg == null)
-                {
-                    SettingManager.Conf.SectionGroups.Add("instances", new ConfigurationSectionGroup());
-                    SettingManager.Conf.Save(ConfigurationSaveMode.Modified);
-                    sg = SettingManager.Conf.GetSectionGroup("instances");
-                }
+                ConfigurationSectionGroup sg = InstancesGroup();
 				List<InstanceSettings> l = new List<InstanceSettings>();
                 // Named by their keys: under Mono a section added in this session has no
                 // SectionInformation.Name.
@@ -629,13 +617,7 @@ namespace Renlabex.Omega.Controls.Core.Configuration
 		/// <param name="instanceSettings">The settings object to be serialised</param>
 		public static void SaveInstance(string instanceName, InstanceSettings instanceSettings)
 		{
-			ConfigurationSectionGroup sg = SettingManager.Conf.GetSectionGroup("instances");
-            if (sg == null)
-            {
-                SettingManager.Conf.SectionGroups.Add("instances", new ConfigurationSectionGroup());
-                SettingManager.Conf.Save(ConfigurationSaveMode.Modified);
-                sg = SettingManager.Conf.GetSectionGroup("instances");
-            }
+			ConfigurationSectionGroup sg = InstancesGroup();
             if (sg.Sections[instanceName] != instanceSettings)
             {
                 if (sg.Sections[instanceName] != null)
@@ -654,6 +636,16 @@ namespace Renlabex.Omega.Controls.Core.Configuration
 		/// <param name="instanceSettings">The acutal settings to add</param>
 		public static void NewInstance(string instanceName, InstanceSettings instanceSettings)
 		{
+			ConfigurationSectionGroup sg = InstancesGroup();
+            sg.Sections.Add(instanceName, instanceSettings);
+			SettingManager.SaveSettings();
+		}
+
+		/// <summary>
+		/// Returns the config's "instances" section group, adding and saving it first if it is missing.
+		/// </summary>
+		private static ConfigurationSectionGroup InstancesGroup()
+		{
 			ConfigurationSectionGroup sg = SettingManager.Conf.GetSectionGroup("instances");
             if (sg == null)
             {
@@ -661,8 +653,7 @@ namespace Renlabex.Omega.Controls.Core.Configuration
                 SettingManager.Conf.Save(ConfigurationSaveMode.Modified);
                 sg = SettingManager.Conf.GetSectionGroup("instances");
             }
-            sg.Sections.Add(instanceName, instanceSettings);
-			SettingManager.SaveSettings();
+			return sg;
 		}
 
 		/// <summary>
