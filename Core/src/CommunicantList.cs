@@ -106,7 +106,7 @@ namespace Renlabex.Omega
 
             individuals.ShowInactive = false;
 
-            individuals.ShowInactive = chkNonMembers.Checked;
+            individuals.ShowNonMembers = chkNonMembers.Checked;
 
             string district = districtFilter1.District;
 

@@ -332,5 +332,35 @@ namespace Omega.Tests.Core
 				if (old != null) Managers.ApplicationData["recordID"] = old;
 			}
 		}
+
+		[Fact]
+		public void CommunicantListWithNonMembersIncludedListsTheNonMemberCommunicants()
+		{
+			int[] smiths = Family("Smiths (001)", "Ann", "Nora");
+			int district = Insert("INSERT INTO tblDistricts (district_name, district_no) VALUES ('North (001)', 1)");
+			int area = Insert("INSERT INTO tblDistrictAreas (district_id, district_code, district_contact) VALUES (" + district + ", 1, 'Elder')");
+			Db.Execute("UPDATE tblPerson SET person_communicant = 1, non_member = 0 WHERE record_id = " + smiths[1]);
+			Db.Execute("UPDATE tblPerson SET person_communicant = 1, non_member = 1 WHERE record_id = " + smiths[2]);
+			foreach (int person in new[] { smiths[1], smiths[2] })
+				Db.Execute("INSERT INTO tblRecordDistricts (record_id, district_area_id) VALUES (" + person + ", " + area + ")");
+			try
+			{
+				using (CommunicantList report = new CommunicantList())
+				{
+					report.BindingContext = new BindingContext();
+					Field<ComboBox>(Field<DistrictFilter>(report, "districtFilter1"), "cmbDistrict").SelectedValue = district;
+					Field<CheckBox>(report, "chkNonMembers").Checked = true;
+					List<string> texts = Printed(() => Call(report, "LaunchReport")).Select(t => t.TextToPrint).ToList();
+					Assert.Subset(new HashSet<string>(texts), new HashSet<string> { "Ann", "Nora" });
+				}
+			}
+			finally
+			{
+				Db.Execute("DELETE FROM tblRecordDistricts WHERE district_area_id = " + area);
+				Db.Execute("DELETE FROM tblDistrictAreas WHERE district_id = " + district);
+				Db.Execute("DELETE FROM tblDistricts WHERE district_id = " + district);
+				Remove(smiths);
+			}
+		}
 	}
 }
