@@ -115,10 +115,10 @@ namespace Renlabex.Omega
 					}
 					else
 						mstrfilter = "SELECT tblInvolvements.id, tblInvolvements.*, tblRecord.record_name, tblInvolvementPeriod.period_name FROM tblInvolvements INNER JOIN tblRecord ON tblInvolvements.record_id = tblRecord.record_id LEFT JOIN tblInvolvementPeriod ON tblInvolvementPeriod.involvement_period_id = tblInvolvements.involvement_period WHERE tblInvolvements.involvement_id = " + SqlNumber(mstrInvolvementId) + " AND involvement_leader = 0 ORDER BY record_name, involvement_period";
-				}
 
-				DataTable dt = Renlabex.Omega.Core.Managers.DataManager.Query(mstrfilter);
-				lstPeople.DataSource = dt;
+					DataTable dt = Renlabex.Omega.Core.Managers.DataManager.Query(mstrfilter);
+					lstPeople.DataSource = dt;
+				}
 
 	            // The heading is refreshed only here, not in LoadLeaders, and only when an
 	            // organisation id other than "0" is set.

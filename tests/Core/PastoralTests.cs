@@ -228,6 +228,37 @@ namespace Omega.Tests.Core
 		}
 
 		[Fact]
+		public void NoPeriodChosenLeavesTheMembersListedAsTheLeaders()
+		{
+			int ann = Person("Ann", "Member (P9)"), bob = Person("Bob", "Leader (P9)");
+			int club = Insert("INSERT INTO tblInvolvement (involvement_name) VALUES ('Choir (P9)')");
+			int period = Insert("INSERT INTO tblInvolvementPeriod (involvement_id, period_name, period_start, period_end) VALUES (" + club + ", '2026', '01/01/2026', '31/12/2026')");
+			Db.Execute("INSERT INTO tblInvolvements (involvement_id, involvement_period, record_id, involvement_leader) VALUES (" + club + ", " + period + ", " + ann + ", 0)");
+			Db.Execute("INSERT INTO tblInvolvements (involvement_id, involvement_period, record_id, involvement_leader) VALUES (" + club + ", " + period + ", " + bob + ", 1)");
+			try
+			{
+				Form list = Managers.ModuleManager.LaunchScreen("OrganisationsList");
+				RenlabexGrid organisations = Field<RenlabexGrid>(list, "lstInvolvements");
+				organisations.SelectedIndex = Enumerable.Range(0, organisations.Rows.Count).First(i => organisations.Rows[i].Value.ToString() == club.ToString());
+				Click(list, "cmdManageMemberships_Click");
+				frmInvolvementMembership membership = Screen<frmInvolvementMembership>();
+				PeriodDropDown periods = Field<OrganisationPeriod>(membership, "organisationPeriod1").periodDropDown1;
+				periods.PeriodID = period.ToString();
+				// back to "Please Select"
+				periods.SelectedIndex = 0;
+				Func<string, IEnumerable<string>> listed = grid => ((DataTable)Field<RenlabexGrid>(membership, grid).DataSource).Rows.Cast<DataRow>().Select(r => r["record_id"].ToString());
+				Assert.Equal(new[] { bob.ToString() }, listed("lstLeaders"));
+				Assert.Equal(new[] { ann.ToString() }, listed("lstPeople"));
+			}
+			finally
+			{
+				Remove("(P9)");
+				Db.Execute("DELETE FROM tblInvolvementPeriod WHERE involvement_id = " + club);
+				Db.Execute("DELETE FROM tblInvolvement WHERE involvement_id = " + club);
+			}
+		}
+
+		[Fact]
 		public void ContributionLettersMergeForTheGivers()
 		{
 			int ann = Person("Ann", "Giver (P8)"), bob = Person("Bob", "Giver (P8)");
