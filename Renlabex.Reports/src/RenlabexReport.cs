@@ -80,6 +80,7 @@ namespace Renlabex.Reports {
             RenlabexReport report = new RenlabexReport();
             FileStream ts = new FileStream(filename, FileMode.Open);
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new SettingsBinder();
             report = (RenlabexReport)bf.Deserialize(ts);
             ts.Close();
             // Initialize the right bits...
@@ -101,6 +102,7 @@ namespace Renlabex.Reports {
             MemoryStream mem = new MemoryStream(bytes);
             try {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new SettingsBinder();
                 report = (RenlabexReport)bf.Deserialize(mem);
             } catch (SerializationException) {
                 throw new ReportLoadException();
@@ -235,6 +237,40 @@ namespace Renlabex.Reports {
                         }
                         break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Admits only the types that a saved report, its filters and its label settings hold, so
+        /// that no other object is built from the saved bytes: the report's own settings classes,
+        /// any data selection or field (the modules add their own), the income criteria of the
+        /// modules' custom fields, and the lists and dictionaries of these.
+        /// </summary>
+        internal sealed class SettingsBinder : SerializationBinder {
+            static readonly Type[] types = {
+                typeof(RenlabexReport), typeof(GenerationSettings), typeof(FilterListSettings), typeof(FilterItemSettings),
+                typeof(FilterGroupSettings), typeof(IFilter), typeof(Renlabex.Reports.Generation.Sorts.SortListSettings),
+                typeof(Renlabex.Reports.Generation.Sorts.SortInformation), typeof(LayoutOutputSettings), typeof(GroupControlSettings),
+                typeof(ListedField), typeof(CsvOutputSettings), typeof(LabelsOutputSettings), typeof(LabelSheet), typeof(LabelRow),
+                typeof(LabelItem), typeof(LabelItemText), typeof(LabelItemField), typeof(System.Drawing.FontStyle), typeof(string),
+                typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>) };
+            // A field's type is kept as a UnitySerializationHolder; the dictionaries keep their comparer.
+            static readonly string[] names = {
+                "System.UnitySerializationHolder", "System.Collections.Generic.GenericEqualityComparer`1",
+                "Renlabex.Omega.Controls.SelectedIncomeCriteria", "Renlabex.Omega.Controls.DateRangeValues" };
+
+            public override Type BindToType(string assemblyName, string typeName) {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !Admitted(type))
+                    throw new SerializationException("Unexpected type in saved report settings: " + typeName);
+                return type;
+            }
+
+            static bool Admitted(Type type) {
+                if (type.IsConstructedGenericType)
+                    return Admitted(type.GetGenericTypeDefinition()) && Array.TrueForAll(type.GetGenericArguments(), Admitted);
+                return Array.IndexOf(types, type) >= 0 || Array.IndexOf(names, type.FullName) >= 0
+                    || typeof(DataSelection).IsAssignableFrom(type) || typeof(Field).IsAssignableFrom(type);
             }
         }
     }

@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Renlabex.Reports;
 using Renlabex.Reports.Data;
+using Renlabex.Reports.Exceptions;
 using Renlabex.Reports.Generation;
 using Renlabex.Reports.Generation.FilterControls;
 using Renlabex.Reports.Generation.Filters;
@@ -53,8 +56,33 @@ namespace Omega.Tests.Reports
 		}
 	}
 
+	/// <summary>No part of a report; Built tells whether one was made from saved bytes.</summary>
+	[Serializable]
+	public class NoReportPart
+	{
+		public static bool Built;
+
+		[OnDeserialized]
+		void Made(StreamingContext context) { Built = true; }
+	}
+
 	public class ReportEngineTests
 	{
+		static byte[] Saved(object o)
+		{
+			MemoryStream mem = new MemoryStream();
+			new BinaryFormatter().Serialize(mem, o);
+			return mem.ToArray();
+		}
+
+		/// <summary>Asserts that loading the saved bytes of a NoReportPart is refused before one is made.</summary>
+		static void RefusedUnbuilt(Action<byte[]> load)
+		{
+			NoReportPart.Built = false;
+			Assert.Throws<ReportLoadException>(() => load(Saved(new NoReportPart())));
+			Assert.False(NoReportPart.Built);
+		}
+
 		/// <summary>A report over PeopleSelection: Town equals "leeds" (case and spaces ignored), Age more than 30, sorted by Name descending.</summary>
 		static RenlabexReport Report()
 		{
@@ -163,6 +191,24 @@ namespace Omega.Tests.Reports
 			RenlabexReport loaded = RenlabexReport.FromByteArray(Report().ReportSettings);
 			DataSet ds = loaded.GenerationSettings.GenerateData(Fields(loaded, "Name"));
 			Assert.Equal(new[] { "Dee", "Cid" }, GenerationSettings.FlattenData(ds.Tables[0]).Rows.Cast<DataRow>().Select(r => (string)r["Name"]));
+		}
+
+		[Fact]
+		public void ASavedReportHoldingAnotherObjectIsRefusedWithoutMakingIt()
+		{
+			RefusedUnbuilt(bytes => RenlabexReport.FromByteArray(bytes));
+		}
+
+		[Fact]
+		public void SavedFilterSettingsHoldingAnotherObjectAreRefusedWithoutMakingIt()
+		{
+			RefusedUnbuilt(bytes => FilterListSettings.FromSerializedString(bytes));
+		}
+
+		[Fact]
+		public void SavedLabelSettingsHoldingAnotherObjectAreRefusedWithoutMakingIt()
+		{
+			RefusedUnbuilt(bytes => LabelsOutputSettings.FromSerializedString(bytes));
 		}
 
 		[Fact]

@@ -279,6 +279,7 @@ namespace Renlabex.Reports.Generation {
             GenerationSettings gens;
             try {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Binder = new RenlabexReport.SettingsBinder();
                 gens = (GenerationSettings)bf.Deserialize(reportMemStream);
             } catch (System.Runtime.Serialization.SerializationException) {
                 throw new ReportLoadException();

@@ -166,6 +166,7 @@ namespace Renlabex.Reports.Generation.Filters {
             FilterListSettings filterListSettings;
             try {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new RenlabexReport.SettingsBinder();
                 filterListSettings = (FilterListSettings)bf.Deserialize(mem);
             } catch (SerializationException) {
                 throw new ReportLoadException();

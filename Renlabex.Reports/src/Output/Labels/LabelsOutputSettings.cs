@@ -239,6 +239,7 @@ namespace Renlabex.Reports.Output.Labels
             try
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new RenlabexReport.SettingsBinder();
                 los = (LabelsOutputSettings)bf.Deserialize(mem);
             }
             catch (System.Runtime.Serialization.SerializationException)
