@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Renlabex.Reports;
+using Renlabex.Reports.Controls;
 using Renlabex.Reports.Data;
 using Renlabex.Reports.Exceptions;
 using Renlabex.Reports.Generation;
@@ -209,6 +210,21 @@ namespace Omega.Tests.Reports
 		public void SavedLabelSettingsHoldingAnotherObjectAreRefusedWithoutMakingIt()
 		{
 			RefusedUnbuilt(bytes => LabelsOutputSettings.FromSerializedString(bytes));
+		}
+
+		[Fact]
+		public void ExpandingAnExpandedCategoryKeepsItsHeight()
+		{
+			using (ReportCategoryStyled category = new ReportCategoryStyled())
+			{
+				int height = category.Height;
+				category.Expanded = true;
+				Assert.Equal(height, category.Height);
+				category.Expanded = false;
+				category.Expanded = false;
+				category.Expanded = true;
+				Assert.Equal(height, category.Height);
+			}
 		}
 
 		[Fact]

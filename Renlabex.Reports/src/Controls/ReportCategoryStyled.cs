@@ -119,14 +119,15 @@ namespace Renlabex.Reports.Controls {
 
 		/// <summary>
 		/// Collapsing saves the current height and shrinks to 23, the 22-pixel header plus its
-		/// line. Expanding restores the saved height, which is 0 if the control was never
-		/// collapsed, so setting true first hides it.
+		/// line. Expanding restores the saved height. Setting the state it already has changes
+		/// nothing.
 		/// </summary>
 		public bool Expanded {
 			get {
 				return expanded;
 			}
 			set {
+				if (expanded == value) return;
 				expanded = value;
 				if (expanded) {
 					this.Height = lastHeight;
