@@ -137,6 +137,9 @@ namespace Renlabex.Reports.Controls
 						// starts on 1 April.
 						int monthSinceStart = (currentMonth - 1) % 3;
 						return DateTime.Parse("01/" + dtToday.AddMonths(-monthSinceStart).Month + "/" + dtToday.Year);
+					// This copy reads no financial year setting, so the financial year is the calendar
+					// year, the program's accounting period until one is set.
+					case "Current Financial Year":
 					case "Current Calendar Year":
 						return DateTime.Parse("01/01/" + dtToday.Year);
 					case "Current Fiscal Year":
@@ -156,6 +159,7 @@ namespace Renlabex.Reports.Controls
 						// the year is taken from the shifted date too.
 						monthSinceStartLastQuater = monthSinceStartLastQuater + 3;
 						return DateTime.Parse("01/" + dtToday.AddMonths(-monthSinceStartLastQuater).Month + "/" + dtToday.AddMonths(-monthSinceStartLastQuater).Year);
+					case "Last Financial Year":
 					case "Last Calendar Year":
 						return DateTime.Parse("01/01/" + dtToday.AddYears(-1).Year);
 					case "Last Fiscal Year":
