@@ -143,9 +143,9 @@ namespace Renlabex.Reports.Controls
 					case "Current Calendar Year":
 						return DateTime.Parse("01/01/" + dtToday.Year);
 					case "Current Fiscal Year":
-						// The start is the 06/04 boundary of this year once today is past it.
+						// The start is the 06/04 boundary of this year once today has reached it.
 						// Otherwise it is the boundary of the previous year.
-						if(DateTime.Today > DateTime.Parse("06/04/" + dtToday.Year))
+						if(DateTime.Today >= DateTime.Parse("06/04/" + dtToday.Year))
 							return DateTime.Parse("06/04/" + dtToday.Year);
 						else
 							return DateTime.Parse("06/04/" + (dtToday.Year - 1));
@@ -163,7 +163,7 @@ namespace Renlabex.Reports.Controls
 					case "Last Calendar Year":
 						return DateTime.Parse("01/01/" + dtToday.AddYears(-1).Year);
 					case "Last Fiscal Year":
-						if(DateTime.Today > DateTime.Parse("06/04/" + dtToday.Year))
+						if(DateTime.Today >= DateTime.Parse("06/04/" + dtToday.Year))
 							return DateTime.Parse("06/04/" + (dtToday.Year - 1));
 						else
 							return DateTime.Parse("06/04/" + (dtToday.Year - 2));
