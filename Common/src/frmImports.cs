@@ -195,20 +195,22 @@ namespace Renlabex.Omega
                     // is linked to it.
                     TableRecord.Save();
 
-                    if (bImportingNew)
+                    // The person row is saved for a new contact and for a listed record that has one.
+                    if (bImportingNew || TablePerson.CurrentRow != null)
                     {
                         TablePerson.CurrentRow["record_id"] = TableRecord.CurrentRow["record_id"].ToString();
                         TablePerson.Save();
 
-                        // The record is saved a second time so that it points back to the person
-                        // row that was just created.
+                        // The record is saved a second time so that it points back to its person
+                        // row and takes its names.
                         TableRecord.CurrentRow["id"] = TablePerson.CurrentRow["person_id"].ToString();
                         // Named and sorted as a person made through the Membership screen is.
                         TableRecord.CurrentRow["record_name"] = (TablePerson.CurrentRow["person_forename"] + " " + TablePerson.CurrentRow["person_surname"]).Trim();
                         TableRecord.CurrentRow["record_sort"] = TablePerson.CurrentRow["person_surname"] + " " + TablePerson.CurrentRow["person_forename"] + "-" + TableRecord.CurrentRow["record_id"];
                         TableRecord.Save();
 
-                        ModuleManager.ReturnMethod("ReconstructNamingOptions").Invoke(new object[] { TableRecord.CurrentRow["record_id"].ToString() });
+                        if (bImportingNew)
+                            ModuleManager.ReturnMethod("ReconstructNamingOptions").Invoke(new object[] { TableRecord.CurrentRow["record_id"].ToString() });
                     }
                 }
             }

@@ -51,6 +51,46 @@ namespace Omega.Tests.Common
 		}
 
 		[Fact]
+		public void ASheetWithRecordNumbersRenamesTheListedPeople()
+		{
+			int owen = Person("Owen", "Farrell");
+			string sheet = Path.Combine(Path.GetTempPath(), "ImportUpdate.xlsx");
+			try
+			{
+				Workbook(sheet, new[] { "RecordNumber", "Title", "FirstName", "Surname" }, new[] { owen.ToString(), "Dr", "Eoin", "Farrelly" });
+				using (frmImports form = new frmImports())
+				{
+					Field<TextBox>(form, "txtFilename").Text = sheet;
+					Assert.Equal(new[] { "Import Successful" }, Answering(DialogResult.OK, () => Click(form, "cmdImport_Click")));
+				}
+				DataRow row = Db.Query("SELECT p.person_title, p.person_forename, p.person_surname, r.record_name FROM tblRecord r JOIN tblPerson p ON p.record_id = r.record_id WHERE r.record_id = " + owen).Rows[0];
+				Assert.Equal("Dr/Eoin/Farrelly/Eoin Farrelly", string.Join("/", row.ItemArray));
+			}
+			finally
+			{
+				File.Delete(sheet);
+				foreach (string table in new[] { "tblName", "tblPerson", "tblRecord" })
+					Db.Execute("DELETE FROM " + table + " WHERE record_id = " + owen);
+			}
+		}
+
+		/// <summary>Writes a workbook whose Sheet1 holds the given rows as text, the first row the column names.</summary>
+		static void Workbook(string path, params string[][] rows)
+		{
+			string cells = string.Concat(rows.Select(row => "<row>" + string.Concat(row.Select(v => "<c t=\"inlineStr\"><is><t>" + System.Security.SecurityElement.Escape(v) + "</t></is></c>")) + "</row>"));
+			string main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main", rels = "http://schemas.openxmlformats.org/package/2006/relationships", doc = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+			using (var zip = new System.IO.Compression.ZipArchive(File.Create(path), System.IO.Compression.ZipArchiveMode.Create))
+				foreach (var part in new[] {
+					new[] { "[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/></Types>" },
+					new[] { "_rels/.rels", "<Relationships xmlns=\"" + rels + "\"><Relationship Id=\"rId1\" Type=\"" + doc + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>" },
+					new[] { "xl/workbook.xml", "<workbook xmlns=\"" + main + "\" xmlns:r=\"" + doc + "\"><sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>" },
+					new[] { "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + rels + "\"><Relationship Id=\"rId1\" Type=\"" + doc + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>" },
+					new[] { "xl/worksheets/sheet1.xml", "<worksheet xmlns=\"" + main + "\"><sheetData>" + cells + "</sheetData></worksheet>" } })
+					using (StreamWriter writer = new StreamWriter(zip.CreateEntry(part[0]).Open()))
+						writer.Write(part[1]);
+		}
+
+		[Fact]
 		public void AnImportedPersonsFirstLineShowsInThePersonTabAndSurvivesASave()
 		{
 			IControlManager controls = Managers.ControlManager;
