@@ -399,8 +399,8 @@ namespace Renlabex.Omega.Accounts.IncomeExpense
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The current entry is saved before the form is reset, so the link records this income
-            // and then starts a new one at step 1.
-            ProcessSave();
+            // and then starts a new one at step 1; an entry the save refuses stays on screen.
+            if (!ProcessSave()) return;
             Setup();
             this.ChangeStep(1,false);
         }
