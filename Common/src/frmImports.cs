@@ -180,7 +180,8 @@ namespace Renlabex.Omega
                             TableRecord.CurrentRow["record_address_street"] = dr[dc.ColumnName];
                         }
 
-                        if (PersonMapping.ContainsKey(dc.ColumnName))
+                        // A listed record with no person row (a family) takes no person fields.
+                        if (PersonMapping.ContainsKey(dc.ColumnName) && TablePerson.CurrentRow != null)
                         {
                             TablePerson.CurrentRow[PersonMapping[dc.ColumnName]] = dr[dc.ColumnName];
                         }

@@ -74,6 +74,28 @@ namespace Omega.Tests.Common
 			}
 		}
 
+		[Fact]
+		public void ASheetWithRecordNumbersListingAFamilyUpdatesItsAddress()
+		{
+			int family = Insert("INSERT INTO tblRecord (record_name, record_type, record_inactive) VALUES ('Farrell', 3, 0)");
+			string sheet = Path.Combine(Path.GetTempPath(), "ImportFamily.xlsx");
+			try
+			{
+				Workbook(sheet, new[] { "RecordNumber", "Surname", "Town" }, new[] { family.ToString(), "Farrell", "Armagh" });
+				using (frmImports form = new frmImports())
+				{
+					Field<TextBox>(form, "txtFilename").Text = sheet;
+					Assert.Equal(new[] { "Import Successful" }, Answering(DialogResult.OK, () => Click(form, "cmdImport_Click")));
+				}
+				Assert.Equal("Armagh", Db.ReturnValue("SELECT record_address_town FROM tblRecord WHERE record_id = " + family).ToString());
+			}
+			finally
+			{
+				File.Delete(sheet);
+				Db.Execute("DELETE FROM tblRecord WHERE record_id = " + family);
+			}
+		}
+
 		/// <summary>Writes a workbook whose Sheet1 holds the given rows as text, the first row the column names.</summary>
 		static void Workbook(string path, params string[][] rows)
 		{
