@@ -190,8 +190,8 @@ namespace Renlabex.Omega.Controls
 						return dtBasis;
 					case "Current Fiscal Year":
 						// Compared against the same fixed day, 6 April, of the current year.
-						// Before or on that day, the period began in the previous year.
-						if(DateTime.Today > new DateTime(dtToday.Year, 4, 6)) 
+						// Before that day, the period began in the previous year.
+						if(DateTime.Today >= new DateTime(dtToday.Year, 4, 6)) 
 						{
 							return new DateTime(dtToday.Year, 4, 6);
 						}
@@ -214,7 +214,7 @@ namespace Renlabex.Omega.Controls
 					case "Last Calendar Year":
 						return DateTime.Parse("01/01/" + dtToday.AddYears(-1).Year);
 					case "Last Fiscal Year":
-						if(DateTime.Today > new DateTime(dtToday.Year, 4, 6)) 
+						if(DateTime.Today >= new DateTime(dtToday.Year, 4, 6)) 
 						{
 							return new DateTime(dtToday.Year-1, 4, 6);
 						}
