@@ -45,11 +45,11 @@ namespace Renlabex.Omega
         {
             // to lowercase
             Code = Code.ToLower();
-            Password = Password.ToLower();
 
             SHA256Managed sha = new SHA256Managed();
 
-            string combined = "Omega.NET" + Code + Password;
+            // the form frmUserEdit saved before passwords took a salt of their own, kept to verify such a password
+            string combined = "Omega.NET" + Code + Password.ToLower();
             System.Text.ASCIIEncoding enc = new System.Text.ASCIIEncoding();
             byte[] arr = enc.GetBytes(combined);
             
@@ -63,9 +63,13 @@ namespace Renlabex.Omega
             else
             {
                 DataRow row = table.Rows[0];
+                // iterations:salt:hash, as frmUserEdit saves a password
+                string[] stored = row["user_password"].ToString().Split(':');
                 if (row["user_active"].ToString() == "False")
                     return new SecurityMessage("9092", "User login attempt failed: Login is not active.");
-                else if (row["user_password"].ToString() != hashedPassword)
+                else if (stored.Length == 3
+                    ? Convert.ToBase64String(new Rfc2898DeriveBytes("Omega.NET" + Code + Password, Convert.FromBase64String(stored[1]), int.Parse(stored[0]), HashAlgorithmName.SHA256).GetBytes(32)) != stored[2]
+                    : row["user_password"].ToString() != hashedPassword)
                 {
                     return new SecurityMessage("9091", "User login attempt failed: Invalid password.");
 

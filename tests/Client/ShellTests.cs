@@ -94,6 +94,36 @@ namespace Omega.Tests.Client
 		}
 
 		[Fact]
+		public void APasswordWithAccentedLettersRefusesOtherAccentedLettersInTheirPlace()
+		{
+			string id = null;
+			SecurityManager security = (SecurityManager)Managers.SecurityManager;
+			SecurityUser loggedIn = security.CurrentUser;
+			IControlManager controls = Managers.ControlManager;
+			Managers.ControlManager = new ControlManager();	// as frmMain sets it
+			try
+			{
+				// Options > Users > New, with the password "Grüße1"; the log-on takes it and no other.
+				using (frmUserEdit add = new frmUserEdit())
+				{
+					Field<TextBox>(add, "user_code").Text = "eva.kraus";
+					Field<TextBox>(add, "user_name").Text = "Eva Kraus";
+					Field<TextBox>(add, "txt_user_password").Text = "Gr\u00fc\u00dfe1";
+					Assert.True((bool)Call(add, "Save"));
+					id = Field<string>(add, "userId");
+				}
+				Assert.Equal("9091", security.TestLogin("eva.kraus", "Gr\u00f6\u00dfe1", true).Code);
+				Assert.Equal("9001", security.TestLogin("eva.kraus", "Gr\u00fc\u00dfe1", true).Code);
+			}
+			finally
+			{
+				security.CurrentUser = loggedIn;
+				Managers.ControlManager = controls;
+				if (id != null) Db.Execute("DELETE FROM tblUser WHERE user_id = " + id);
+			}
+		}
+
+		[Fact]
 		public void AUserOfAPermissionTemplateIsRefusedWhatTheTemplateLeavesNotSpecified()
 		{
 			string groupId = null, userId = null;

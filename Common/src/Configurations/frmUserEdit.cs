@@ -393,14 +393,12 @@ namespace Renlabex.Omega.Configurations
 			if(txt_user_password.Text.Trim().Length > 0)
 			{
 				string p1 = user_code.Text.ToLower();
-				string p2 = txt_user_password.Text.ToLower();
-				// Compute Hash
-				System.Security.Cryptography.SHA256Managed h = new System.Security.Cryptography.SHA256Managed();
+				string p2 = txt_user_password.Text;
+				// Compute Hash, with a salt of its own, kept as iterations:salt:hash (SecurityManager.TestLogin reads it)
 				string password = "Omega.NET" + p1 + p2;
-				System.Text.ASCIIEncoding enc = new System.Text.ASCIIEncoding();
-				byte[] bits = enc.GetBytes(password);
-				byte[] hash = h.ComputeHash(bits);
-				string sash = System.Convert.ToBase64String(hash);
+				System.Security.Cryptography.Rfc2898DeriveBytes h = new System.Security.Cryptography.Rfc2898DeriveBytes(password, 16, 100000, System.Security.Cryptography.HashAlgorithmName.SHA256);
+				byte[] hash = h.GetBytes(32);
+				string sash = h.IterationCount + ":" + System.Convert.ToBase64String(h.Salt) + ":" + System.Convert.ToBase64String(hash);
 				tblUser.CurrentRow["user_password"] = sash;
 			}
 			tblUser.CurrentRow["user_active"] = 1;
