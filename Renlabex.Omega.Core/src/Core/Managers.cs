@@ -206,12 +206,12 @@ namespace Renlabex.Omega.Core
 				// otherwise the standaloneserver class instantiates the classes itself.
 				BinaryClientFormatterSinkProvider clientProvider = new BinaryClientFormatterSinkProvider();
 				BinaryServerFormatterSinkProvider serverProvider = new BinaryServerFormatterSinkProvider();
-				serverProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+				serverProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
 				IDictionary props = new System.Collections.Hashtable();
 				props["port"] = 0;
 				string uniqueChannelName = Guid.NewGuid().ToString();
 				props["name"] = uniqueChannelName;
-				props["typeFilterLevel"] = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+				props["typeFilterLevel"] = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
 
 				System.Runtime.Remoting.Channels.Tcp.TcpChannel channel = new System.Runtime.Remoting.Channels.Tcp.TcpChannel(props, clientProvider, serverProvider);
 				ChannelServices.RegisterChannel(channel, false);
