@@ -490,7 +490,8 @@ namespace Renlabex.Omega.Server
 
         public bool RestoreDatabaseBackup(string filePath)
         {
-            if (System.IO.File.Exists(filePath))
+            // the file is deleted once restored: only one in the temp folder, where the other overload and ReturnDatabaseBackupLocation put theirs
+            if (System.IO.File.Exists(filePath) && System.IO.Path.GetFullPath(filePath).StartsWith(System.IO.Path.GetFullPath(System.IO.Path.GetTempPath()), StringComparison.OrdinalIgnoreCase))
             {
                 if (System.IO.Path.GetExtension(filePath).ToLower() == ".zip")
                 {
