@@ -1643,7 +1643,7 @@ namespace Renlabex.Omega.Core
             dataConnection.Close();
 
             string connectionString = "Data Source='" + this.s_dbPath + "'; LCID=1033; Password=\"<db-password>\"; Encrypt = TRUE;";
-            string outString = "Data Source='" + BackupTo + "'; LCID=1033;";
+            string outString = "Data Source='" + BackupTo + "'; LCID=1033; Password=\"<db-password>\"; Encrypt = TRUE;";
 
             // Backup the database to it
             SqlCeEngine engine = new SqlCeEngine(connectionString);
