@@ -157,6 +157,22 @@ namespace Omega.Tests.Stubs
 		}
 
 		[Fact]
+		public void ABackupSavedOverAnEarlierOneReplacesIt()
+		{
+			dm.CreateTable(table);
+			dm.InsertRow(NewRow(true, DateTime.Today, "Smith", 1));
+			string backup = file + ".bak";
+			dm.BackupDatabase(backup);
+			// the same file again (the year end's backup made twice in a year, its overwrite confirmed)
+			dm.InsertRow(NewRow(true, DateTime.Today, "Jones", 2));
+			dm.BackupDatabase(backup);
+			dm.Execute("DELETE FROM tblPceTest");
+			dm.RestoreDatabase(backup);
+			File.Delete(backup);
+			Assert.Equal((object)2, dm.ReturnValue("SELECT COUNT(*) FROM tblPceTest"));
+		}
+
+		[Fact]
 		public void AFileChosenToRestoreThatIsNoBackupLeavesTheDataInPlace()
 		{
 			dm.CreateTable(table);

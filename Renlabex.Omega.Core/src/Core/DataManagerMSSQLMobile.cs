@@ -1645,7 +1645,8 @@ namespace Renlabex.Omega.Core
             string connectionString = "Data Source='" + this.s_dbPath + "'; LCID=1033; Password=\"<db-password>\"; Encrypt = TRUE;";
             string outString = "Data Source='" + BackupTo + "'; LCID=1033; Password=\"<db-password>\"; Encrypt = TRUE;";
 
-            // Backup the database to it
+            // Backup the database to it, in place of an earlier backup of that name (the engine writes only a new file)
+            if (File.Exists(BackupTo)) File.Delete(BackupTo);
             SqlCeEngine engine = new SqlCeEngine(connectionString);
             engine.Compact(outString);
 
