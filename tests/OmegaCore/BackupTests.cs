@@ -16,7 +16,7 @@ namespace Omega.Tests.OmegaCore
 		public void ARestoreByPathLeavesABackupKeptOutsideTheTempFolder()
 		{
 			// Tools > Backup saves the server's backup to a folder of the user's own
-			string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Backups");
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Omega Backups " + Guid.NewGuid());
 			Directory.CreateDirectory(folder);
 			string file = Path.Combine(folder, "Omega.zip");
 			try
