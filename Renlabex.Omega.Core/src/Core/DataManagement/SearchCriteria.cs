@@ -59,6 +59,11 @@ namespace Renlabex.Omega.Core.DataManagement
 				{
 					fieldSql = fieldSql.Substring(0,fieldSql.Length-FieldBoolean.ToString().Length-2);
 				}
+				else
+				{
+					// no field can hold this word, so it matches nothing
+					fieldSql = "1 = 0";
+				}
 				sql += " (" + fieldSql + ") " + WordBoolean + " ";
 			}
 			if(sql.Length > 0)
