@@ -94,8 +94,8 @@ namespace Renlabex.Omega.Server
 
         /// <summary>
         /// Opens one parenthesis per direct child before the node name, then appends each child's
-        /// query after LEFT JOIN. For A with leaf children B and C this gives "((A LEFT JOIN B LEFT
-        /// JOIN C".
+        /// query after LEFT JOIN, closed by its ParentField and ChildField. For A with leaf children
+        /// B and C this gives "((A LEFT JOIN B ON A.pf = B.cf) LEFT JOIN C ON A.pf = C.cf)".
         /// </summary>
         public string BuildRelationQuery(XmlNode tNode)
         {
@@ -116,6 +116,7 @@ namespace Renlabex.Omega.Server
 
                 query += BuildRelationQuery(node);
 
+                query += " ON " + tNode.Name + "." + node.Properties["ParentField"] + " = " + node.Name + "." + node.Properties["ChildField"] + ")";
             }
             return query;
         }
