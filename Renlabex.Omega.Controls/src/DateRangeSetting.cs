@@ -280,7 +280,8 @@ namespace Renlabex.Omega.Controls
 					case "All Dates":
 						return DateTime.Parse("01/01/2099");
 					case "Today":
-						return dtToday;
+						// 23:59:59, as Custom, so records later in the day fall inside the range.
+						return dtToday.AddDays(1).AddSeconds(-1);
 					case "Current Month":
 						return StartDate.AddMonths(1).AddDays(-1);
 					case "Current Quarter": 
@@ -302,7 +303,7 @@ namespace Renlabex.Omega.Controls
 					case "Last Financial Year":
 						return StartDate.AddYears(1).AddDays(-1);
 					case "Single Date":
-						return StartDate;
+						return StartDate.AddDays(1).AddSeconds(-1);
 					case "Custom":
 						// The time is set to 23:59:59 so records on the final day fall inside the
 						// range.

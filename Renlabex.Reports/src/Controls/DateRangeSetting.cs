@@ -197,7 +197,8 @@ namespace Renlabex.Reports.Controls
 					case "All Dates":
 						return DateTime.Parse("01/01/2099");
 					case "Today":
-						return dtToday;
+						// 23:59:59, as Custom, so events later in the day fall inside the range.
+						return dtToday.AddDays(1).AddSeconds(-1);
 					case "Current Month":
 						// Each period end is its start plus the period length, minus one day. For
 						// a start of 1 February, adding a month gives 1 March, and one day back is
