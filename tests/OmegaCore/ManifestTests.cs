@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using Renlabex.Omega.Core;
+using Renlabex.Omega.Core.DataManagement;
 using Renlabex.Omega.Core.Interfaces;
 using Renlabex.Omega.Controls.Core.Configuration;
 using Xunit;
@@ -204,6 +205,27 @@ namespace Omega.Tests.OmegaCore
 			Assert.Equal(2, count(dm.ReturnExpressionAsString("test_name", "Smith", SqlExpression.Contains)));
 			Assert.Equal(1, count(dm.ReturnExpressionAsString("test_date", new DateTime(2026, 3, 1), SqlExpression.GreaterThanOrEqual)));
 			Assert.Equal(2, count(dm.ReturnExpressionAsString("test_date", new DateTime(2026, 3, 1), SqlExpression.LessThanOrEqual)));
+		}
+
+		[Fact]
+		public void SearchAndRelationSqlRunOnTheManifestTables()
+		{
+			Connect();
+			IDataManager dm = Managers.DataManager;
+			dm.Execute("DELETE FROM tblTest");
+			dm.Execute("DELETE FROM tblParameter WHERE param_name = 'Smith'");
+			dm.Execute("INSERT INTO tblTest (test_name, test_extra, test_date, test_active) VALUES ('Smith', 0, " + dm.ReturnValueAsString(new DateTime(2026, 3, 1), SqlType.Date) + ", 1)");
+			dm.Execute("INSERT INTO tblParameter (param_name, param_value) VALUES ('Smith', 'found')");
+
+			// A word that no numeric field can hold matches no row, and the SQL still runs.
+			SearchCriteria search = new SearchCriteria();
+			search.fieldCriteria.Add(new FieldCriteria { Field = "test_id", Type = SqlType.Number, ExpressionType = SqlExpression.Equals });
+			Assert.Equal("0", dm.ReturnValue("SELECT COUNT(*) FROM tblTest WHERE " + search.GetSearchSql("Smith")).ToString());
+
+			// A node joins each child on the child's ParentField and ChildField.
+			XmlNode root = new XmlNode { Name = "tblTest" };
+			root.AddNode(new XmlNode { Name = "tblParameter", Properties = { { "ParentField", "test_name" }, { "ChildField", "param_name" } } });
+			Assert.Equal("found", dm.ReturnValue("SELECT param_value FROM " + new Renlabex.Omega.Server.RelationshipManager().BuildRelationQuery(root)));
 		}
 	}
 }
