@@ -346,8 +346,6 @@ namespace Renlabex.Omega.Membership
 
 		private void record_id_RecordSelected(object sender, System.EventArgs e)
 		{
-			recordID = record_id.RecordID;
-
 			// Check if the record has an envelope already
 			try
 			{
@@ -355,7 +353,7 @@ namespace Renlabex.Omega.Membership
 				if ( crnNum != "" && crnNum != "0" )
 				{
 					// if it has, warn the user
-					if (Prompt.YesNo ("This person already has an envelope ( #"+crnNum+" ) - do you wish to continue allocating a new envelope?", "Allocate Envelope") == DialogResult.No) return;
+					if (Prompt.YesNo ("This person already has an envelope ( #"+crnNum+" ) - do you wish to continue allocating a new envelope?", "Allocate Envelope") == DialogResult.No) { record_id.RecordID = null; return; }
 				}
 			}
 			catch( Exception )
@@ -363,6 +361,7 @@ namespace Renlabex.Omega.Membership
 				// Ignore - not a critical error.
 			}
 			
+			recordID = record_id.RecordID;
 			MarriageCheck();
 		}
 
