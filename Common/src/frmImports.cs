@@ -61,6 +61,11 @@ namespace Renlabex.Omega
                 Prompt.Alert("Sorry, the file could not be opened. Please ensure the path is correct and that the file is not currently open.",
                     "File Access Error");
             }
+            catch (OleDbException)
+            {
+                Prompt.Alert("Sorry, the file could not be opened. Please ensure the path is correct and that the file is not currently open.",
+                    "File Access Error");
+            }
             catch (System.IO.InvalidDataException)
             {
                 Prompt.Alert("Sorry, the file is not in the correct format. Please ensure the file contains a RecordNumber field.", "File Format Error");
@@ -150,6 +155,12 @@ namespace Renlabex.Omega
                 }
                 else
                 {
+                    // Skip blank rows
+                    if (string.IsNullOrEmpty(string.Concat(dr.ItemArray)))
+                    {
+                        continue;
+                    }
+
                     TableRecord.NewRecord();
                     TablePerson.NewRecord();
                 }
