@@ -875,7 +875,7 @@ namespace Renlabex.Omega
         /// <summary>
         /// Moves the date forward a day at a time until it lands on a day in AvailableDays.
         /// GetAvailableDays must run first for the same staffId. With at least one day set, this
-        /// takes six steps at most.
+        /// takes six steps at most. With none set, the date is returned as it is.
         /// </summary>
         private DateTime CheckDay(DateTime NextVisitDate)
         {
@@ -892,6 +892,7 @@ namespace Renlabex.Omega
                     return NextVisitDate;
                 }
             }
+            if (AvailableDays.Count == 0) return NextVisitDate;
             NextVisitDate = NextVisitDate.AddDays(1);
             NextVisitDate = CheckDay(NextVisitDate);
             return NextVisitDate;
