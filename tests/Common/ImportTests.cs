@@ -96,6 +96,29 @@ namespace Omega.Tests.Common
 			}
 		}
 
+		[Fact]
+		public void BlankRowsOfANewContactsSheetAreSkipped()
+		{
+			int before = Convert.ToInt32(Db.ReturnValue("SELECT COALESCE(MAX(record_id), 0) FROM tblRecord"));
+			string sheet = Path.Combine(Path.GetTempPath(), "ImportBlank.xlsx");
+			try
+			{
+				Workbook(sheet, new[] { "FirstName", "Surname" }, new[] { "Una", "Hollow" }, new[] { "", "" }, new[] { "Sean", "Hollow" });
+				using (frmImports form = new frmImports())
+				{
+					Field<TextBox>(form, "txtFilename").Text = sheet;
+					Assert.Equal(new[] { "Import Successful" }, Answering(DialogResult.OK, () => Click(form, "cmdImport_Click")));
+				}
+				Assert.Equal(new[] { "Una Hollow", "Sean Hollow" }, Db.Query("SELECT record_name FROM tblRecord WHERE record_id > " + before + " ORDER BY record_id").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+			}
+			finally
+			{
+				File.Delete(sheet);
+				foreach (string table in new[] { "tblName", "tblPerson", "tblRecord" })
+					Db.Execute("DELETE FROM " + table + " WHERE record_id > " + before);
+			}
+		}
+
 		/// <summary>Writes a workbook whose Sheet1 holds the given rows as text, the first row the column names.</summary>
 		static void Workbook(string path, params string[][] rows)
 		{

@@ -128,6 +128,64 @@ namespace Omega.Tests.Core
 			}
 		}
 
+		/// <summary>
+		/// The allocate wizard, Ann chosen, then Bob who holds an envelope: answering No to going on
+		/// with him clears the choice and leaves the wizard on Ann, with the envelope list loaded for her.
+		/// </summary>
+		[Fact]
+		public void DecliningAHolderInTheAllocateWizardKeepsTheEarlierChoice()
+		{
+			int ann = Person("Ann", "Crn (003)"), bob = Person("Bob", "Crn (003)");
+			Db.Execute("UPDATE tblRecord SET record_crn = 99006 WHERE record_id = " + bob);
+			try
+			{
+				using (var wizard = new Renlabex.Omega.Membership.frmAllocateWizard(null, false))
+				{
+					var box = Field<Renlabex.Omega.Controls.RecordSearchBox>(wizard, "record_id");
+					box.RecordID = ann.ToString();
+					Assert.Equal(new[] { "Allocate Envelope" }, Answering(DialogResult.No, () => box.RecordID = bob.ToString()));
+					Assert.Equal(ann + "/" + ann, Field<string>(wizard, "recordID") + "/" + Field<string>(Field<AllocateEnvelope>(wizard, "allocateEnvelope1"), "recordID"));
+					Assert.Equal("", box.Text);
+				}
+			}
+			finally
+			{
+				Remove(ann); Remove(bob);
+			}
+		}
+
+		/// <summary>A staff member with no day ticked: the next visit falls on the frequency's date, as it is.</summary>
+		[Fact]
+		public void TheNextVisitOfAStaffMemberWithNoDaysKeepsItsDate()
+		{
+			int type = Insert("INSERT INTO tblPastoralScheduleTypes (pastoral_schedule_type_name, pastoral_schedule_type_weeks) VALUES ('Weekly (003)', 1)");
+			int staff = Insert("INSERT INTO tblPastoralStaff (pastoral_staff_name, pastoral_staff_days, pastoral_staff_hide) VALUES ('Rev Kay (003)', 0, 0)");
+			int ann = Person("Ann", "Visit (003)");
+			Db.Execute("UPDATE tblRecord SET pastoral_type_id = 77003 WHERE record_id = " + ann);
+			Db.Execute("INSERT INTO tblPastoralStaffType (pastoral_staff_id, pastoral_type_id, pastoral_schedule_type_id) VALUES (" + staff + ", 77003, " + type + ")");
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+			try
+			{
+				Db.Execute("INSERT INTO tblPastoralSchedule (record_id, pastoral_staff_id, pastoral_date) VALUES (" + ann + ", " + staff + ", '" + new DateTime(2026, 4, 2) + "')");
+				using (Visit visit = new Visit())
+				{
+					typeof(Visit).GetField("staffId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(visit, staff.ToString());
+					visit.GetNextVisit(ann.ToString());
+				}
+				Assert.Equal(new DateTime(2026, 4, 9), Convert.ToDateTime(Db.ReturnValue("SELECT MAX(pastoral_date) FROM tblPastoralSchedule WHERE record_id = " + ann)).Date);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+				Remove(ann);
+				Db.Execute("DELETE FROM tblPastoralSchedule WHERE record_id = " + ann);
+				Db.Execute("DELETE FROM tblPastoralStaffType WHERE pastoral_staff_id = " + staff);
+				Db.Execute("DELETE FROM tblPastoralStaff WHERE pastoral_staff_id = " + staff);
+				Db.Execute("DELETE FROM tblPastoralScheduleTypes WHERE pastoral_schedule_type_id = " + type);
+			}
+		}
+
 		[Fact]
 		public void RecordingAPastoralVisitSavesTheNote()
 		{
