@@ -286,7 +286,7 @@ namespace Renlabex.Omega.Accounts.Transactions
                 fundJournalTable.CurrentRow[ "fund_id" ] = fundId;
                 fundJournalTable.CurrentRow[ "fund_journal_amount" ] = fundAmount;
                 fundJournalTable.CurrentRow[ "fund_journal_date" ] = journalDate;
-                fundJournalTable.CurrentRow[ "fund_journal_posted" ] = periodCheck > 0 ? 0 : 1;
+                fundJournalTable.CurrentRow[ "fund_journal_posted" ] = postedValue;
                 fundJournalTable.CurrentRow[ "fund_cash_direction" ] = cashDirection;
 
                 fundJournalTable.Save();
@@ -296,12 +296,18 @@ namespace Renlabex.Omega.Accounts.Transactions
                 if ( oldFundId != fundId )
                     Ledger.UpdateFundCreditsAndDebits( oldFundId );
             }
+            else if ( oldFundId != "" && oldFundId != "0" )
+            {
+                // No fund now: the fund journal counts nothing, and the old fund is totalled again.
+                DataManager.Execute( "UPDATE tblFundJournal SET fund_journal_amount = 0 WHERE journal_summary_id = " + journalSummaryId );
+                Ledger.UpdateFundCreditsAndDebits( oldFundId );
+            }
 
             object batchObj = DataManager.ReturnValue( "SELECT trans_batch FROM tblTransaction WHERE journal_summary_id = " + journalSummaryId );
 
             if ( batchObj != null )
             {
-                DataManager.Execute( "UPDATE tblTransaction SET trans_fund = " + fundId + ", trans_amount = " + amount + ", trans_date = " + DataManager.ReturnValueAsString( JournalDate, SqlType.Date ) + " WHERE journal_summary_id = " + journalSummaryId );
+                DataManager.Execute( "UPDATE tblTransaction SET trans_fund = " + ( fundId == "" ? "0" : fundId ) + ", trans_amount = " + amount + ", trans_date = " + DataManager.ReturnValueAsString( JournalDate, SqlType.Date ) + " WHERE journal_summary_id = " + journalSummaryId );
 
 
                 Ledger.UpdateBatchTotal( batchObj.ToString() );
@@ -323,7 +329,7 @@ namespace Renlabex.Omega.Accounts.Transactions
                 throw ex;
             }
 
-            if ( posted > 0 )
+            if ( posted > 0 || dontPost )
             {
                 journalHold = true;
             }
