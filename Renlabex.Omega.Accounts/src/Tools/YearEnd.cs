@@ -339,7 +339,7 @@ namespace Renlabex.Omega.Accounts.Tools
 
 				double nYearEndAmount = 0;
 				// Reads the balance after the fund adjustments above have been committed. Any
-				// remaining balance goes to the restricted fund reserve account.
+				// remaining balance goes to the unrestricted fund reserve account.
 				string cYearEndAmount = DataManager.ReturnValue("SELECT ledger_balance FROM tblLedger WHERE ledger_id = " + dr["ledger_id"].ToString()).ToString();
 				double.TryParse(cYearEndAmount, out nYearEndAmount);
 
@@ -349,7 +349,7 @@ namespace Renlabex.Omega.Accounts.Tools
 
 					jEntry2.Amount = nYearEndAmount;
 							
-					jEntry2.DebitLedgerID = cRestrictedFund;
+					jEntry2.DebitLedgerID = cUnRestrictedFund;
 					jEntry2.CreditLedgerID = dr["ledger_id"].ToString();
 					jEntry2.JournalDate = endDate.AddDays(-1);
 					jEntry2.Notes = "Year End";
