@@ -69,6 +69,55 @@ namespace Omega.Tests.Accounts
 			Assert.Equal("35/0", Db.ReturnValue("SELECT fund_credits FROM tblFund WHERE fund_id = " + fund) + "/" + Db.ReturnValue("SELECT fund_debits FROM tblFund WHERE fund_id = " + fund));
 		}
 
+		static string Row(string sql) { return Db.ReturnValue(sql).ToString(); }
+
+		[Fact]
+		public void AnEntryNotToBePostedMovesNoBalanceWhenMadeOrSaved()
+		{
+			string income = Ledger.CreateLedger("Hall Hire (held)", 1, "4302", "0");
+			string bank = Ledger.CreateLedger("AIB (held)", (int)LedgerType.Bank, "1254", "0");
+			string fund = Insert("INSERT INTO tblFund (fund_name, fund_credits, fund_debits) VALUES ('Held Fund', 0, 0)").ToString();
+			JournalEntry entry = new JournalEntry();
+			entry.DontPost = true;
+			entry.CreditLedgerID = income;
+			entry.DebitLedgerID = bank;
+			entry.Amount = 25;
+			entry.Fund = fund;
+			entry.CashDirection = CashDirection.Credit;
+			entry.JournalDate = new DateTime(2026, 9, 1);
+			entry.CommitEntry();
+			string id = entry.JournalSummaryID;
+			Assert.Equal("0/0/0/0", Row("SELECT COUNT(*) FROM tblJournal WHERE journal_posted = 1 AND journal_summary_id = " + id) + "/" + Row("SELECT COUNT(*) FROM tblFundJournal WHERE fund_journal_posted = 1 AND journal_summary_id = " + id)
+				+ "/" + Convert.ToDouble(Db.ReturnValue("SELECT ledger_balance FROM tblLedger WHERE ledger_id = " + bank)) + "/" + Convert.ToDouble(Db.ReturnValue("SELECT fund_credits FROM tblFund WHERE fund_id = " + fund)));
+
+			// Saved again, still not to be posted: its fund line stays out of the fund's totals.
+			JournalEntry saved = new JournalEntry(id);
+			saved.DontPost = true;
+			saved.Amount = 30;
+			saved.CommitEntry();
+			Assert.Equal("0/0", Row("SELECT COUNT(*) FROM tblFundJournal WHERE fund_journal_posted = 1 AND journal_summary_id = " + id) + "/" + Convert.ToDouble(Db.ReturnValue("SELECT fund_credits FROM tblFund WHERE fund_id = " + fund)));
+		}
+
+		[Fact]
+		public void AnIncomeCorrectedOntoTwoBankLedgersLeavesItsFundAndSavesItsTransaction()
+		{
+			string income = Ledger.CreateLedger("Donations (moved)", 1, "4303", "0");
+			string bank = Ledger.CreateLedger("AIB (moved)", (int)LedgerType.Bank, "1255", "0");
+			string deposit = Ledger.CreateLedger("Deposit (moved)", (int)LedgerType.Bank, "1256", "0");
+			string fund = Insert("INSERT INTO tblFund (fund_name) VALUES ('Moved Fund')").ToString();
+			JournalEntry posted = Post(income, bank, 80, fund, CashDirection.Credit, new DateTime(2026, 10, 6));
+			Insert("INSERT INTO tblTransaction (trans_batch, trans_fund, trans_amount, journal_summary_id) VALUES (901, " + fund + ", 80, " + posted.JournalSummaryID + ")");
+			Ledger.UpdateFundCreditsAndDebits(fund);
+
+			// As Make a Correction does, with the income ledger changed to another bank ledger.
+			JournalEntry corrected = new JournalEntry(posted.JournalSummaryID);
+			corrected.CreditLedgerID = deposit;
+			corrected.Amount = 75;
+			corrected.CommitEntry();
+			Assert.Equal(0, Convert.ToDouble(Db.ReturnValue("SELECT fund_credits FROM tblFund WHERE fund_id = " + fund)));
+			Assert.Equal(75, Convert.ToDouble(Db.ReturnValue("SELECT trans_amount FROM tblTransaction WHERE journal_summary_id = " + posted.JournalSummaryID)));
+		}
+
 		[Fact]
 		public void ALodgementNumberedWithLettersSaves()
 		{
