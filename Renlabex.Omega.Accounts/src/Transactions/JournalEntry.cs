@@ -299,7 +299,7 @@ namespace Renlabex.Omega.Accounts.Transactions
             else if ( oldFundId != "" && oldFundId != "0" )
             {
                 // No fund now: the fund journal counts nothing, and the old fund is totalled again.
-                DataManager.Execute( "UPDATE tblFundJournal SET fund_journal_amount = 0 WHERE journal_summary_id = " + journalSummaryId );
+                DataManager.Execute( "UPDATE tblFundJournal SET fund_journal_amount = 0 WHERE journal_summary_id = " + DataManager.ReturnValueAsString( journalSummaryId, SqlType.Number ) );
                 Ledger.UpdateFundCreditsAndDebits( oldFundId );
             }
 
