@@ -379,6 +379,8 @@ namespace Renlabex.Controls
 
 			this.selectedValue = null;
 			this.selectedText = "";
+			// Rebinding ran the index handler, which put the list's text over the typed text.
+			this.text = box.Text;
 
 			//Puts the matched text in the textbox
 			//If only 1 item is returned			
