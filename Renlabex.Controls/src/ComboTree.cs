@@ -399,11 +399,12 @@ namespace Renlabex.Controls {
     /// </summary>
     private void txtSearch_KeyUp(object sender, KeyEventArgs e) {
       if (!popup.Visible) this.OpenPopup();
+      // fullCollection is set by FocusReceived; after ClearNodes it is taken here from the nodes
+      // the tree now holds.
+      if (fullCollection == null) fullCollection = CopyTreeCollection();
       TreeNode node;
       if (txtSearch.Text.Trim() == "") {
         treeView.Nodes.Clear();
-        // fullCollection is set by FocusReceived. Typing before any open, or after ClearNodes,
-        // would enumerate null here.
         foreach (TreeNode n in fullCollection) {
           node = n;
           treeView.Nodes.Add(node);
