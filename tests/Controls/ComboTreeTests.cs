@@ -68,6 +68,26 @@ namespace Omega.Tests.Controls
 		}
 
 		[Fact]
+		public void TypingAfterTheNodesWereRebuiltSearchesThem()
+		{
+			using (Form form = new Form())
+			{
+				// As a ledger picker left with no pick, its search box still shown, then shown again.
+				ComboTree picker = new ComboTree();
+				picker.TreeView.Nodes.Add(new TreeNode("Income", new[] { new TreeNode("4100 Gifts") { Tag = "7" } }));
+				form.Controls.Add(picker);
+				Call(picker, "OnClick", EventArgs.Empty);
+				picker.TreeView.Nodes.Clear();
+				picker.TreeView.Nodes.Add(new TreeNode("Income", new[] { new TreeNode("4200 Rent") { Tag = "8" } }));
+				picker.ClearNodes();
+
+				Field<TextBox>(picker, "txtSearch").Text = "rent";
+				Call(picker, "txtSearch_KeyUp", null, new KeyEventArgs(Keys.T));
+				Assert.Equal(new[] { "4200 Rent" }, picker.TreeView.Nodes.Cast<TreeNode>().Select(n => n.Text));
+			}
+		}
+
+		[Fact]
 		public void CategoryPickedAlertsOnceThenANominalCodeCanBePicked()
 		{
 			StandardLedgers();
