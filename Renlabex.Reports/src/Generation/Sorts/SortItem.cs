@@ -66,7 +66,8 @@ namespace Renlabex.Reports.Generation.Sorts
 
         private void PopulateFieldList()
         {
-            var ds = sortList.SortListSettings.GenerationSettings.DataSelection;
+            // A list made without settings, as the designer makes it, has no fields to offer.
+            var ds = sortList.SortListSettings == null ? null : sortList.SortListSettings.GenerationSettings.DataSelection;
 
             if (ds != null)
             {
