@@ -213,6 +213,13 @@ namespace Omega.Tests.Reports
 		}
 
 		[Fact]
+		public void SortListMadeWithoutSettingsOffersOneEmptySort()
+		{
+			using (SortList list = new SortList())
+				Assert.Equal("None", Assert.Single(list.Sorts.Values).FieldName);
+		}
+
+		[Fact]
 		public void ExpandingAnExpandedCategoryKeepsItsHeight()
 		{
 			using (ReportCategoryStyled category = new ReportCategoryStyled())
