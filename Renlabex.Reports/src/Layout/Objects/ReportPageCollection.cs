@@ -19,8 +19,7 @@ namespace Renlabex.Reports.Layout.Objects
         }
 
         /// <summary>
-        /// Links the page to the owning document; pages added through the indexer setter are not
-        /// linked.
+        /// Links the page to the owning document, as the indexer setter does.
         /// </summary>
         public void Add(ReportPage page)
         {
@@ -36,7 +35,7 @@ namespace Renlabex.Reports.Layout.Objects
         public ReportPage this[int x]
         {
             get { return pages[x]; }
-            set { pages[x] = value; }
+            set { value.Document = this.document; pages[x] = value; }
         }
         public IEnumerator<ReportPage> GetEnumerator()
         {
