@@ -390,9 +390,9 @@ namespace Renlabex.Reports.Layout.Objects
 			if (!measureOnly) this.pageFooter.Draw(g);
 			if (!measureOnly)
 			{
-				// Outside design mode the margins are painted white after the sections, hiding
-				// anything that ran into them.
-				if (!this.document.Designing)
+				// Outside design mode, or for a page in no document, the margins are painted white
+				// after the sections, hiding anything that ran into them.
+				if (this.document == null || !this.document.Designing)
 				{
 					SolidBrush b = new SolidBrush(Color.White);
 					g.FillRectangle(b, ToolKit.ScaleRectangle(LeftMargin, this.scaleFactor, bounds));
