@@ -295,6 +295,24 @@ namespace Omega.Tests.Reports
 		}
 
 		[Fact]
+		public void PageSetInPlaceOrHeldAloneDraws()
+		{
+			ReportDocument document = new ReportDocument();
+			document.ReportPages.Add(new Renlabex.Reports.Layout.Objects.ReportPage());
+			Renlabex.Reports.Layout.Objects.ReportPage page = new Renlabex.Reports.Layout.Objects.ReportPage();
+			page.PageHeader.Objects.Add(new Renlabex.Reports.Layout.Objects.PageNumberObject());
+			page.ReportData = new DataSet();
+			document.ReportPages[0] = page;
+			Assert.Equal(1, document.PageCount);
+			using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(85, 110))
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+			{
+				document.Draw(g, 0, new System.Drawing.RectangleF(0, 0, 85, 110));
+				new Renlabex.Reports.Layout.Objects.ReportPage().Draw(g, new System.Drawing.RectangleF(0, 0, 85, 110));
+			}
+		}
+
+		[Fact]
 		public void LabelSheetLaysRowsOutAcrossThenDown()
 		{
 			RenlabexReport report = Report();
