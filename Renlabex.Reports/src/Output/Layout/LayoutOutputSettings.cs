@@ -344,7 +344,12 @@ namespace Renlabex.Reports.Output.Layout
 
                             // Add it..
                             Renlabex.Reports.Layout.Objects.Triggers.CountTrigger count = new Renlabex.Reports.Layout.Objects.Triggers.CountTrigger();
-                            column.LinkedObject.PrintPump = count;
+                            // The column's own pump may feed its sum, so a hidden label in the row
+                            // feeds the count.
+                            LabelObject countPump = new LabelObject();
+                            countPump.Visible = false;
+                            countPump.PrintPump = count;
+                            listObject.Rows[0].Add(countPump);
                             count.X = 170;
                             count.Y = 25;
                             count.Width = 100;
