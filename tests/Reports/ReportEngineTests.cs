@@ -273,6 +273,36 @@ namespace Omega.Tests.Reports
 		}
 
 		[Fact]
+		public void ListingTotalsAndCountsItsFirstField()
+		{
+			RenlabexReport report = Report();
+			GroupControlSettings group = new GroupControlSettings();
+			group.ListedFields = new List<ListedField>();
+			foreach (string name in new[] { "Age", "Name" })
+			{
+				ListedField f = new ListedField();
+				f.FieldName = name; f.Width = 150;
+				group.ListedFields.Add(f);
+			}
+			group.ListedTotalFields = new List<ListedField> { group.ListedFields[0] };
+			group.ShowCount = true;
+			group.CountLabel = "Members:";
+			report.LayoutOutputSettings.GroupControlSettings = group;
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+					if (f is Renlabex.Reports.Layout.PrintPreviewDialog) f.Close();
+			};
+			timer.Start();
+			List<string> texts = Printed(report.LayoutOutputSettings.LaunchLayout).Select(t => t.TextToPrint).ToList();
+			timer.Stop();
+			Assert.Contains("93", texts);
+			Assert.Equal("2", texts[texts.IndexOf("Members:") + 1]);
+		}
+
+		[Fact]
 		public void GroupHeadingFillsAFieldWhoseNameHasAZero()
 		{
 			// As Individuals by District heads each area of district 10: "Area {Records.D10}: ".
